@@ -1,0 +1,8 @@
+using Microsoft.AspNetCore.Components;
+
+namespace LorraDex.BlazorPlate.Pages.Modules.Shared
+{
+    public partial class SellaFenNavMenu : ComponentBase
+    {
+    }
+}
