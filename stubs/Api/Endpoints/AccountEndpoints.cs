@@ -1,0 +1,149 @@
+// Stand-in for the backend API, written for this project: sign-in, tenant sign-up and
+// administration, the signed-in user's tenant, and the roles list.
+using System.Security.Cryptography;
+using System.Text.Json.Nodes;
+using static LorraDex.Api.DocumentStore;
+
+namespace LorraDex.Api.Endpoints;
+
+public static class AccountEndpoints
+{
+    private const string WrongLogin = "Wrong e-mail or password.";
+
+    public static void Map(RouteGroupBuilder api, RouteGroupBuilder user)
+    {
+        api.MapPost("AdminAccount/HostLogin", (JsonObject body, IConfiguration configuration, Tokens tokens) =>
+        {
+            var host = configuration.GetSection("HostAdmin");
+            if (!Doc.Is(body, "email", host["Email"]) || Doc.Text(body, "password") != host["Password"]) return Reply.Fail(WrongLogin);
+            return Reply.Ok(new { accessToken = tokens.Issue(host["Id"], host["FullName"], host["JobTitle"], new JsonArray("Admin"), true, "") });
+        });
+
+        api.MapPost("Account/Login", (JsonObject body, DocumentStore store, Tokens tokens) =>
+        {
+            var account = store.Find(HostDb, "users", u => Doc.Is(u, "email", Doc.Text(body, "email")));
+            if (account == null || !Tokens.Verify(account, Doc.Text(body, "password"))) return Reply.Fail(WrongLogin);
+            var tenant = store.Get(HostDb, "tenants", Doc.Text(account, "tenantId"));
+            if (tenant == null) return Reply.Fail("This user belongs to no tenant.");
+            var fullName = $"{Doc.Text(account, "firstName")} {Doc.Text(account, "lastName")}".Trim();
+            return Reply.Ok(new
+            {
+                accessToken = tokens.Issue(Doc.Text(account, "id"), fullName, Doc.Text(account, "jobTitle"),
+                    account["roles"].AsArray(), false, Doc.Text(tenant, "name"))
+            });
+        });
+
+        // Success means the name is taken (by a tenant other than tenantId).
+        api.MapGet("Gateway/IsTenantNameExists", (string tenantName, string tenantId, DocumentStore store) =>
+            store.Find(HostDb, "tenants", t => Doc.Is(t, "name", tenantName) && !Doc.Is(t, "id", tenantId)) is { } taken
+                ? Reply.Ok(Doc.Text(taken, "id"), "The tenant name exists.")
+                : Reply.Fail("The tenant name is free."));
+
+        api.MapPost("Gateway/signUpUser", (JsonObject body, DocumentStore store) =>
+        {
+            var model = Doc.From(body);
+            string email = Doc.Text(model, "email"), password = Doc.Text(model, "passWord");
+            if (string.IsNullOrWhiteSpace(email) || string.IsNullOrEmpty(password)) return Reply.Fail("E-mail and password are required.");
+            if (store.Find(HostDb, "users", u => Doc.Is(u, "email", email)) != null) return Reply.Fail("This e-mail is already signed up.");
+            var salt = Convert.ToBase64String(RandomNumberGenerator.GetBytes(16));
+            var account = store.Add(HostDb, "users", new JsonObject
+            {
+                ["id"] = Guid.NewGuid().ToString(), ["email"] = email,
+                ["firstName"] = Doc.Text(model, "firstName"), ["lastName"] = Doc.Text(model, "lastName"),
+                ["roles"] = new JsonArray("Admin"), ["salt"] = salt, ["passwordHash"] = Tokens.Hash(password, salt),
+            });
+            model["id"] = account["id"].DeepClone();
+            return Reply.Ok(WithoutPasswords(model));
+        });
+
+        // The database name comes in the BP-Tenant-Db header, else in the body's DbName.
+        api.MapPost("Gateway/CreateTenant", (JsonObject body, HttpRequest request, DocumentStore store) =>
+        {
+            var model = Doc.From(body);
+            var name = Doc.Text(model, "name");
+            if (string.IsNullOrWhiteSpace(name)) return Reply.Fail("The tenant name is required.");
+            if (store.Find(HostDb, "tenants", t => Doc.Is(t, "name", name)) != null) return Reply.Fail("The tenant name is not available.");
+            var account = store.Get(HostDb, "users", Doc.Text(model, "userId"));
+            if (account == null || !string.IsNullOrEmpty(Doc.Text(account, "tenantId"))) return Reply.Fail("Sign the tenant's user up first.");
+            var db = new[] { request.Headers["BP-Tenant-Db"].ToString(), Doc.Text(model, "dbName"), name }.First(n => !string.IsNullOrEmpty(n));
+            var tenant = store.Add(HostDb, "tenants", new JsonObject
+            {
+                ["id"] = Guid.NewGuid().ToString(), ["name"] = name, ["dbName"] = db, ["customUrl"] = Doc.Text(model, "tenantUrl"),
+                ["isTrial"] = false, ["createdOn"] = DateTime.UtcNow,
+                ["purchaseModules"] = model["modulePurchase"] is { } module ? new JsonArray(module.DeepClone()) : new JsonArray(),
+            });
+            account["tenantId"] = tenant["id"].DeepClone();
+            store.Update(HostDb, "users", account);
+            store.Add(db, "company", new JsonObject
+            {
+                ["name"] = Doc.Text(model, "companyName"), ["email"] = Doc.Text(model, "email"), ["address"] = Doc.Text(model, "address"),
+                ["zip"] = Doc.Text(model, "zip"), ["city"] = Doc.Text(model, "city"), ["country"] = Doc.Text(model, "country"),
+                ["phone"] = Doc.Text(model, "companyPhone"), ["webPage"] = Doc.Text(model, "webPage"),
+            });
+            return Reply.Ok(WithoutPasswords(model), "The tenant is created.");
+        });
+
+        api.MapGet("Tenants/GetTenantDBName", (string domainName, DocumentStore store) =>
+            store.Find(HostDb, "tenants", t => Doc.Is(t, "name", domainName)) is { } tenant
+                ? Reply.Ok(Doc.Text(tenant, "dbName"))
+                : Reply.Fail("Tenant not found."));
+
+        user.MapGet("AdminTenant/GetAllTenants", (Caller caller, DocumentStore store) =>
+        {
+            if (!caller.IsHost) return HostOnly;
+            var users = store.All(HostDb, "users");
+            var tenants = store.All(HostDb, "tenants");
+            foreach (var tenant in tenants) tenant["userCount"] = users.Count(u => Doc.Is(u, "tenantId", Doc.Text(tenant, "id")));
+            return Reply.Ok(tenants);
+        });
+
+        // Deleting a tenant drops its users and its database.
+        user.MapGet("AdminTenant/DeleteTenant", (string id, Caller caller, DocumentStore store) =>
+        {
+            if (!caller.IsHost) return HostOnly;
+            var tenant = store.Get(HostDb, "tenants", id);
+            if (tenant == null) return Reply.Fail("Tenant not found.");
+            store.Remove(HostDb, "tenants", t => Doc.Is(t, "id", id));
+            store.Remove(HostDb, "users", u => Doc.Is(u, "tenantId", id));
+            store.Drop(Doc.Text(tenant, "dbName"));
+            return Reply.Ok(id, "The tenant is deleted.");
+        });
+
+        // A tenant's user reaches its own tenant; the host any tenant.
+        user.MapGet("Tenants/GetTenant", (string name, Caller caller, DocumentStore store) =>
+            Reply.Found(store.Find(HostDb, "tenants", t => Doc.Is(t, "name", name) && (caller.IsHost || Doc.Is(t, "id", caller.TenantId))), "Tenant"));
+
+        user.MapPost("Tenants/UpdateTenantName", (JsonObject body, Caller caller, DocumentStore store) =>
+        {
+            var model = Doc.From(body);
+            var tenant = store.Get(HostDb, "tenants", caller.IsHost ? Doc.Text(model, "id") : caller.TenantId);
+            var name = Doc.Text(model, "name");
+            if (tenant == null) return Reply.Fail("Tenant not found.");
+            if (string.IsNullOrWhiteSpace(name)) return Reply.Fail("The tenant name is required.");
+            if (store.Find(HostDb, "tenants", t => Doc.Is(t, "name", name) && !Doc.Is(t, "id", Doc.Text(tenant, "id"))) != null)
+                return Reply.Fail("The tenant name is not available.");
+            store.Update(HostDb, "tenants", new JsonObject { ["id"] = Doc.Text(tenant, "id"), ["name"] = name, ["modifiedOn"] = DateTime.UtcNow });
+            return Reply.Ok(name, "The tenant name is updated.");
+        });
+
+        // The modules the tenant bought when it was created; the host has none.
+        user.MapGet("MyTenant/GetPurchaseModules", (Caller caller, DocumentStore store) =>
+            Reply.Ok(caller.IsHost ? new JsonArray() : store.Get(HostDb, "tenants", caller.TenantId)["purchaseModules"]));
+
+        // The roles the stand-in's users hold.
+        user.MapPost("roles/GetRoles", (DocumentStore store) =>
+        {
+            var roles = store.All(HostDb, "users").SelectMany(u => u["roles"].AsArray().Select(Doc.Text)).Prepend("Admin").Distinct();
+            return Results.Json(new { roles = new { items = roles.Select(role => new { id = role, name = role }) } });
+        });
+    }
+
+    private static IResult HostOnly => Reply.Fail("Only the host administrator may do this.");
+
+    private static JsonObject WithoutPasswords(JsonObject model)
+    {
+        model.Remove("passWord");
+        model.Remove("userPassword");
+        return model;
+    }
+}

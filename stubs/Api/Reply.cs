@@ -1,0 +1,17 @@
+// Stand-in for the backend API, written for this project: the two reply shapes the client reads.
+namespace LorraDex.Api;
+
+public static class Reply
+{
+    /// <summary>A ResponseModel: HTTP 200 with {success, message, data}.</summary>
+    public static IResult Ok(object data, string message = "") => Results.Json(new { success = true, message, data });
+
+    public static IResult Fail(string message) => Results.Json(new { success = false, message, data = (object)null });
+
+    public static IResult Found(object data, string what) => data == null ? Fail($"{what} not found.") : Ok(data);
+
+    /// <summary>An ApiErrorResponse under an HTTP error status, for the ApiResponseWrapper endpoints.</summary>
+    public static IResult Error(int status, string title, string message, params string[] reasons) =>
+        Results.Json(new { title, errorMessage = message, status, validationErrors = reasons.Select(reason => new { reason }) },
+            statusCode: status);
+}
