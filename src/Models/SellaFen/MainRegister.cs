@@ -1,5 +1,4 @@
 using System;
-using LorraDex.BlazorPlate.ClientModels.IdentityModels;
 
 namespace LorraDex.BlazorPlate.Models.SellaFen
 {

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Dashboard.Queries.GetHeadlines;
+
+public class HeadlinesResponse
+{
+}

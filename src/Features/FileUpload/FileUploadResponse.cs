@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.FileUpload;
+
+public class FileUploadResponse
+{
+}

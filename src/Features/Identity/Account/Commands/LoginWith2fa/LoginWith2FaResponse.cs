@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Account.Commands.LoginWith2fa;
+
+public class LoginWith2FaResponse
+{
+}

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Account.Commands.LoginWithRecoveryCode;
+
+public class LoginWithRecoveryCodeResponse
+{
+}

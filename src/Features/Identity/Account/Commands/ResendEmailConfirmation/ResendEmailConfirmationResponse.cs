@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Account.Commands.ResendEmailConfirmation;
+
+public class ResendEmailConfirmationResponse
+{
+}

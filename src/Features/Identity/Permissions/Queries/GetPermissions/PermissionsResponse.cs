@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Permissions.Queries.GetPermissions;
+
+public class PermissionsResponse
+{
+}

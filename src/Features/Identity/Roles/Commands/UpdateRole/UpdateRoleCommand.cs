@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Roles.Commands.UpdateRole;
+
+public class UpdateRoleCommand
+{
+}

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Roles.Queries.GetRoleForEdit;
+
+public class GetRoleForEditQuery
+{
+}

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Users.Commands.CreateUser;
+
+public class CreateUserResponse
+{
+}

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Identity.Users.Queries.GetUserPermissions;
+
+public class GetUserPermissionsQuery
+{
+}

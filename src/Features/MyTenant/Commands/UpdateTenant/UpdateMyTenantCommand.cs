@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.MyTenant.Commands.UpdateTenant;
+
+public class UpdateMyTenantCommand
+{
+}

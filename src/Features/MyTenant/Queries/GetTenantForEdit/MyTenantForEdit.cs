@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.MyTenant.Queries.GetTenantForEdit;
+
+public class MyTenantForEdit
+{
+}

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Reports.GetReportForEdit;
+
+public class GetReportForEditQuery
+{
+}

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Reports.GetReports;
+
+public class GetReportsQuery
+{
+}

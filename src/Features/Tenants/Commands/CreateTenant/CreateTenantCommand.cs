@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.Tenants.Commands.CreateTenant;
+
+public class CreateTenantCommand
+{
+}

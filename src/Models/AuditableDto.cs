@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Models;
+
+public class AuditableDto
+{
+}

@@ -1,0 +1,6 @@
+namespace LorraDex.BlazorPlate.Models;
+
+public class FilterableQuery
+{
+    public int RowsPerPage { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace LorraDex.BlazorPlate.Models.InventoryModule;
+
+public class InventoryDropDown
+{
+    public string Item { get; set; }
+    public string Description { get; set; }
+}
