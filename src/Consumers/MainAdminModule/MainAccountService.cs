@@ -8,7 +8,6 @@ using System.Text.Json;
 using System.Text.Unicode;
 using System.Threading.Tasks;
 using LorraDex.BlazorPlate.Contracts.Consumers;
-using LorraDex.BlazorPlate.Contracts.HandlerServices;
 using LorraDex.BlazorPlate.Contracts.Services;
 using LorraDex.BlazorPlate.Helpers;
 using LorraDex.BlazorPlate.Models;

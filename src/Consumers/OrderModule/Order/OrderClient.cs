@@ -4,9 +4,7 @@ using LorraDex.BlazorPlate.Consumers.OrderModule.Order;
 using LorraDex.BlazorPlate.Contracts.Services;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.Identity;
-using LorraDex.BlazorPlate.Models.POSModule;
 using LorraDex.BlazorPlate.Models.OrderModule;
-using LorraDex.BlazorPlate.Contracts.Consumers.OrderModule.Order;
 
 namespace LorraDex.BlazorPlate.Consumers.OrderModule.Order
 {

@@ -5,7 +5,6 @@ using LorraDex.BlazorPlate.Consumers.OrderModule.OrderLines;
 using LorraDex.BlazorPlate.Contracts.Services;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.OrderModule;
-using LorraDex.BlazorPlate.Contracts.Consumers.OrderModule.OrderLines;
 
 namespace LorraDex.BlazorPlate.Consumers.OrderModule.OrderLines
 {

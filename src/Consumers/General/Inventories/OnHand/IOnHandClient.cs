@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using LorraDex.BlazorPlate.Models;
-using LorraDex.BlazorPlate.Models.InventoryModule;
 
 namespace LorraDex.BlazorPlate.Consumers.General.Inventories.OnHand
 {
