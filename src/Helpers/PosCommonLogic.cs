@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
 using System.Threading.Tasks;
-using LorraDex.BlazorPlate.ClientModels.IdentityModels;
 using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
@@ -65,15 +64,15 @@ namespace LorraDex.BlazorPlate.Helpers
             orderTransationLog.CreatedAt = DateTime.Now;
             orderTransationLog.CreatedBy = userId;
             orderTransationLog.ReceiptNumber = invoiceNumber;
-            if (paymentType == (int)PosOrderType.Cash)
+            if (paymentType == (int)PaymentType.Cash)
             {
                 orderTransationLog.IsCashPayment = true;
             }
-            else if (paymentType == (int)PosOrderType.Card)
+            else if (paymentType == (int)PaymentType.Card)
             {
                 orderTransationLog.IsCardPayment = true;
             }
-            else if (paymentType == (int)PosOrderType.LaterPayment)
+            else if (paymentType == (int)PaymentType.Invoice)
             {
                 orderTransationLog.IsInvoiced = true;
             }
@@ -91,15 +90,15 @@ namespace LorraDex.BlazorPlate.Helpers
                 transationLogs.Add(transationLog);
             }
             var totalAmount = basketItems.Sum(x => x.SalePrice);
-            if (paymentType == (int)PosOrderType.Cash)
+            if (paymentType == (int)PaymentType.Cash)
             {
                 orderTransationLog.CashAmount = totalAmount;
             }
-            else if (paymentType == (int)PosOrderType.Card)
+            else if (paymentType == (int)PaymentType.Card)
             {
                 orderTransationLog.CardAmount = totalAmount;
             }
-            else if (paymentType == (int)PosOrderType.LaterPayment)
+            else if (paymentType == (int)PaymentType.Invoice)
             {
                 orderTransationLog.InvoiceAmount = totalAmount;
             }
