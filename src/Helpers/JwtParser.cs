@@ -40,8 +40,9 @@ public static class JwtParser
 
     private static byte[] ParseBase64WithoutPadding(string base64)
     {
-        // Restores the padding that JWT segments drop. For example, a length of 6 gets "==" to
-        // reach 8.
+        // JWT segments are base64url: '-' and '_' stand for '+' and '/', and the padding is
+        // dropped. The padding is restored; for example, a length of 6 gets "==" to reach 8.
+        base64 = base64.Replace('-', '+').Replace('_', '/');
         switch (base64.Length % 4)
         {
             case 2:
