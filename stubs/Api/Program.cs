@@ -23,5 +23,6 @@ AccountEndpoints.Map(api, user);
 GeneralEndpoints.Map(user);
 KompasEndpoints.Map(user, Path.Combine(app.Environment.ContentRootPath, "Data", "kompas.json"));
 PosEndpoints.Map(user);
+OrderEndpoints.Map(user);
 
 app.Run();
