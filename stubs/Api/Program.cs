@@ -24,5 +24,6 @@ GeneralEndpoints.Map(user);
 KompasEndpoints.Map(user, Path.Combine(app.Environment.ContentRootPath, "Data", "kompas.json"));
 PosEndpoints.Map(user);
 OrderEndpoints.Map(user);
+DeviceEndpoints.Map(user);
 
 app.Run();
