@@ -33,6 +33,13 @@ public static class KompasEndpoints
 
         user.MapGet("KompasInventory/TransferKompasInventory", (Caller caller, DocumentStore store) =>
             Reply.Ok($"{Transfer(store, caller.Db, kompas["items"], "inventory", "item")} items transferred from Kompas."));
+        // The first RowsPerPage items, all of them without it.
+        user.MapPost("KompasInventory/GetInventories", (JsonObject body, Caller caller, DocumentStore store) =>
+        {
+            var items = store.All(caller.Db, "inventory");
+            var rowsPerPage = (int?)Doc.Field(body, "rowsPerPage") ?? 0;
+            return Reply.Ok(new { items = rowsPerPage > 0 ? items.Take(rowsPerPage) : items });
+        });
         user.MapGet("KompasInventory/GetInventoryByItem", (string item, Caller caller, DocumentStore store) =>
             Reply.Found(store.Get(caller.Db, "inventory", item, "item"), "Item"));
         user.MapGet("KompasInventory/GetInventoryListForDropDown", (Caller caller, DocumentStore store) =>
