@@ -34,6 +34,8 @@ public sealed class ApiFixture : IDisposable
         var configuration = new ConfigurationBuilder()
             .AddInMemoryCollection(new Dictionary<string, string> { ["BaseApiUrl"] = "http://localhost/api/" })
             .Build();
+        // The WebAssembly host registers its configuration; so does this context.
+        context.Services.AddSingleton<IConfiguration>(configuration);
         context.Services.AddAppServices(configuration);
         context.Services.AddHttpClient("DefaultClient").ConfigurePrimaryHttpMessageHandler(() => Server.CreateHandler());
         return context;

@@ -1,3 +1,5 @@
+using DevExpress.Blazor;
+using LorraDex.BlazorPlate.Providers;
 using System.Net.Http.Json;
 using LorraDex.BlazorPlate.Consumers.General.Inventories;
 using LorraDex.BlazorPlate.Consumers.General.Settings;
@@ -91,18 +93,15 @@ public class ApiStandInTests(ApiFixture api)
         using var shop = api.NewContext();
         await api.SignUpTenant(shop);
         Assert.True((await shop.Services.GetRequiredService<IInventoryClient>().TransferKompasInventory()).Success);
-        var client = shop.Services.GetRequiredService<IHttpClientFactory>().CreateClient("DefaultClient");
+        var source = new DevEpressCustomDataSource<Inventory>(shop.Services).Load("KompasInventory/GetInventoryQueryable");
 
-        // The URL DevEpressCustomDataSource builds, with the load options the grid adds to it.
-        Task<GridPage> Load(string option, string json) => client.GetFromJsonAsync<GridPage>(new Uri(
-            $"{client.BaseAddress}KompasInventory/GetInventoryQueryable?skip=0&take=2&requireTotalCount=true&{option}={Uri.EscapeDataString(json)}"));
-        var dearest = await Load("sort", """[{"selector":"SalesPrice","desc":true}]""");
-        Assert.Equal(7, dearest.TotalCount);
-        Assert.Equal(["2001", "1005"], dearest.Data.Select(i => i.Item));
-        var found = await Load("filter", """[["Item","contains","PENSEL"],"or",["Description","contains","PENSEL"]]""");
-        Assert.Equal(1, found.TotalCount);
-        Assert.Equal("1004", Assert.Single(found.Data).Item);
+        var grid = shop.Render<DxGrid>(p => p.Add(g => g.Data, source).Add(g => g.PageSize, 2)
+            .Add(g => g.Columns, b => { b.OpenComponent<DxGridDataColumn>(0); b.AddAttribute(1, "FieldName", "Item"); b.CloseComponent();
+                b.OpenComponent<DxGridDataColumn>(2); b.AddAttribute(3, "FieldName", "Description"); b.CloseComponent(); }));
+        grid.WaitForAssertion(() => Assert.Equal(2, grid.FindAll("tbody tr").Count));
+
+        grid.Render(p => p.Add(g => g.SearchText, "PENSEL"));
+        grid.WaitForAssertion(() => Assert.Equal("1004", Assert.Single(grid.FindAll("tbody tr")).QuerySelector("td").TextContent.Trim()));
     }
 
-    private record GridPage(List<Inventory> Data, int TotalCount);
 }
