@@ -6,5 +6,13 @@ namespace LorraDex.BlazorPlate.Models.SellaFen
         /// The discounted basket item; left 0 for a discount on the whole basket.
         /// </summary>
         public int BasketItemId { get; set; }
+        /// <summary>
+        /// The basket of a discount on the whole basket (DiscountComponent.BasketId).
+        /// </summary>
+        public int BasketId { get; set; }
+        /// <summary>
+        /// The Discount given, whose percentage the lines then report.
+        /// </summary>
+        public int DiscountId { get; set; }
     }
 }
