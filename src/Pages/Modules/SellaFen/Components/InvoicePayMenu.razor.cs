@@ -2,22 +2,13 @@ using System.Text.Json;
 using DevExpress.Blazor;
 using FluentValidation;
 using Microsoft.AspNetCore.Components;
-using LorraDex.AppResources.Services.SellaFen;
 using LorraDex.BlazorPlate.Enums;
-using LorraDex.BlazorPlate.Exceptions;
-using LorraDex.BlazorPlate.Extentions;
-using LorraDex.BlazorPlate.Models.Account;
-using LorraDex.BlazorPlate.Models.Admin;
-using LorraDex.BlazorPlate.Models.Common;
-using LorraDex.BlazorPlate.Models.Domain;
 using LorraDex.BlazorPlate.Models.SellaFen;
-using LorraDex.BlazorPlate.Models.Storefront;
 using LorraDex.BlazorPlate.Pages.Modules.Shared;
 using LorraDex.BlazorPlate.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components;
 
-[Layout(typeof(SellaFenLayout))]
 public partial class InvoicePayMenu
 {
     [Parameter]

@@ -12,7 +12,6 @@ using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using LorraDex.AppResources.Resources.Modules;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Bambora;
 using LorraDex.BlazorPlate.Consumers.SellaFen.BasketItem;
 using LorraDex.BlazorPlate.Consumers.SellaFen.General;
@@ -22,7 +21,6 @@ using LorraDex.BlazorPlate.Consumers.OrderModule.Order;
 using LorraDex.BlazorPlate.Consumers.OrderModule.OrderLines;
 using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Helpers;
-using LorraDex.BlazorPlate.Managers.General.FileManager;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Models.SellaFen.BamboraModel;
 using LorraDex.BlazorPlate.Models.General;
@@ -34,7 +32,6 @@ using LorraDex.BlazorPlate.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
 
-[Layout(typeof(SellaFenLayout))]
 public class CartPay : ComponentBase
 {
     [Inject] protected IBamboraService BamboraService { get; set; }

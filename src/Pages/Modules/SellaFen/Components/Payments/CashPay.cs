@@ -15,25 +15,19 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
     using DevExpress.Blazor.Reporting.Models;
     using LorraDex.BlazorPlate.Models.OrderModule;
     using LorraDex.BlazorPlate.Consumers.SellaFen.General;
-    using LorraDex.BlazorPlate.Modules.General.SellaFen.Pos.Receipts.Pages;
     using LorraDex.BlazorPlate.Enums;
     using LorraDex.BlazorPlate.Models.General;
     using Microsoft.JSInterop;
-    using LorraDex.BlazorPlate.Modules.General.SellaFen.Pos.Receipts.Components;
     using Microsoft.AspNetCore.Components.Authorization;
     using LorraDex.BlazorPlate.Services;
     using LorraDex.BlazorPlate.Providers;
     using DevExpress.Blazor;
-    using LorraDex.BlazorPlate.Models.SellaFen.KitchenOrderModel;
-    using LorraDex.BlazorPlate.Consumers.SellaFen.Register.MainRegisters;
-    using LorraDex.BlazorPlate.Consumers.SellaFen.Register.PaymentTypes;
     using LorraDex.BlazorPlate.Consumers.OrderModule.OrderLines;
     using LorraDex.BlazorPlate.Consumers.General.Company;
     using LorraDex.BlazorPlate.Helpers;
     using LorraDex.BlazorPlate.Pages.Modules.Shared;
     using MudBlazor;
 
-    [Layout(typeof(SellaFenLayout))]
     public class CashPay : ComponentBase
     {
         [Inject] private ILocalStorageService LocalStorageService { get; set; }

@@ -33,7 +33,6 @@ using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Reports.Offer;
 using LorraDex.BlazorPlate.Helpers;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
-[Layout(typeof(SellaFenLayout))]
 public class InvoicePay : ComponentBase
 {
     [Inject] private ILocalStorageService LocalStorageService { get; set; } = default!;
@@ -181,10 +180,10 @@ public class InvoicePay : ComponentBase
             // the field is filled.
             ChooseCustomerValid = string.IsNullOrEmpty(ChoseCustomer);
             InvoiceMailValid = string.IsNullOrEmpty(InvoiceMail);
-            // A plain Order, which the code prints in the preview instead of e-mailing, does not
-            // require a customer, so the customer check is cancelled here. The invoice e-mail is
-            // still required for every order type.
-            if(resieptPayMenuModel.PosOrderType == PosOrderType.Order)
+            // A print, which shows the preview instead of e-mailing, does not require a customer,
+            // so the customer check is cancelled here. The invoice e-mail is still required for
+            // every order type.
+            if(resieptPayMenuModel.PosOrderType == PosOrderType.PrintOrder)
             {
                 ChooseCustomerValid = false;
             }
@@ -241,13 +240,14 @@ public class InvoicePay : ComponentBase
         var request = new CreateOrderModel();
         request.BasketId = Basket.Id;
         request.UserId = userId;
-        request.PaymentType = (int)PaymentType.Unknown;
+        // No payment is taken here: 0 is below every PaymentType member.
+        request.PaymentType = 0;
         // Defaults to Order. Only the CreateOffer choice switches the type to Offer; Invoice and
         // CreateOrder both stay Order.
-        request.PosOrderType = (int)PosOrderType.Order;
+        request.PosOrderType = (int)OrderType.Order;
         if(resieptPayMenuModel.PosInvoiceOrderType == PosInvoiceOrderType.CreateOffer)
         {
-            request.PosOrderType = (int)PosOrderType.Offer;
+            request.PosOrderType = (int)OrderType.Offer;
         }
         request.RegisterId = mainRegister.RegisterId!.Value;
         // ChoseCustomer may still be null here, because a plain Order skips the customer check.
@@ -324,7 +324,7 @@ public class InvoicePay : ComponentBase
                     Report = PrintOfferReport(company, orderResponse, orderLineResponse);
                 }
             }
-            if (resieptPayMenuModel.PosOrderType == PosOrderType.Order)
+            if (resieptPayMenuModel.PosOrderType == PosOrderType.PrintOrder)
             {
                 // IsPrint must be set and rendered before Viewer is touched. Viewer is only
                 // assigned through the component reference capture inside the print popup, so it

@@ -28,7 +28,6 @@ using LorraDex.BlazorPlate.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
 
-[Layout(typeof(SellaFenLayout))]
 public partial class MobilePay : ComponentBase
 {
     [Parameter]

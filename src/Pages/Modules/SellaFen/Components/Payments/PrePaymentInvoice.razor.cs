@@ -26,7 +26,6 @@ using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Reports.Invoice;
 using DevExpress.Blazor.Reporting.Models;
 using LorraDex.BlazorPlate.Consumers.OrderModule.OrderLines;
-using LorraDex.BlazorPlate.Consumers.SellaFen.Report;
 using LorraDex.BlazorPlate.Models;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
@@ -34,7 +33,6 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.General;
 using LorraDex.BlazorPlate.Providers;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
-[Layout(typeof(SellaFenLayout))]
 public partial class PrePaymentInvoice
 {
 
@@ -309,7 +307,7 @@ public partial class PrePaymentInvoice
         {
             UserId = userId,
             PaymentType = (short)paymentType,
-            PosOrderType = PosOrderType.kontantsalg,
+            PosOrderType = (int)OrderType.Cash,
             RegisterId = mainRegister.RegisterId.Value
         };
         createOrderModel.Orders = PosCommonLogic.BindOrderModel(createOrderModel.PosOrderType, ChoseCustomer, prePaymentModel.Colectedby, prePaymentModel.Rekv);
