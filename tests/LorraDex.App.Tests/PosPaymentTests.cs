@@ -1,0 +1,269 @@
+using AngleSharp.Dom;
+using Blazored.LocalStorage;
+using Blazored.Toast;
+using LorraDex.Api;
+using LorraDex.BlazorPlate.Consumers.CustomerModule;
+using LorraDex.BlazorPlate.Consumers.General.Inventories;
+using LorraDex.BlazorPlate.Consumers.General.Settings;
+using LorraDex.BlazorPlate.Consumers.SellaFen.Basket;
+using LorraDex.BlazorPlate.Consumers.SellaFen.BasketItem;
+using LorraDex.BlazorPlate.Consumers.SellaFen.MainResgisters;
+using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
+using LorraDex.BlazorPlate.Consumers.SellaFen.TransactionLog;
+using LorraDex.BlazorPlate.Enums;
+using LorraDex.BlazorPlate.Models.General;
+using LorraDex.BlazorPlate.Models.SellaFen;
+using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+
+namespace LorraDex.App.Tests;
+
+/// <summary>
+/// The pay tabs of a signed-up tenant with the Kompas items, a started register and the basket "Bon 1"
+/// chosen, each completing a sale against the API stand-in.
+/// </summary>
+[Collection("api")]
+public class PosPaymentTests(ApiFixture api)
+{
+    private sealed record Shop(BunitContext Context, Registers Register, Baskets Basket, double Total)
+    {
+        public T Get<T>() => Context.Services.GetRequiredService<T>();
+    }
+
+    /// <summary>What the stand-in's SMS gateway and mail server write to the log.</summary>
+    private sealed class Outbox : ILoggerProvider, ILogger
+    {
+        public List<string> Sent { get; } = new();
+        public ILogger CreateLogger(string category) => category is "SMS gateway" or "Mail server" ? this : Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
+        public void Log<TState>(LogLevel level, EventId id, TState state, Exception error, Func<TState, Exception, string> format)
+        {
+            lock (Sent) Sent.Add(format(state, error));
+        }
+        public bool IsEnabled(LogLevel level) => true;
+        public IDisposable BeginScope<TState>(TState state) => null;
+        public void Dispose() { }
+    }
+
+    private static readonly Outbox Mails = new();
+    private static ILoggerFactory listened;
+
+    /// <summary>A register started with the given terminal (Bambora at a set address, or manual) and manual MobilePay, and "Bon 1" holding the hammer and the screws.</summary>
+    private async Task<Shop> OpenShop(POSTerminalEnum terminal)
+    {
+        var logs = api.Factory.Services.GetRequiredService<ILoggerFactory>();
+        if (logs != listened)
+        {
+            logs.AddProvider(Mails);
+            listened = logs;
+        }
+        var context = api.NewContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        await api.SignUpTenant(context);
+        var services = context.Services;
+        await services.GetRequiredService<IInventoryClient>().TransferKompasInventory();
+        var register = (await services.GetRequiredService<IRegisterClient>().CreateRegister(new Registers
+        {
+            Number = 1, Name = "Kasse 1", POSTerminal = (int)terminal, POSMobilePay = (int)POSMobilePayEnum.Mannuly, IPAddress = "127.0.0.1",
+        })).Data;
+        var started = await services.GetRequiredService<IMainRegisterClient>().StartRegister(new MainRegister { Amount = 500, RegisterId = register.Id, StartDate = DateTime.Now });
+        var basket = (await services.GetRequiredService<IBasketClient>().CreateBasket(new Baskets { Number = 1, Name = "Bon 1" })).Data;
+        var storage = services.GetRequiredService<ILocalStorageService>();
+        await storage.SetItemAsync("MainRegister", started.Data);
+        await storage.SetItemAsync("selectedBasket", basket);
+        var shop = new Shop(context, register, basket, 0);
+        return shop with { Total = await Fill(shop) };
+    }
+
+    /// <summary>Puts the hammer and the screws in the basket; gives its total with VAT.</summary>
+    private static async Task<double> Fill(Shop shop)
+    {
+        var lines = shop.Get<IBasketItemClient>();
+        foreach (var item in new[] { "1001", "1002" })
+            await lines.CreateBasketItem(new BasketItems { BasketId = shop.Basket.Id, InventoryItem = item });
+        return (await lines.GetBasketItemsByBasketId(shop.Basket.Id)).Data.Sum(line => line.SalePrice);
+    }
+
+    private static IElement Button<T>(IRenderedComponent<T> page, string text) where T : IComponent =>
+        page.FindAll("button").Last(b => b.TextContent.Trim() == text);
+
+    /// <summary>The items of the order lines in the report viewer.</summary>
+    private static IEnumerable<string> Lines<T>(IRenderedComponent<T> page) where T : IComponent =>
+        page.FindAll(".dxstub-popup .dxstub-report-viewer .dxstub-report-table tbody tr").Select(row => row.QuerySelector("td").TextContent);
+
+    private static async Task<TransationLogs> Sale(Shop shop) =>
+        (await shop.Get<ITransactionLogClient>().GetTransationLogsByDate(DateTime.Now)).Data.Last(log => log.TransactionType == "Order");
+
+    private static async Task<List<BasketItems>> Basket(Shop shop) => (await shop.Get<IBasketItemClient>().GetBasketItemsByBasketId(shop.Basket.Id)).Data;
+
+    /// <summary>Renders a pay tab once it has loaded: its basket total, or the given text, shows.</summary>
+    private static IRenderedComponent<T> PayTab<T>(Shop shop, Action<int> tabChange = null, string shown = null) where T : IComponent
+    {
+        var tab = shop.Context.Render<T>(builder =>
+        {
+            builder.OpenComponent<T>(0);
+            builder.AddAttribute(1, "TabChange", EventCallback.Factory.Create<int>(new object(), tabChange ?? (_ => { })));
+            builder.CloseComponent();
+        });
+        tab.WaitForAssertion(() => Assert.Contains(shown ?? shop.Total.ToString("N2"), tab.Markup));
+        return tab;
+    }
+
+    [Fact]
+    public async Task A_cash_sale_shows_the_change_prints_the_receipt_and_empties_the_basket()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        var cash = PayTab<CashPay>(shop);
+        Assert.DoesNotContain(cash.FindAll("button"), b => b.TextContent.Trim() == "Print");
+
+        cash.Find("#cashCurrnecyTextBox").Change("500");
+        Assert.Contains((500 - shop.Total).ToString("N2"), cash.Markup);
+        Button(cash, "Print").Click();
+
+        cash.WaitForAssertion(() => Assert.Equal(["1001", "1002"], Lines(cash)));
+        var sale = await Sale(shop);
+        Assert.True(sale.IsCashPayment);
+        Assert.Equal(shop.Total, sale.CashAmount, 2);
+        Assert.Empty(await Basket(shop));
+    }
+
+    [Fact]
+    public async Task A_card_payment_the_terminal_declines_is_approved_when_retried()
+    {
+        var shop = await OpenShop(POSTerminalEnum.Bambora);
+        using var context = shop.Context;
+        var registers = shop.Get<IRegisterClient>();
+        shop.Register.IPAddress = "";
+        await registers.UpdateRegister(shop.Register);
+        var card = PayTab<CartPay>(shop);
+
+        Button(card, "Send til terminal").Click();
+        card.WaitForAssertion(() => Assert.Contains("No Bambora terminal is set up", card.Find("p").TextContent));
+        Assert.NotEmpty(await Basket(shop));
+        shop.Register.IPAddress = "127.0.0.1";
+        await registers.UpdateRegister(shop.Register);
+        Button(card, "Prøv igen").Click();
+
+        card.WaitForAssertion(() => Assert.Contains("Betaling modtaget", card.Markup));
+        Assert.NotNull(Button(card, "Send SMS"));
+        Assert.Equal(shop.Total, (await Sale(shop)).CardAmount, 2);
+    }
+
+    [Fact]
+    public async Task A_MobilePay_payment_confirmed_by_hand_is_logged_as_MobilePay()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        var mobilePay = PayTab<MobilePay>(shop);
+
+        Button(mobilePay, "Beløb modtaget på Mobilpay").Click();
+
+        mobilePay.WaitForAssertion(() => Assert.Contains("Betaling modtaget", mobilePay.Markup));
+        var sale = await Sale(shop);
+        Assert.True(sale.IsMobilePayPayment);
+        Assert.Equal(shop.Total, sale.MobilePayAmount, 2);
+    }
+
+    [Fact]
+    public async Task A_split_payment_takes_the_rest_of_the_cash_part_on_the_card()
+    {
+        var shop = await OpenShop(POSTerminalEnum.Bambora);
+        using var context = shop.Context;
+        var split = PayTab<SplitPay>(shop);
+
+        split.FindAll(".dxstub-spin-edit input")[0].Change("100");
+        Button(split, "Send til terminal").Click();
+
+        split.WaitForAssertion(() => Assert.Contains("Betaling modtaget", split.Markup));
+        var sale = await Sale(shop);
+        Assert.Equal(100, sale.CashAmount, 2);
+        Assert.Equal(shop.Total - 100, sale.CardAmount, 2);
+        Assert.Empty(await Basket(shop));
+    }
+
+    [Fact]
+    public async Task An_invoice_to_a_chosen_customer_is_mailed_to_the_customer_as_a_PDF()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        await shop.Get<ICustomerClient>().TransferKompasCustomers();
+        var tab = -1;
+        var invoice = PayTab<InvoicePay>(shop, index => tab = index, "Vælg kunde");
+        invoice.WaitForAssertion(() => invoice.Find(".dxstub-combo-toggle").Click());
+        invoice.WaitForAssertion(() => invoice.FindAll(".dxstub-combo-list tr").First(row => row.TextContent.Contains("Hansen")).Click());
+        invoice.WaitForAssertion(() => Assert.Contains("kontor@hansen-toemrer.dk", invoice.Markup));
+
+        Button(invoice, "Faktura").Click();
+        Button(invoice, "Send Mail").Click();
+
+        invoice.WaitForAssertion(() => Assert.Equal(0, tab));
+        var sale = await Sale(shop);
+        Assert.True(sale.IsInvoiced);
+        Assert.Contains(Mails.Sent, mail => mail.StartsWith("Mail to kontor@hansen-toemrer.dk") && mail.Contains($"Faktura_{sale.ReceiptNumber}.pdf ("));
+    }
+
+    [Fact]
+    public async Task An_order_and_an_offer_are_printed_to_the_viewer()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        var invoice = PayTab<InvoicePay>(shop, shown: "Vælg kunde");
+        invoice.FindAll("input").Last().Change("kunde@butik.dk");
+
+        foreach (var (choice, orderType) in new[] { ("Opret Ordre", OrderType.Order), ("Send Tilbud", OrderType.Offer) })
+        {
+            if ((await Basket(shop)).Count == 0)
+                await Fill(shop);
+            Button(invoice, choice).Click();
+            Button(invoice, "Print").Click();
+            invoice.WaitForAssertion(() => Assert.Contains($"OrderType{(int)orderType}", invoice.Find(".dxstub-report-viewer").TextContent));
+            Assert.Equal(["1001", "1002"], Lines(invoice));
+        }
+        Assert.True((await Sale(shop)).IsOffer);
+    }
+
+    [Fact]
+    public async Task A_prepayment_paid_in_cash_is_invoiced_for_the_prepayment_item()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        await shop.Get<ISettingClient>().CreateSetting(new Setting { ModuleName = "POS", SubModuleName = "PrePaymentItem", Text1 = "1002" });
+        var prepayment = shop.Context.Render<PrePaymentInvoice>();
+        prepayment.WaitForAssertion(() => Assert.Contains("Vælg kunde", prepayment.Markup));
+
+        prepayment.Find(".dxstub-spin-edit input").Change("250");
+        Button(prepayment, "Kontant").Click();
+        prepayment.WaitForAssertion(() => Button(prepayment, "Print").Click());
+
+        prepayment.WaitForAssertion(() => Assert.Equal(["1002"], Lines(prepayment)));
+        var sale = await Sale(shop);
+        Assert.True(sale.IsCashPayment);
+        Assert.Equal(250, sale.CashAmount, 2);
+    }
+
+    [Fact]
+    public async Task An_SMS_receipt_is_refused_without_the_SMS_setting_and_sent_with_it()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        var tab = -1;
+        var toasts = context.Render<BlazoredToasts>();
+        var mobilePay = PayTab<MobilePay>(shop, index => tab = index);
+        Button(mobilePay, "Beløb modtaget på Mobilpay").Click();
+        mobilePay.WaitForAssertion(() => Button(mobilePay, "Send SMS").Click());
+        mobilePay.FindAll("input").Last().Change("12345678");
+
+        Button(mobilePay, "Send").Click();
+        toasts.WaitForAssertion(() => Assert.Contains("noget gik galt ved afsendelse af SMS", toasts.Markup));
+        Assert.Equal(-1, tab);
+        await shop.Get<ISettingClient>().CreateSetting(new Setting { ModuleName = "SMSIntegrationS", SubModuleName = "UnitTel", Text3 = "Butik" });
+        Button(mobilePay, "Send SMS").Click();
+        Button(mobilePay, "Send").Click();
+
+        mobilePay.WaitForAssertion(() => Assert.Equal(0, tab));
+        var receipt = (await Sale(shop)).ReceiptNumber;
+        Assert.Contains(Mails.Sent, sms => sms.StartsWith("SMS from Butik to 12345678: Kvittering " + receipt));
+    }
+}
