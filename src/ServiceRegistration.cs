@@ -75,6 +75,7 @@ public static class ServiceRegistration
         services.AddScoped<IAccountsClient, AccountsClient>();
         services.AddScoped<IRolesClient, RolesClient>();
         services.AddScoped<IPermissionsClient, PermissionsClient>();
+        services.AddScoped<IManageClient, ManageClient>();
         services.AddScoped<IMyTenantClient, MyTenantClient>();
         services.AddScoped<IMainAccountService, MainAccountService>();
         services.AddScoped<IMainTenantClient, MainTenantClient>();
