@@ -1,4 +1,6 @@
+using Blazored.LocalStorage;
 using LorraDex.BlazorPlate;
+using LorraDex.BlazorPlate.Shared;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
 
@@ -8,4 +10,9 @@ builder.RootComponents.Add<HeadOutlet>("head::after");
 
 builder.Services.AddAppServices(builder.Configuration);
 
-await builder.Build().RunAsync();
+var host = builder.Build();
+using (var scope = host.Services.CreateScope())
+{
+    await LanguageSwitcher.ApplyStoredCulture(scope.ServiceProvider.GetRequiredService<ILocalStorageService>());
+}
+await host.RunAsync();

@@ -86,14 +86,14 @@ public class AdminMainLoginLinks : ComponentBase
             // users; a missing claim counts as false.
             if (IsMultiTenant(user) && HasTrueClaim(user, "IsSuperAdmin") && !HasTrueClaim(user, "IsHostUser"))
             {
-                menu.OpenComponent<MudListItem>(7);
+                menu.OpenComponent<MudListItem<string>>(7);
                 menu.AddAttribute(8, "Text", Resource.My_Tenant);
                 menu.AddAttribute(9, "Icon", TenantIcon);
                 menu.AddAttribute(10, "Href", editMyTenantHref);
                 menu.CloseComponent();
             }
 
-            menu.OpenComponent<MudListItem>(11);
+            menu.OpenComponent<MudListItem<string>>(11);
             menu.AddAttribute(12, "Text", Resource.Logout);
             menu.AddAttribute(13, "Icon", LoginIcon);
             menu.AddAttribute(14, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, LogOutAdmin));
@@ -104,14 +104,14 @@ public class AdminMainLoginLinks : ComponentBase
 
     private static void RenderLoginLinks(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<MudChip>(0);
+        builder.OpenComponent<MudChip<string>>(0);
         builder.AddAttribute(1, "Href", "/account/login");
         builder.AddAttribute(2, "Icon", LoginIcon);
         builder.AddAttribute(3, "Color", Color.Info);
         builder.AddAttribute(4, "ChildContent", (RenderFragment)(chip => chip.AddContent(0, Resource.Login)));
         builder.CloseComponent();
 
-        builder.OpenComponent<MudChip>(5);
+        builder.OpenComponent<MudChip<string>>(5);
         builder.AddAttribute(6, "Href", "/account/register");
         builder.AddAttribute(7, "Icon", RegisterIcon);
         builder.AddAttribute(8, "Color", Color.Success);

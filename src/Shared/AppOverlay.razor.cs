@@ -43,7 +43,7 @@ public class AppOverlay : ComponentBase
             grid.OpenComponent<MudItem>(9);
             grid.AddAttribute(10, "ChildContent", (RenderFragment)(item =>
             {
-                item.OpenComponent<MudChip>(11);
+                item.OpenComponent<MudChip<string>>(11);
                 item.AddAttribute(12, "Color", Color.Surface);
                 item.AddAttribute(13, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, RequestCancellation));
                 item.AddAttribute(14, "Icon", CancelIcon);

@@ -2,8 +2,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using LorraDex.BlazorPlate.Services;
 using MudBlazor;
-using static LorraDex.BlazorPlate.Shared._401;
-using Breadcrumb = LorraDex.BlazorPlate.Contracts.Models.Breadcrumb;
 using LorraDex.BlazorPlate.Contracts.Helpers;
 
 #nullable enable

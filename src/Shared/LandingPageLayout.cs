@@ -14,6 +14,10 @@ public class LandingPageLayout : LayoutComponentBase
         // and snackbars opened from pages under it have no host.
         builder.OpenComponent<MudThemeProvider>(0);
         builder.CloseComponent();
+        builder.OpenRegion(1000);
+        builder.OpenComponent<MudPopoverProvider>(0);
+        builder.CloseComponent();
+        builder.CloseRegion();
         builder.AddMarkupContent(1, "\r\n");
         builder.OpenComponent<MudDialogProvider>(2);
         builder.CloseComponent();

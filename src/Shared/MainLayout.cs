@@ -1,9 +1,7 @@
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
 using LorraDex.BlazorPlate.Theme;
-using static LorraDex.BlazorPlate.Shared._401;
 using LorraDex.BlazorPlate.Services;
 using LorraDex.BlazorPlate.Contracts.Helpers;
 using System.Collections.Generic;
@@ -106,6 +104,10 @@ namespace LorraDex.BlazorPlate.Shared
                     __builder3.AddAttribute(10, "IsDarkMode", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(IsDarkMode));
                     __builder3.AddAttribute(11, "IsDarkModeChanged", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<bool>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<bool>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback(this, __value => this.IsDarkMode = __value, IsDarkMode))));
                     __builder3.CloseComponent();
+                    __builder3.OpenRegion(1000);
+                    __builder3.OpenComponent<global::MudBlazor.MudPopoverProvider>(0);
+                    __builder3.CloseComponent();
+                    __builder3.CloseRegion();
                     __builder3.AddMarkupContent(12, "\r\n            ");
                     __builder3.OpenComponent<global::MudBlazor.MudSnackbarProvider>(13);
                     __builder3.CloseComponent();
@@ -117,7 +119,7 @@ namespace LorraDex.BlazorPlate.Shared
                     __builder3.AddAttribute(16, "FullWidth", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool?>(false));
                     __builder3.AddAttribute(17, "MaxWidth", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MaxWidth?>(MaxWidth.ExtraSmall));
                     __builder3.AddAttribute(18, "CloseButton", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool?>(true));
-                    __builder3.AddAttribute(19, "DisableBackdropClick", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool?>(true));
+                    __builder3.AddAttribute(19, "BackdropClick", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool?>(false));
                     __builder3.AddAttribute(20, "NoHeader", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool?>(false));
                     __builder3.AddAttribute(21, "Position", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<DialogPosition?>(DialogPosition.Center));
                     __builder3.AddAttribute(22, "CloseOnEscapeKey", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool?>(true));
@@ -218,7 +220,7 @@ namespace LorraDex.BlazorPlate.Shared
                             __builder5.CloseComponent();
                             __builder5.AddMarkupContent(74, "\r\n                    ");
                             __builder5.OpenComponent<MudToolBar>(75);
-                            __builder5.AddAttribute(76, "DisableGutters", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+                            __builder5.AddAttribute(76, "Gutters", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false));
                             __builder5.AddAttribute(77, "ChildContent", (RenderFragment)((__builder6) => {
                                 __builder6.OpenComponent<MudIconButton>(78);
                                 __builder6.AddAttribute(79, "Icon", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M3 18h18v-2H3v2zm0-5h18v-2H3v2zm0-7v2h18V6H3z\"/>"));

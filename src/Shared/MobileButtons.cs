@@ -84,11 +84,10 @@ public class MobileButtons : ComponentBase
                     __builder4.AddAttribute(34, "ToggledChanged", EventCallback.Factory.Create<bool>(this, OnSoundToggledChanged));
                     __builder4.AddAttribute(35, "Icon", "<g><rect fill=\"none\" height=\"24\" width=\"24\"/></g><g><path d=\"M12,2C6.48,2,2,6.48,2,12s4.48,10,10,10s10-4.48,10-10S17.52,2,12,2z M12,20c-4.41,0-8-3.59-8-8s3.59-8,8-8s8,3.59,8,8 S16.41,20,12,20z M9.5,16.5l7-4.5l-7-4.5V16.5z\"/></g>");
                     __builder4.AddAttribute(36, "Color", Color.Info);
-                    // Title and ToggledTitle swap with the state: Play while off, Stop while on.
-                    __builder4.AddAttribute(37, "Title", Resource.Play);
+                    // The title follows the state: Play while off, Stop while on.
+                    __builder4.AddAttribute(37, "title", AppStateManager.PlayAudio ? Resource.Stop : Resource.Play);
                     __builder4.AddAttribute(38, "ToggledIcon", "<rect fill=\"none\" height=\"24\" width=\"24\"/><path d=\"M12,2C6.48,2,2,6.48,2,12c0,5.52,4.48,10,10,10s10-4.48,10-10C22,6.48,17.52,2,12,2z M12,20c-4.42,0-8-3.58-8-8s3.58-8,8-8 s8,3.58,8,8S16.42,20,12,20z M16,16H8V8h8V16z\"/>");
                     __builder4.AddAttribute(39, "ToggledColor", Color.Secondary);
-                    __builder4.AddAttribute(40, "ToggledTitle", Resource.Stop);
                     __builder4.CloseComponent();
                 }));
                 __builder3.CloseComponent();

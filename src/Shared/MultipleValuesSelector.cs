@@ -21,11 +21,11 @@ public class MultipleValuesSelector<TItem> : ComponentBase
             // key is set.
             foreach (var item in Items)
             {
-                __builder.OpenComponent<MudChip>(0);
+                __builder.OpenComponent<MudChip<TItem>>(0);
                 __builder.AddAttribute(1, "Color", Color.Error);
                 // The lambda captures this item, so each chip's close button removes its own
                 // value.
-                __builder.AddAttribute(2, "OnClose", EventCallback.Factory.Create<MudChip>(this, async () => await RemoveItem(item)));
+                __builder.AddAttribute(2, "OnClose", EventCallback.Factory.Create<MudChip<TItem>>(this, async () => await RemoveItem(item)));
                 __builder.AddAttribute(3, "ChildContent", (RenderFragment)(__builder2 =>
                 {
                     // The caller's template decides how an item looks; the chip only adds colour

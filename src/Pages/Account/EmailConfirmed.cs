@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
-using LorraDex.AppResources;
 using Resource = LorraDex.AppResources.Resource;
 
 namespace LorraDex.BlazorPlate.Pages.Account

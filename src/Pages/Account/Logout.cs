@@ -45,7 +45,7 @@ public class Logout : ComponentBase
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<MudBlazor.MudChip>(0);
+        builder.OpenComponent<MudBlazor.MudChip<string>>(0);
         builder.AddAttribute(1, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
             __builder2.AddContent(2, LorraDex.AppResources.Resource.Please_wait_while_we_securely_deauthenticate_your_session_and_sign_you_out_from_our_app);
         }
