@@ -20,6 +20,7 @@ app.Use(app.Services.GetRequiredService<Tokens>().Identify);
 var api = app.MapGroup("/api");
 var user = api.MapGroup("").RequireCaller();
 AccountEndpoints.Map(api, user);
+ManageEndpoints.Map(api, user);
 GeneralEndpoints.Map(user);
 KompasEndpoints.Map(user, Path.Combine(app.Environment.ContentRootPath, "Data", "kompas.json"));
 PosEndpoints.Map(user);

@@ -14,4 +14,9 @@ public static class Reply
     public static IResult Error(int status, string title, string message, params string[] reasons) =>
         Results.Json(new { title, errorMessage = message, status, validationErrors = reasons.Select(reason => new { reason }) },
             statusCode: status);
+
+    /// <summary>A 400 ApiErrorResponse whose validation errors name the field each one is about.</summary>
+    public static IResult Invalid(params (string Name, string Reason)[] errors) =>
+        Results.Json(new { title = "One or more validation errors occurred.", status = 400,
+            validationErrors = errors.Select(error => new { name = error.Name, reason = error.Reason }) }, statusCode: 400);
 }

@@ -34,7 +34,7 @@ public class EditMyTenant : ComponentBase
     private async Task Save()
     {
         var response = await MyTenantClient.UpdateTenant(new UpdateMyTenantCommand { Id = _tenant.Id, Name = _tenant.Name });
-        Snackbar.Add(response.Success ? response.Data : response.Message, response.Success ? Severity.Success : Severity.Error);
+        Snackbar.Add(response.Message, response.Success ? Severity.Success : Severity.Error);
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)

@@ -12,11 +12,14 @@ public static class AccountEndpoints
 
     public static void Map(RouteGroupBuilder api, RouteGroupBuilder user)
     {
-        api.MapPost("AdminAccount/HostLogin", (JsonObject body, IConfiguration configuration, Tokens tokens) =>
+        // The name and job title come from the host's profile, which starts from its settings.
+        api.MapPost("AdminAccount/HostLogin", (JsonObject body, IConfiguration configuration, DocumentStore store, Tokens tokens) =>
         {
             var host = configuration.GetSection("HostAdmin");
             if (!Doc.Is(body, "email", host["Email"]) || Doc.Text(body, "password") != host["Password"]) return Reply.Fail(WrongLogin);
-            return Reply.Ok(new { accessToken = tokens.Issue(host["Id"], host["FullName"], host["JobTitle"], new JsonArray("Admin"), true, "") });
+            var profile = ManageEndpoints.HostProfile(configuration, store);
+            var fullName = $"{Doc.Text(profile, "firstName")} {Doc.Text(profile, "lastName")}".Trim();
+            return Reply.Ok(new { accessToken = tokens.Issue(host["Id"], fullName, Doc.Text(profile, "jobTitle"), new JsonArray("Admin"), true, "") });
         });
 
         api.MapPost("Account/Login", (JsonObject body, DocumentStore store, Tokens tokens) =>
@@ -45,13 +48,8 @@ public static class AccountEndpoints
             string email = Doc.Text(model, "email"), password = Doc.Text(model, "passWord");
             if (string.IsNullOrWhiteSpace(email) || string.IsNullOrEmpty(password)) return Reply.Fail("E-mail and password are required.");
             if (store.Find(HostDb, "users", u => Doc.Is(u, "email", email)) != null) return Reply.Fail("This e-mail is already signed up.");
-            var salt = Convert.ToBase64String(RandomNumberGenerator.GetBytes(16));
-            var account = store.Add(HostDb, "users", new JsonObject
-            {
-                ["id"] = Guid.NewGuid().ToString(), ["email"] = email,
-                ["firstName"] = Doc.Text(model, "firstName"), ["lastName"] = Doc.Text(model, "lastName"),
-                ["roles"] = new JsonArray("Admin"), ["salt"] = salt, ["passwordHash"] = Tokens.Hash(password, salt),
-            });
+            var account = store.Add(HostDb, "users",
+                NewAccount(email, Doc.Text(model, "firstName"), Doc.Text(model, "lastName"), password, new JsonArray("Admin")));
             model["id"] = account["id"].DeepClone();
             return Reply.Ok(WithoutPasswords(model));
         });
@@ -136,6 +134,17 @@ public static class AccountEndpoints
             var roles = store.All(HostDb, "users").SelectMany(u => u["roles"].AsArray().Select(Doc.Text)).Prepend("Admin").Distinct();
             return Results.Json(new { roles = new { items = roles.Select(role => new { id = role, name = role }) } });
         });
+    }
+
+    /// <summary>A user of no tenant yet, its password salted and hashed.</summary>
+    public static JsonObject NewAccount(string email, string firstName, string lastName, string password, JsonArray roles)
+    {
+        var salt = Convert.ToBase64String(RandomNumberGenerator.GetBytes(16));
+        return new JsonObject
+        {
+            ["id"] = Guid.NewGuid().ToString(), ["email"] = email, ["firstName"] = firstName, ["lastName"] = lastName,
+            ["roles"] = roles, ["salt"] = salt, ["passwordHash"] = Tokens.Hash(password, salt),
+        };
     }
 
     private static IResult HostOnly => Reply.Fail("Only the host administrator may do this.");
