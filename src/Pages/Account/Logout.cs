@@ -7,6 +7,9 @@ using LorraDex.BlazorPlate.Contracts.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Account;
 
+// The account frame, not the admin one, so signing out never passes through the admin frame's
+// not-authorised redirect, which would keep this address as the page to return to.
+[Layout(typeof(Shared.AccountLayout))]
 [Route("/account/logout")]
 public class Logout : ComponentBase
 {
