@@ -1,0 +1,117 @@
+using LorraDex.BlazorPlate;
+using LorraDex.BlazorPlate.Contracts.Helpers;
+using LorraDex.BlazorPlate.Models.Identity;
+using LorraDex.BlazorPlate.Shared;
+using LorraDex.BlazorPlate.Shared.FileUpload;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using MudBlazor;
+
+namespace LorraDex.App.Tests;
+
+/// <summary>The shared components that no page hosts yet, with the app's services.</summary>
+public class SharedComponentTests
+{
+    private static BunitContext NewContext()
+    {
+        var context = new BunitContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
+        {
+            ["BaseApiUrl"] = "http://api.test/api/", ["BaseClientUrl"] = "http://client.test/",
+            ["BaseTenantClientUrl"] = "http://{0}.client.test/", ["LoginRedirectRelativePath"] = "account/login",
+        }).Build();
+        context.Services.AddSingleton<IConfiguration>(configuration);
+        context.Services.AddAppServices(configuration);
+        return context;
+    }
+
+    [Fact]
+    public async Task AvatarViewer_shows_the_stored_avatar_until_it_is_cleared()
+    {
+        await using var context = NewContext();
+        var cleared = 0;
+        var viewer = context.Render<AvatarViewer>(p => p.Add(v => v.AvatarUri, "/me.png").Add(v => v.OnAvatarCleared, () => cleared++));
+        Assert.Equal("/me.png", viewer.Find("img").GetAttribute("src"));
+
+        viewer.Find("button").Click();
+
+        Assert.Equal(1, cleared);
+        Assert.Equal("/user.png", viewer.Find("img").GetAttribute("src"));
+        Assert.Empty(viewer.FindAll("button"));
+    }
+
+    [Fact]
+    public async Task MultipleValuesSelector_removes_the_closed_chip_from_the_list()
+    {
+        await using var context = NewContext();
+        var items = new List<string> { "Admin", "Kasse" };
+        var changed = 0;
+        var selector = context.Render<MultipleValuesSelector<string>>(p => p.Add(s => s.Items, items)
+            .Add(s => s.ItemTemplate, item => builder => builder.AddContent(0, item)).Add(s => s.OnValuesChanged, () => changed++));
+
+        selector.FindAll(".mud-chip-close-button")[0].Click();
+
+        Assert.Equal(["Kasse"], items);
+        Assert.Equal(1, changed);
+        Assert.DoesNotContain("Admin", selector.Find(".mud-chip").TextContent);
+    }
+
+    [Fact]
+    public async Task BpFileUploadDialog_returns_the_edited_file_name()
+    {
+        await using var context = NewContext();
+        var provider = context.Render<MudDialogProvider>();
+        var dialog = await context.Services.GetRequiredService<IDialogService>()
+            .ShowAsync<BpFileUploadDialog>("Rename", new DialogParameters { ["FileName"] = "logo.png" });
+
+        provider.Find("input").Change("firma.png");
+        provider.FindAll("button").First(b => b.TextContent.Contains("Submit")).Click();
+
+        var result = await dialog.Result;
+        Assert.False(result.Canceled);
+        Assert.Equal("firma.png", result.Data);
+    }
+
+    [Fact]
+    public async Task MobileButtons_toggle_the_sound_and_open_the_links_in_a_new_tab()
+    {
+        await using var context = NewContext();
+        context.Render<MudPopoverProvider>();
+        var buttons = context.Render<MobileButtons>();
+        var toggle = buttons.Find("button[title]");
+        Assert.Equal("Play", toggle.GetAttribute("title"));
+
+        toggle.Click();
+
+        Assert.True(context.Services.GetRequiredService<IAppStateManager>().PlayAudio);
+        Assert.Equal("Stop", buttons.Find("button[title]").GetAttribute("title"));
+        buttons.FindAll("button")[1].Click();
+        Assert.Contains(context.JSInterop.Invocations, i => i.Arguments.Contains("https://webapi.example/swagger/index.html"));
+    }
+
+    [Fact]
+    public async Task ExternalLoginButton_links_to_the_provider_sign_in_and_back_to_the_login_page()
+    {
+        await using var context = NewContext();
+        var link = context.Render<ExternalLoginButton>(p => p.Add(b => b.LoginProvider, ExternalLoginProvider.Google)).Find("a");
+
+        Assert.Equal("http://api.test/api/account/ExternalLogins/google-account-login?returnurl=http://client.test/account/login",
+            link.GetAttribute("href"));
+        Assert.Contains("Google", link.TextContent);
+        Assert.Empty(context.Render<ExternalLoginButton>().Markup.Trim());
+    }
+
+    [Fact]
+    public async Task LandingPageLayout_frames_the_page_and_hosts_messages()
+    {
+        await using var context = NewContext();
+        var layout = context.Render<LandingPageLayout>(p => p.Add(l => l.Body, builder => builder.AddMarkupContent(0, "<p id='page'>Trin 1</p>")));
+        context.Services.GetRequiredService<ISnackbar>().Add("Installeret");
+
+        layout.WaitForAssertion(() => Assert.Contains("Installeret", layout.Markup));
+        Assert.Equal("Trin 1", layout.Find(".mud-main-content #page").TextContent);
+        Assert.Contains("Installation", layout.Find(".mud-appbar").TextContent);
+    }
+}
