@@ -73,8 +73,10 @@ public class AccountShellTests(ApiFixture api)
     {
         await using var context = NewContext();
         var navigation = context.Services.GetRequiredService<NavigationManager>();
-        var app = Start(context, "/account/manage/index");
+        var app = Start(context, "/");
+        app.WaitForAssertion(() => Assert.EndsWith("/account/login", navigation.Uri));
 
+        navigation.NavigateTo("/account/manage/index");
         app.WaitForAssertion(() => Assert.EndsWith("/account/login", navigation.Uri));
         SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
 
