@@ -3,6 +3,10 @@ namespace LorraDex.BlazorPlate.Models.SellaFen
     public class BasketDiscounts
     {
         /// <summary>
+        /// 0 until the discount is stored; a stored one is updated rather than created again.
+        /// </summary>
+        public int Id { get; set; }
+        /// <summary>
         /// The discounted basket item; left 0 for a discount on the whole basket.
         /// </summary>
         public int BasketItemId { get; set; }

@@ -1,12 +1,8 @@
 using Microsoft.AspNetCore.Components;
 using DevExpress.Blazor;
 
-using LorraDex.BlazorPlate.Extensions.Grid;
-using LorraDex.BlazorPlate.Pages.Shared;
-using LorraDex.BlazorPlate.Components.Grid;
 
 using LorraDex.BlazorPlate.Pages.Modules.Shared;
-using LorraDex.BlazorPlate.Pages.Modules.Parameter.DocumentNumber;
 
 namespace LorraDex.BlazorPlate.Pages.Modules;
 public partial class _Imports : ComponentBase

@@ -13,12 +13,10 @@ using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Providers;
 using LorraDex.BlazorPlate.Services;
-using LorraDex.BlazorPlate.Utils.Toast;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Cart
 {
     
-    [Layout(typeof(Shared.SellaFenLayout))]
     public partial class Reseipt
     {
 

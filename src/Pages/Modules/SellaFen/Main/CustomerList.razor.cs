@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using LorraDex.BlazorPlate.Consumers.CustomerModule;
-using LorraDex.BlazorPlate.Consumers.SellaFen.PriceList;
 using LorraDex.BlazorPlate.Extensions;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.CustomerModule;

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using LorraDex.BlazorPlate.Consumers.SellaFen.BasketItem;
+using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Models.InventoryModule;
 using LorraDex.BlazorPlate.Pages.Modules.Shared;
@@ -18,7 +19,6 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.Basket;
 using LorraDex.BlazorPlate.Helpers;
 using LorraDex.BlazorPlate.Consumers.General.Inventories.OnHand;
 using LorraDex.BlazorPlate.Consumers.General.Inventories;
-using LorraDex.BlazorPlate.Models.General.Inventories;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
 {

@@ -13,7 +13,6 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.TransactionLog;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
 
-[Layout(typeof(Shared.SellaFenLayout))]
 [Route("/registerstop")]
 public partial class RegisterStop : ComponentBase
 {
