@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components;
 using MudBlazor;
-using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Consumers.General.Company;
 using LorraDex.BlazorPlate.Models.General;
 
@@ -259,11 +258,11 @@ public class CompanyDetails : ComponentBase
             stack.AddAttribute(17, "ondragend", EventCallback.Factory.Create<DragEventArgs>(this, ClearDragClass));
             // The drop zone is rebuilt on every render, so changes to DragClass and fileName show
             // up right away.
-            stack.AddAttribute(18, "ButtonTemplate", (RenderFragment<string>)(context => BuildDropZone));
+            stack.AddAttribute(18, "ActivatorContent", (RenderFragment)BuildDropZone);
             stack.CloseComponent();
 
             stack.OpenComponent<MudToolBar>(19);
-            stack.AddAttribute(20, "DisableGutters", true);
+            stack.AddAttribute(20, "Gutters", false);
             stack.AddAttribute(21, "Class", "gap-4");
             stack.AddAttribute(22, "ChildContent", (RenderFragment)(toolbar =>
             {
@@ -305,7 +304,7 @@ public class CompanyDetails : ComponentBase
 
             if (!string.IsNullOrEmpty(fileName))
             {
-                paper.OpenComponent<MudChip>(14);
+                paper.OpenComponent<MudChip<string>>(14);
                 paper.AddAttribute(15, "Color", Color.Dark);
                 paper.AddAttribute(16, "Text", fileName);
                 paper.CloseComponent();

@@ -1,12 +1,10 @@
 using Blazored.FluentValidation;
-using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
 using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers.General.KompasIntegrations;
-using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Pages.Settings.KompasTransfer.CustomerModules;
 using LorraDex.BlazorPlate.Pages.Settings.KompasTransfer.InventoryModules;
@@ -91,7 +89,7 @@ public class KompasIntegrations : ComponentBase {
         builder.AddAttribute(2, "Color", Color.Primary);
         builder.AddAttribute(3, "Class", "mb-4");
         builder.AddAttribute(4, "ChildContent", (RenderFragment)(titleBuilder => {
-            titleBuilder.OpenComponent<MudChip>(5);
+            titleBuilder.OpenComponent<MudChip<string>>(5);
             titleBuilder.AddAttribute(6, "Text", "purple");
             titleBuilder.AddAttribute(7, "Color", Color.Primary);
             titleBuilder.AddAttribute(8, "Label", true);
@@ -119,10 +117,10 @@ public class KompasIntegrations : ComponentBase {
                     contentBuilder.OpenComponent<MudSwitch<bool>>(22);
                     contentBuilder.AddAttribute(23, "Label", "Kompas Integration");
                     contentBuilder.AddAttribute(24, "Color", Color.Warning);
-                    contentBuilder.AddAttribute(25, "Checked", KompasIntegrationModel.IsKompasIntegration);
+                    contentBuilder.AddAttribute(25, "Value", KompasIntegrationModel.IsKompasIntegration);
                     // Only the model is updated here. The event callback re-renders this
                     // component, which shows or hides the token field below.
-                    contentBuilder.AddAttribute(26, "CheckedChanged", EventCallback.Factory.Create<bool>(this, value => KompasIntegrationModel.IsKompasIntegration = value));
+                    contentBuilder.AddAttribute(26, "ValueChanged", EventCallback.Factory.Create<bool>(this, value => KompasIntegrationModel.IsKompasIntegration = value));
                     contentBuilder.CloseComponent();
                     // The token field exists only while the switch is on. Hiding it leaves the
                     // stored value untouched until the next save.

@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
-using LorraDex.BlazorPlate;
 using LorraDex.BlazorPlate.Consumers.General.Inventories;
 using LorraDex.BlazorPlate.Models;
 
