@@ -14,6 +14,8 @@ public static class GeneralEndpoints
         {
             var company = Doc.From(body);
             company["id"] = store.Find(caller.Db, "company", _ => true)?["id"]?.DeepClone();
+            // The page sends no logo when none was picked: the stored one stays.
+            if (string.IsNullOrEmpty(Doc.Text(company, "logo"))) company.Remove("logo");
             return Reply.Ok(store.Upsert(caller.Db, "company", company));
         });
 
