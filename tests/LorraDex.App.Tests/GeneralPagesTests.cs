@@ -1,0 +1,100 @@
+using LorraDex.BlazorPlate.Consumers.General.Company;
+using LorraDex.BlazorPlate.Consumers.General.Inventories;
+using LorraDex.BlazorPlate.Consumers.General.Settings;
+using LorraDex.BlazorPlate.Contracts.Consumers.General.KompasIntegrations;
+using LorraDex.BlazorPlate.Models;
+using LorraDex.BlazorPlate.Pages.General.CompnayInformation;
+using LorraDex.BlazorPlate.Pages.General.KompasIntegrationPage;
+using LorraDex.BlazorPlate.Pages.General.SMSModule;
+using LorraDex.BlazorPlate.Pages.Settings.KompasTransfer.InventoryModules;
+using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace LorraDex.App.Tests;
+
+/// <summary>The general settings pages of a signed-up tenant, against the API stand-in.</summary>
+[Collection("api")]
+public class GeneralPagesTests(ApiFixture api)
+{
+    private async Task<BunitContext> Shop()
+    {
+        var context = api.NewContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        await api.SignUpTenant(context);
+        return context;
+    }
+
+    private static T Client<T>(BunitContext context) => context.Services.GetRequiredService<T>();
+
+    [Fact]
+    public async Task Company_details_and_logo_are_saved_and_read_back()
+    {
+        await using var shop = await Shop();
+        var page = shop.Render<CompanyDetails>();
+        page.WaitForAssertion(() => Assert.StartsWith("Butik", page.Find("input").GetAttribute("value")));
+
+        page.Find("input").Change("Lund & Co");
+        page.FindComponent<InputFile>().UploadFiles(InputFileContent.CreateFromBinary([1, 2, 3], "logo.png"));
+        await page.FindAll("button")[^1].ClickAsync(new());
+
+        var company = (await Client<ICompanyInformationClient>(shop).GetCompanyInformation()).Data;
+        Assert.Equal("Lund & Co", company.Name);
+        Assert.Equal("AQID", company.Logo);
+        page = shop.Render<CompanyDetails>();
+        page.WaitForAssertion(() => Assert.Equal("data:image/jpeg;base64,AQID", page.Find("img").GetAttribute("src")));
+    }
+
+    [Fact]
+    public async Task Sms_setting_is_created_on_the_first_save_and_updated_on_the_next()
+    {
+        await using var shop = await Shop();
+        var settings = Client<ISettingClient>(shop);
+        var page = shop.Render<SMSIntegration>();
+        var inputs = page.FindAll("input");
+        inputs[0].Change("butik");
+        inputs[1].Change("hemmelig");
+        inputs[2].Change("Butikken");
+        await page.Find("form").SubmitAsync();
+        var created = (await settings.GetSettingByModuleAndSubModule("SMSIntegrationS", "UnitTel")).Data;
+        Assert.Equal(("butik", "hemmelig", "Butikken"), (created.Text1, created.Text2, created.Text3));
+
+        page = shop.Render<SMSIntegration>();
+        page.WaitForAssertion(() => Assert.Equal("butik", page.Find("input").GetAttribute("value")));
+        page.Find("input").Change("butik2");
+        await page.Find("form").SubmitAsync();
+        var updated = (await settings.GetSettingByModuleAndSubModule("SMSIntegrationS", "UnitTel")).Data;
+        Assert.Equal((created.Id, "butik2", "Butikken"), (updated.Id, updated.Text1, updated.Text3));
+    }
+
+    [Fact]
+    public async Task Kompas_token_is_required_while_the_integration_is_on_then_saved()
+    {
+        await using var shop = await Shop();
+        var kompas = Client<IKompasIntegrationClient>(shop);
+        var page = shop.Render<KompasIntegrations>();
+        page.WaitForAssertion(() => Assert.Single(page.FindAll("input")));
+
+        page.Find("input").Change(true);
+        await page.Find("form").SubmitAsync();
+        Assert.NotEmpty(page.FindComponent<EditForm>().Instance.EditContext.GetValidationMessages());
+        Assert.False((await kompas.GetKompasIntegration()).Data.IsKompasIntegration);
+
+        page.FindAll("input")[1].Change("kompas-token");
+        await page.Find("form").SubmitAsync();
+        var saved = (await kompas.GetKompasIntegration()).Data;
+        Assert.True(saved.IsKompasIntegration);
+        Assert.Equal("kompas-token", saved.KompasToken);
+    }
+
+    [Fact]
+    public async Task Inventory_transfer_fills_the_item_list()
+    {
+        await using var shop = await Shop();
+        var inventory = Client<IInventoryClient>(shop);
+        Assert.Empty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
+
+        await shop.Render<InventoryIntegration>().Find("button").ClickAsync(new());
+
+        Assert.NotEmpty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
+    }
+}
