@@ -1,14 +1,20 @@
+using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Consumers.General.Company;
 using LorraDex.BlazorPlate.Consumers.General.Inventories;
 using LorraDex.BlazorPlate.Consumers.General.Settings;
 using LorraDex.BlazorPlate.Contracts.Consumers.General.KompasIntegrations;
+using LorraDex.BlazorPlate.Contracts.Consumers.General.Landings;
 using LorraDex.BlazorPlate.Models;
+using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Pages.General.CompnayInformation;
 using LorraDex.BlazorPlate.Pages.General.KompasIntegrationPage;
+using LorraDex.BlazorPlate.Pages.General.LandingPages.LandingComponent;
+using LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingComponent;
 using LorraDex.BlazorPlate.Pages.General.SMSModule;
 using LorraDex.BlazorPlate.Pages.Settings.KompasTransfer.InventoryModules;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.DependencyInjection;
+using MudBlazor;
 
 namespace LorraDex.App.Tests;
 
@@ -22,6 +28,19 @@ public class GeneralPagesTests(ApiFixture api)
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         await api.SignUpTenant(context);
         return context;
+    }
+
+    private static IRenderedComponent<MudDialogProvider> Dialogs(BunitContext context)
+    {
+        context.Render<MudPopoverProvider>();
+        return context.Render<MudDialogProvider>();
+    }
+
+    /// <summary>Clicks the last button with the text, once it is shown (dialogs open a render later).</summary>
+    private static void Click<T>(IRenderedComponent<T> cut, string text) where T : Microsoft.AspNetCore.Components.IComponent
+    {
+        cut.WaitForState(() => cut.FindAll("button").Any(b => b.TextContent.Trim() == text));
+        cut.FindAll("button").Last(b => b.TextContent.Trim() == text).Click();
     }
 
     private static T Client<T>(BunitContext context) => context.Services.GetRequiredService<T>();
@@ -96,5 +115,46 @@ public class GeneralPagesTests(ApiFixture api)
         await shop.Render<InventoryIntegration>().Find("button").ClickAsync(new());
 
         Assert.NotEmpty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
+    }
+
+    [Fact]
+    public async Task Landing_page_is_created_edited_and_deleted()
+    {
+        await using var shop = await Shop();
+        var dialogs = Dialogs(shop);
+        var page = shop.Render<LandingPageList>();
+
+        page.Find("button[aria-label=upload]").Click();
+        dialogs.WaitForElement("input").Change("/kasse");
+        dialogs.FindAll("input")[1].Change("Kassen");
+        Click(dialogs, "Gem");
+        page.WaitForAssertion(() => Assert.Contains("/kasse", page.Find("tbody tr").TextContent));
+
+        Click(page, "Rediger");
+        dialogs.WaitForElements("input")[1].Change("Kasse 2");
+        Click(dialogs, "Gem");
+        page.WaitForAssertion(() => Assert.Contains("Kasse 2", page.Find("tbody tr").TextContent));
+
+        Click(page, "Slet");
+        Click(dialogs, Resource.Delete);
+        page.WaitForAssertion(() => Assert.Empty(page.FindAll("tbody tr td")));
+        Assert.Empty((await Client<ILandingClient>(shop).GetLandingPages()).Data);
+    }
+
+    [Fact]
+    public async Task Role_landing_page_is_created_for_a_role_and_a_landing_page()
+    {
+        await using var shop = await Shop();
+        var landing = (await Client<ILandingClient>(shop).CreateLandingPage(new LandingPage { PageUrl = "/kasse", PageDescription = "Kassen" })).Data;
+        var dialogs = Dialogs(shop);
+        var page = shop.Render<UserRoleLandingList>();
+
+        page.Find("button[aria-label=upload]").Click();
+        dialogs.WaitForAssertion(() => Assert.NotEmpty(dialogs.FindComponents<MudSelectItem<int?>>()));
+        await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<string>>().Instance.ValueChanged.InvokeAsync("Admin"));
+        await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<int?>>().Instance.ValueChanged.InvokeAsync(landing.Id));
+        Click(dialogs, "Ok");
+
+        page.WaitForAssertion(() => Assert.Matches("Admin.*/kasse", page.Find("tbody tr").TextContent));
     }
 }
