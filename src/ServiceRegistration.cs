@@ -74,6 +74,7 @@ public static class ServiceRegistration
 
         services.AddScoped<IAccountsClient, AccountsClient>();
         services.AddScoped<IRolesClient, RolesClient>();
+        services.AddScoped<ITenantsClient, TenantsClient>();
         services.AddScoped<IPermissionsClient, PermissionsClient>();
         services.AddScoped<IMyTenantClient, MyTenantClient>();
         services.AddScoped<IMainAccountService, MainAccountService>();
