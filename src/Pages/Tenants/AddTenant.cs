@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 using System;
-using System.Linq;
 using System.Text.RegularExpressions;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
@@ -157,7 +156,7 @@ public class AddTenant : ComponentBase
         {
             // A successful lookup means the name is already taken, so success here stops the flow
             // and leaves the form open for another name.
-            var TenantNameGuidExist = await MainTenantClient.IsTenantNameExists(FinalTenantName);
+            var TenantNameGuidExist = await MainTenantClient.IsTenantNameExists(FinalTenantName, null);
             if (TenantNameGuidExist.Success)
             {
                 Snackbar.Add("Tenant name is not available. Please enter different name", Severity.Error);
@@ -358,7 +357,7 @@ public class AddTenant : ComponentBase
         {
             panels.OpenComponent<MudExpansionPanel>(10);
             panels.AddAttribute(11, "Text", "System URL Preview");
-            panels.AddAttribute(12, "IsExpanded", true);
+            panels.AddAttribute(12, "Expanded", true);
             panels.AddAttribute(13, "Disabled", true);
             panels.AddAttribute(14, "HideIcon", true);
             panels.AddAttribute(15, "ChildContent", (RenderFragment)(preview =>

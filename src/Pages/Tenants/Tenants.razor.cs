@@ -6,11 +6,9 @@ using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Consumers.MainAdminModule.Tenant;
 using LorraDex.BlazorPlate.Features.Tenants.Queries.GetTenants;
 using LorraDex.BlazorPlate.Models.AdminModule;
-using LorraDex.BlazorPlate.Models.Pagination;
 using LorraDex.BlazorPlate.Providers;
 using LorraDex.BlazorPlate.Services;
 using LorraDex.BlazorPlate.Shared;
-using LorraDex.BlazorPlate.Shared.Components.TableComponents;
 using LorraDex.BlazorPlate.Shared.Dialog;
 
 namespace LorraDex.BlazorPlate.Pages.Tenants;
