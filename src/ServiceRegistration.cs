@@ -83,6 +83,7 @@ public static class ServiceRegistration
         services.AddScoped<IKompasIntegrationClient, KompasIntegrationClient>();
         services.AddScoped<ILandingClient, LandingClient>();
         services.AddScoped<IUserRoleLandingClient, UserRoleLandingClient>();
+        services.AddScoped<IApplicantsClient, ApplicantsClient>();
         services.AddScoped<ICustomerClient, CustomerClient>();
         services.AddScoped<IInventoryClient, InventoryClient>();
         services.AddScoped<IOnHandClient, OnHandClient>();

@@ -22,5 +22,6 @@ var user = api.MapGroup("").RequireCaller();
 AccountEndpoints.Map(api, user);
 GeneralEndpoints.Map(user);
 KompasEndpoints.Map(user, Path.Combine(app.Environment.ContentRootPath, "Data", "kompas.json"));
+ApplicantEndpoints.Map(user);
 
 app.Run();

@@ -168,7 +168,7 @@ namespace LorraDex.BlazorPlate.Pages.POC.Army
                             {
                                 panelsBuilder.OpenComponent<MudExpansionPanel>(59);
                                 panelsBuilder.AddAttribute(60, "Text", Resource.Validation_Summary);
-                                panelsBuilder.AddAttribute(61, "IsExpanded", true);
+                                panelsBuilder.AddAttribute(61, "Expanded", true);
                                 panelsBuilder.AddAttribute(62, "Disabled", true);
                                 panelsBuilder.AddAttribute(63, "HideIcon", true);
                                 panelsBuilder.AddAttribute(64, "ChildContent", (RenderFragment)(panelBuilder =>

@@ -119,7 +119,7 @@ namespace LorraDex.BlazorPlate.Pages.POC.Army
                             {
                                 panels.OpenComponent<MudExpansionPanel>(59);
                                 panels.AddAttribute(60, "Text", Validation_Summary);
-                                panels.AddAttribute(61, "IsExpanded", true);
+                                panels.AddAttribute(61, "Expanded", true);
                                 // The panel is disabled and has no icon, so it stays expanded and
                                 // the error summary cannot be collapsed.
                                 panels.AddAttribute(62, "Disabled", true);

@@ -73,7 +73,7 @@ namespace LorraDex.BlazorPlate.Pages.POC.Localization.Properties
                 title.AddAttribute(7, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, TipsToggle));
                 title.AddAttribute(8, "Label", Resource.Tips);
                 title.AddAttribute(9, "Color", Color.Secondary);
-                title.AddAttribute(10, "StartIcon", Icons.Material.Filled.Tips);
+                title.AddAttribute(10, "StartIcon", Icons.Material.Filled.TipsAndUpdates);
                 title.AddAttribute(11, "Size", Size.Small);
                 title.AddAttribute(12, "IconSize", Size.Small);
                 title.AddAttribute(13, "Class", "ma-2");

@@ -1,0 +1,5 @@
+namespace LorraDex.BlazorPlate.Features.POC.Applicants.Queries.GetApplicants;
+
+public class GetApplicantsQuery
+{
+}
