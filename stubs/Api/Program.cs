@@ -23,5 +23,8 @@ AccountEndpoints.Map(api, user);
 GeneralEndpoints.Map(user);
 KompasEndpoints.Map(user, Path.Combine(app.Environment.ContentRootPath, "Data", "kompas.json"));
 ApplicantEndpoints.Map(user);
+PosEndpoints.Map(user);
+OrderEndpoints.Map(user);
+DeviceEndpoints.Map(user);
 
 app.Run();
