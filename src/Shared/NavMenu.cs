@@ -22,6 +22,20 @@ public class NavMenu : ComponentBase
         ("/tenants", Resource.Tenants, Icons.Material.Filled.Apartment),
     };
 
+    /// <summary>
+    /// The proof-of-concept pages; an applicant's edit page opens from the applicants list.
+    /// </summary>
+    private static readonly (string Href, string Text, string Icon)[] PocLinks =
+    {
+        ("/poc/fluentValidation/ClientSideValidation", Resource.Client_Side_Validation, Icons.Material.Filled.FactCheck),
+        ("/poc/authorization/serverSideAuthorization/AddApplicant", Resource.Add_Applicant, Icons.Material.Filled.PersonAdd),
+        ("/poc/authorization/clientSideAuthorization/applicants", Resource.Applicants, Icons.Material.Filled.People),
+        ("/poc/Localization/resources", Resource.Resources, Icons.Material.Filled.Translate),
+        ("/poc/Localization/properties/cultureInfo", Resource.Culture_Info, Icons.Material.Filled.Language),
+        ("/poc/Localization/properties/cultureDateTimeFormat", Resource.DateTime_Format, Icons.Material.Filled.DateRange),
+        ("/poc/Localization/properties/cultureTimeZoneInfo", Resource.Time_Zone_Info, Icons.Material.Filled.AccessTime),
+    };
+
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<MudNavMenu>(0);
@@ -32,6 +46,17 @@ public class NavMenu : ComponentBase
             {
                 AddLink(menu, link.Href, link.Text, link.Icon, NavLinkMatch.Prefix);
             }
+            menu.OpenComponent<MudNavGroup>(6);
+            menu.AddAttribute(7, "Title", "POC");
+            menu.AddAttribute(8, "Icon", Icons.Material.Filled.Science);
+            menu.AddAttribute(9, "ChildContent", (RenderFragment)(group =>
+            {
+                foreach (var link in PocLinks)
+                {
+                    AddLink(group, link.Href, link.Text, link.Icon, NavLinkMatch.Prefix);
+                }
+            }));
+            menu.CloseComponent();
         }));
         builder.CloseComponent();
     }

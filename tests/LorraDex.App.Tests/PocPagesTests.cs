@@ -1,14 +1,22 @@
 using System.Globalization;
 using LorraDex.AppResources;
+using LorraDex.BlazorPlate.Contracts.Consumers;
 using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Features.POC.Applicants.Commands.CreateApplicant;
 using LorraDex.BlazorPlate.Features.POC.Applicants.Commands.UpdateApplicant;
+using LorraDex.BlazorPlate.Features.POC.Applicants.Queries.GetApplicantForEdit;
+using LorraDex.BlazorPlate.Features.POC.Applicants.Queries.GetApplicants;
 using LorraDex.BlazorPlate.Features.Reports.GetReportForEdit;
 using LorraDex.BlazorPlate.Pages.POC.Army;
+using LorraDex.BlazorPlate.Pages.POC.Authorization;
+using LorraDex.BlazorPlate.Pages.POC.Authorization.ClientSideAuthorization;
+using LorraDex.BlazorPlate.Pages.POC.Authorization.ServerSideAuthorization;
 using LorraDex.BlazorPlate.Pages.POC.Localization;
 using LorraDex.BlazorPlate.Pages.POC.Localization.Properties;
 using LorraDex.BlazorPlate.Pages.Reporting;
+using LorraDex.BlazorPlate.Shared;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
 
@@ -21,8 +29,87 @@ public class PocPagesTests(ApiFixture api)
     private BunitContext NewContext()
     {
         var context = api.NewContext();
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         return context;
+    }
+
+    private static async Task<ApplicantForEdit> Applicant(BunitContext context, string id) =>
+        (await context.Services.GetRequiredService<IApplicantsClient>().GetApplicant(new GetApplicantForEditQuery { Id = id })).Payload;
+
+    private static async Task<List<ApplicantForEdit>> StoredApplicants(BunitContext context) =>
+        (await context.Services.GetRequiredService<IApplicantsClient>().GetApplicants(new GetApplicantsQuery())).Payload.Applicants.Items;
+
+    [Fact]
+    public async Task An_applicant_under_18_is_refused_and_a_valid_one_is_saved_and_listed()
+    {
+        await using var context = NewContext();
+        await api.SignUpTenant(context);
+        var navigation = context.Services.GetRequiredService<NavigationManager>();
+        context.Render<MudPopoverProvider>();
+        Assert.Equal(7, context.Render<NavMenu>().FindAll("a[href^='/poc/']").Count);
+        var page = context.Render<AddApplicant>();
+
+        var values = new[] { "123456789", "Ole", "Hansen", DateTime.Today.AddYears(-17).ToShortDateString(), "180", "81" };
+        foreach (var (input, value) in page.FindAll("form input").Zip(values)) input.Change(value);
+        page.Find("form").Submit();
+        page.WaitForAssertion(() => Assert.Contains("The applicant must be at least 18 years old.", page.Find(".validation-errors").TextContent));
+        Assert.Empty(await StoredApplicants(context));
+
+        page.FindAll("form input")[3].Change(DateTime.Today.AddYears(-30).ToShortDateString());
+        page.Find("form").Submit();
+
+        page.WaitForAssertion(() => Assert.EndsWith("/poc/authorization/serverSideAuthorization/applicants", navigation.Uri));
+        var saved = Assert.Single(await StoredApplicants(context));
+        Assert.Equal((123456789, DateTime.Today.AddYears(-30), 25.0m), (saved.Ssn, saved.DateOfBirth, saved.Bmi));
+        var list = context.Render<Applicants>();
+        list.WaitForAssertion(() => Assert.Contains("Hansen", list.Find("table").TextContent));
+        Assert.EndsWith($"/EditApplicant/{saved.Id}", list.Find("table a").GetAttribute("href"));
+    }
+
+    [Fact]
+    public async Task An_applicant_is_edited_and_saved_only_after_confirming()
+    {
+        await using var context = NewContext();
+        await api.SignUpTenant(context);
+        await context.Services.GetRequiredService<IApplicantsClient>().CreateApplicant(new CreateApplicantCommand
+        {
+            Ssn = 123456789, FirstName = "Ole", LastName = "Hansen", DateOfBirth = DateTime.Today.AddYears(-30), Height = 180, Weight = 81,
+        });
+        var id = Assert.Single(await StoredApplicants(context)).Id;
+        var dialogs = context.Render<MudDialogProvider>();
+        context.Render<MudPopoverProvider>();
+        var page = context.Render<EditApplicant>(parameters => parameters.Add(edit => edit.ApplicantId, id));
+        page.WaitForAssertion(() => Assert.Equal("Hansen", page.FindAll("form input")[2].GetAttribute("value")));
+
+        page.FindAll("form input")[2].Change("Jensen");
+        page.Find("form").Submit();
+        dialogs.WaitForAssertion(() => dialogs.FindAll(".mud-dialog-actions button")[0].Click());
+        Assert.Equal("Hansen", (await Applicant(context, id)).LastName);
+
+        page.Find("form").Submit();
+        dialogs.WaitForAssertion(() => dialogs.FindAll(".mud-dialog-actions button")[1].Click());
+
+        page.WaitForAssertion(() => Assert.EndsWith("/poc/authorization/clientSideAuthorization/applicants",
+            context.Services.GetRequiredService<NavigationManager>().Uri));
+        Assert.Equal("Jensen", (await Applicant(context, id)).LastName);
+    }
+
+    [Fact]
+    public async Task A_user_without_the_role_is_refused_the_edit_page()
+    {
+        await using var context = api.NewContext();
+        context.JSInterop.Mode = JSRuntimeMode.Loose;
+        var authorization = context.AddAuthorization();
+        authorization.SetAuthorized("clerk");
+        authorization.SetRoles("Clerk");
+
+        var route = new RouteData(typeof(EditApplicant), new Dictionary<string, object> { [nameof(EditApplicant.ApplicantId)] = "1" });
+        var view = context.Render<CascadingAuthenticationState>(state => state.AddChildContent<AuthorizeRouteView>(
+            routeView => routeView.Add(v => v.RouteData, route)));
+
+        view.WaitForAssertion(() => Assert.Contains("Not authorized", view.Markup));
+        Assert.Empty(view.FindAll("form"));
     }
 
     /// <summary>Opens a dialog through the app's dialog service, rendered by a MudDialogProvider.</summary>

@@ -1,6 +1,4 @@
-using Blazored.FluentValidation;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.Forms;
 using MudBlazor;
 using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers;
