@@ -1,5 +1,5 @@
 // Stand-in for the backend API, written for this project: the army applicants of the proof-of-concept
-// pages, in the caller's database. Like the real API it checks an applicant again before it stores it.
+// pages, in the caller's database. An applicant is checked against the form's rules before it is stored (server-side validation).
 using System.Globalization;
 using System.Text.Json.Nodes;
 
