@@ -74,6 +74,7 @@ public static class ServiceRegistration
 
         services.AddScoped<IAccountsClient, AccountsClient>();
         services.AddScoped<IRolesClient, RolesClient>();
+        services.AddScoped<ITenantsClient, TenantsClient>();
         services.AddScoped<IPermissionsClient, PermissionsClient>();
         services.AddScoped<IManageClient, ManageClient>();
         services.AddScoped<IMyTenantClient, MyTenantClient>();
@@ -84,6 +85,7 @@ public static class ServiceRegistration
         services.AddScoped<IKompasIntegrationClient, KompasIntegrationClient>();
         services.AddScoped<ILandingClient, LandingClient>();
         services.AddScoped<IUserRoleLandingClient, UserRoleLandingClient>();
+        services.AddScoped<IApplicantsClient, ApplicantsClient>();
         services.AddScoped<ICustomerClient, CustomerClient>();
         services.AddScoped<IInventoryClient, InventoryClient>();
         services.AddScoped<IOnHandClient, OnHandClient>();
