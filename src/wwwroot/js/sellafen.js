@@ -1,3 +1,7 @@
 // The till's scanner mode: focuses the first element with the given CSS class (the item grid's
 // search box), so a scanned item number is typed straight into it.
 window.focusElementByClass = className => document.getElementsByClassName(className)[0]?.focus();
+
+// The cash tab: focuses the element with the given id (the received amount), so the amount can be
+// typed at once.
+window.focusElement = id => document.getElementById(id)?.focus();
