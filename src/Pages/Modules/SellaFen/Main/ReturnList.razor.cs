@@ -12,21 +12,17 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.TransactionLog;
 using LorraDex.BlazorPlate.Consumers.General.Company;
 using LorraDex.BlazorPlate.Consumers.OrderModule.Order;
 using LorraDex.BlazorPlate.Consumers.OrderModule.OrderLines;
-using LorraDex.BlazorPlate.Enum;
-using LorraDex.BlazorPlate.Enums.SellaFen;
 using LorraDex.BlazorPlate.Helpers;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Models.OrderModule;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Reports.Receipts;
-using LorraDex.BlazorPlate.Pages.Modules.Shared;
 using LorraDex.BlazorPlate.Providers;
 using LorraDex.BlazorPlate.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
 {
-    [Layout(typeof(SellaFenLayout))]
     public partial class ReturnList
     {
         bool returnLinesRecipt = false;

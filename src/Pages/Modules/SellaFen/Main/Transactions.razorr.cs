@@ -3,16 +3,11 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using MudBlazor;
 using System.ComponentModel.DataAnnotations;
-using LorraDex.AppResources;
-using LorraDex.BlazorPlate.Blazor.MudCustomComponents;
-using LorraDex.BlazorPlate.Data;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Providers;
-using LorraDex.BlazorPlate.Repositories.Auth;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
 {
-    [Layout(typeof(LorraDex.BlazorPlate.Pages.Modules.Shared.SellaFenLayout))]
     [Route("/transactions")]
     public partial class TransActions
     {

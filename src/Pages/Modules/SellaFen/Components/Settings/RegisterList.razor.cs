@@ -7,7 +7,6 @@ using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Providers;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;
-[Layout(typeof(Pages.Modules.Shared.SellaFenLayout))]
 public partial class RegisterList
 {
     [Inject]

@@ -1,9 +1,7 @@
 using Microsoft.AspNetCore.Components;
-using LorraDex.BlazorPlate.Pages.Modules.Shared;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;
 
-[Layout(typeof(SellaFenLayout))]
 public partial class SelectJournalAndAccount
 {
 
