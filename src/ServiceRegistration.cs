@@ -74,7 +74,9 @@ public static class ServiceRegistration
 
         services.AddScoped<IAccountsClient, AccountsClient>();
         services.AddScoped<IRolesClient, RolesClient>();
+        services.AddScoped<ITenantsClient, TenantsClient>();
         services.AddScoped<IPermissionsClient, PermissionsClient>();
+        services.AddScoped<IManageClient, ManageClient>();
         services.AddScoped<IMyTenantClient, MyTenantClient>();
         services.AddScoped<IMainAccountService, MainAccountService>();
         services.AddScoped<IMainTenantClient, MainTenantClient>();

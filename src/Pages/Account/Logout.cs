@@ -7,6 +7,9 @@ using LorraDex.BlazorPlate.Contracts.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Account;
 
+// The account frame, not the admin one, so signing out never passes through the admin frame's
+// not-authorised redirect, which would keep this address as the page to return to.
+[Layout(typeof(Shared.AccountLayout))]
 [Route("/account/logout")]
 public class Logout : ComponentBase
 {
@@ -45,7 +48,7 @@ public class Logout : ComponentBase
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<MudBlazor.MudChip>(0);
+        builder.OpenComponent<MudBlazor.MudChip<string>>(0);
         builder.AddAttribute(1, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
             __builder2.AddContent(2, LorraDex.AppResources.Resource.Please_wait_while_we_securely_deauthenticate_your_session_and_sign_you_out_from_our_app);
         }
