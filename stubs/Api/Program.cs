@@ -23,6 +23,7 @@ AccountEndpoints.Map(api, user);
 ManageEndpoints.Map(api, user);
 GeneralEndpoints.Map(user);
 KompasEndpoints.Map(user, Path.Combine(app.Environment.ContentRootPath, "Data", "kompas.json"));
+ApplicantEndpoints.Map(user);
 PosEndpoints.Map(user);
 OrderEndpoints.Map(user);
 DeviceEndpoints.Map(user);
