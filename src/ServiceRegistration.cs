@@ -32,6 +32,7 @@ using LorraDex.BlazorPlate.Contracts.Helpers;
 using LorraDex.BlazorPlate.Contracts.Providers;
 using LorraDex.BlazorPlate.Contracts.Services;
 using LorraDex.BlazorPlate.Helpers;
+using LorraDex.BlazorPlate.Pages.Modules.SellaFen.TestData;
 using LorraDex.BlazorPlate.Providers;
 using LorraDex.BlazorPlate.Services;
 
@@ -71,6 +72,7 @@ public static class ServiceRegistration
         services.AddScoped<TotalAmountStateProvider>();
         services.AddScoped<SnackbarApiExceptionProvider>();
         services.AddScoped<LoadingService>();
+        services.AddScoped<TerminalTestService>();
 
         services.AddScoped<IAccountsClient, AccountsClient>();
         services.AddScoped<IRolesClient, RolesClient>();

@@ -3,15 +3,11 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using MudBlazor;
 using System.ComponentModel.DataAnnotations;
-using LorraDex.AppResources;
-using LorraDex.BlazorPlate.Blazor.MudCustomComponents;
-using LorraDex.BlazorPlate.Data;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
 {
-    [Layout(typeof(LorraDex.BlazorPlate.Pages.Modules.Shared.SellaFenLayout))]
     [Route("/settings")]
     public partial class SettingsStart
     {
