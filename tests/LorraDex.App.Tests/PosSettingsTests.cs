@@ -1,0 +1,185 @@
+using AngleSharp.Dom;
+using Blazored.LocalStorage;
+using LorraDex.BlazorPlate.Consumers.CustomerModule;
+using LorraDex.BlazorPlate.Consumers.General.Inventories;
+using LorraDex.BlazorPlate.Consumers.General.Settings;
+using LorraDex.BlazorPlate.Consumers.OrderModule.Order;
+using LorraDex.BlazorPlate.Consumers.SellaFen.Basket;
+using LorraDex.BlazorPlate.Consumers.SellaFen.BasketItem;
+using LorraDex.BlazorPlate.Consumers.SellaFen.Discounts;
+using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
+using LorraDex.BlazorPlate.Consumers.SellaFen.TransactionLog;
+using LorraDex.BlazorPlate.Enums;
+using LorraDex.BlazorPlate.Helpers;
+using LorraDex.BlazorPlate.Models.OrderModule;
+using LorraDex.BlazorPlate.Models.SellaFen;
+using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;
+using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace LorraDex.App.Tests;
+
+/// <summary>The POS settings, the receipts to return and the transaction log, rendered against the API stand-in.</summary>
+[Collection("api")]
+public class PosSettingsTests(ApiFixture api)
+{
+    private static T Client<T>(BunitContext shop) => shop.Services.GetRequiredService<T>();
+
+    /// <summary>The editor in the form item with this caption.</summary>
+    private static IElement Field<T>(IRenderedComponent<T> page, string caption) where T : IComponent =>
+        page.FindAll(".dxstub-form-item").First(item => item.QuerySelector("label")?.TextContent == caption).QuerySelector("input");
+
+    private static async Task Choose<T>(IRenderedComponent<T> page, string caption, string text) where T : IComponent
+    {
+        await Field(page, caption).ParentElement.QuerySelector(".dxstub-combo-toggle").ClickAsync(new());
+        await page.FindAll(".dxstub-combo-list tr").First(row => row.QuerySelector("td").TextContent.Trim() == text).ClickAsync(new());
+    }
+
+    /// <summary>The grid row with a cell of this text.</summary>
+    private static IElement Row<T>(IRenderedComponent<T> page, string cell) where T : IComponent =>
+        page.FindAll("tbody tr").Single(row => row.QuerySelectorAll("td").Any(td => td.TextContent.Trim() == cell));
+
+    private static Task Press(IElement within, string text) =>
+        within.QuerySelectorAll("button").First(button => button.TextContent.Trim() == text).ClickAsync(new());
+
+    private static async Task<Orders> Sell(BunitContext shop, Baskets basket, params string[] items)
+    {
+        var register = (await Client<IRegisterClient>(shop).CreateRegister(new Registers { Number = 1, Name = "Kasse 1" })).Data;
+        foreach (var item in items)
+            await Client<IBasketItemClient>(shop).CreateBasketItem(new BasketItems { BasketId = basket.Id, InventoryItem = item });
+        return (await Client<IOrderClient>(shop).PosCreateOrder(new CreateOrderModel
+        {
+            BasketId = basket.Id, PosOrderType = (int)OrderType.Cash, Orders = PosCommonLogic.BindOrderModel((int)OrderType.Cash),
+            IsInvoice = true, PaymentType = (int)PaymentType.Cash, RegisterId = register.Id,
+        })).Data;
+    }
+
+    [Fact]
+    public async Task A_register_with_a_Bambora_terminal_is_created_edited_and_deleted()
+    {
+        using var shop = api.NewContext();
+        await api.SignUpTenant(shop);
+        var page = shop.Render<RegisterList>();
+
+        await page.Find("button").ClickAsync(new());
+        await Field(page, "Beskrivelse:").ChangeAsync(new() { Value = "Kasse ved døren" });
+        await Field(page, "Kasse nr.:").ChangeAsync(new() { Value = "7" });
+        await Choose(page, "Terminal integration:", "Bambora");
+        await Field(page, "IPAddress:").ChangeAsync(new() { Value = "127.0.0.1" });
+        await Field(page, "IntegrationKey:").ChangeAsync(new() { Value = "nøgle" });
+        await page.Find("form").SubmitAsync();
+        await page.WaitForAssertionAsync(() => Assert.Contains("Bambora", Row(page, "Kasse ved døren").TextContent));
+        var created = Assert.Single((await Client<IRegisterClient>(shop).GetRegisters()).Data);
+        Assert.Equal(((int)POSTerminalEnum.Bambora, 7ul, "127.0.0.1", "nøgle"), (created.POSTerminal, created.Number, created.IPAddress, created.IntegrationKey));
+
+        await Press(Row(page, "Kasse ved døren"), "Rediger");
+        await Field(page, "Beskrivelse:").ChangeAsync(new() { Value = "Kasse 2" });
+        await page.Find("form").SubmitAsync();
+        await page.WaitForAssertionAsync(() => Row(page, "Kasse 2"));
+        Assert.Equal("Kasse 2", (await Client<IRegisterClient>(shop).GetRegistersById(created.Id)).Data.Name);
+
+        await Press(Row(page, "Kasse 2"), "Slet");
+        await Press(page.Find(".dxstub-popup-footer"), "OK");
+        await page.WaitForAssertionAsync(() => Assert.Contains("Ingen data", page.Find("tbody").TextContent));
+        Assert.Empty((await Client<IRegisterClient>(shop).GetRegisters()).Data);
+    }
+
+    [Fact]
+    public async Task A_basket_and_a_discount_are_created()
+    {
+        using var shop = api.NewContext();
+        await api.SignUpTenant(shop);
+        var baskets = shop.Render<BasketsList>();
+        await baskets.Find("button").ClickAsync(new());
+        await Field(baskets, "Navn:").ChangeAsync(new() { Value = "Bon 3" });
+        await Field(baskets, "Nummer:").ChangeAsync(new() { Value = "3" });
+        await baskets.Find("form").SubmitAsync();
+        await baskets.WaitForAssertionAsync(() => Row(baskets, "Bon 3"));
+
+        var discounts = shop.Render<DiscountsList>();
+        await discounts.Find("button").ClickAsync(new());
+        await Field(discounts, "Beskrivelse:").ChangeAsync(new() { Value = "Personale" });
+        await Field(discounts, "Rabat %:").ChangeAsync(new() { Value = "15" });
+        await discounts.Find("form").SubmitAsync();
+        await discounts.WaitForAssertionAsync(() => Row(discounts, "Personale"));
+
+        var basket = Assert.Single((await Client<IBasketClient>(shop).GetBaskets()).Data);
+        Assert.Equal(3ul, basket.Number);
+        Assert.Equal(15, Assert.Single((await Client<IDiscountClient>(shop).GetDiscounts()).Data).Percentage);
+    }
+
+    [Fact]
+    public async Task The_standard_customer_and_the_prepayment_item_are_saved()
+    {
+        using var shop = api.NewContext();
+        await api.SignUpTenant(shop);
+        await Client<ICustomerClient>(shop).TransferKompasCustomers();
+        await Client<IInventoryClient>(shop).TransferKompasInventory();
+        var customer = (await Client<ICustomerClient>(shop).GetCustomerDropDownList()).Data[0];
+        var item = (await Client<IInventoryClient>(shop).GetInventoryDropDownModel()).Data[0];
+        var page = shop.Render<DefaultCustomer>();
+        await page.WaitForAssertionAsync(() => Assert.Equal(2, page.FindAll(".dxstub-combo input[placeholder^=Vælg]").Count));
+
+        await Choose(page, "Standard kunde:", customer.CustomerWithName);
+        await Press(page.FindAll(".dxstub-form-item")[1], "Gem");
+        await Choose(page, "Forudbetalings Vare:", item.Description);
+        await Press(page.FindAll(".dxstub-form-item")[3], "Gem");
+
+        var settings = Client<ISettingClient>(shop);
+        Assert.Equal(item.Item, (await settings.GetSettingByModuleAndSubModule("POS", "PrePaymentItem")).Data.Text1);
+        Assert.Equal(customer.Customer, (await settings.GetSettingByModuleAndSubModule("POS", "StanderCustomer")).Data.Text1);
+    }
+
+    [Fact]
+    public async Task A_sold_receipt_is_returned_line_by_line_into_the_basket_with_negative_prices()
+    {
+        using var shop = api.NewContext();
+        await api.SignUpTenant(shop);
+        await Client<IInventoryClient>(shop).TransferKompasInventory();
+        var basket = (await Client<IBasketClient>(shop).CreateBasket(new Baskets { Number = 1, Name = "Bon 1" })).Data;
+        var order = await Sell(shop, basket, "1001", "1002");
+        var sold = (await Client<ITransactionLogClient>(shop).GetTransationLogsItemByReceiptNumber(order.OrderNo)).Data;
+        await Client<ILocalStorageService>(shop).SetItemAsync("selectedBasket", basket);
+        var page = shop.Render<ReturnList>();
+
+        foreach (var line in sold)
+        {
+            await page.WaitForAssertionAsync(() => Row(page, order.OrderNo));
+            await Press(Row(page, order.OrderNo), "Vis Kvittering");
+            await Press(Row(page, line.Name), "Returner");
+        }
+
+        var returned = (await Client<IBasketItemClient>(shop).GetBasketItemsByBasketId(basket.Id)).Data;
+        Assert.All(returned, line => Assert.True(line.IsReturnItem));
+        Assert.Equal(sold.Select(line => (line.ItemNumber, -line.Amount)), returned.Select(line => (line.InventoryItem, line.Price)));
+        Assert.All(returned, line => Assert.True(line.Price < 0));
+    }
+
+    [Fact]
+    public async Task The_transaction_grid_is_filtered_by_dates_and_reset()
+    {
+        using var shop = api.NewContext();
+        await api.SignUpTenant(shop);
+        await Client<IInventoryClient>(shop).TransferKompasInventory();
+        await Sell(shop, (await Client<IBasketClient>(shop).CreateBasket(new Baskets { Number = 1, Name = "Bon 1" })).Data, "1001");
+        var page = shop.Render<TransActions>();
+        await page.WaitForAssertionAsync(() => Assert.Equal(2, page.FindAll("tbody tr").Count));
+
+        async Task Filter(int lastDay, string button = "Filter")
+        {
+            await page.FindAll("input[type=date]")[0].ChangeAsync(new() { Value = DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd") });
+            await page.FindAll("input[type=date]")[1].ChangeAsync(new() { Value = DateTime.Today.AddDays(lastDay).ToString("yyyy-MM-dd") });
+            await Press(page.Find(".dxstub-form-layout"), button);
+        }
+
+        await Filter(-1);
+        await page.WaitForAssertionAsync(() => Assert.Contains("Ingen data", page.Find("tbody").TextContent));
+        await Filter(0);
+        await page.WaitForAssertionAsync(() => Assert.Equal(2, page.FindAll("tbody tr").Count));
+        await Filter(-1);
+        await page.WaitForAssertionAsync(() => Assert.Contains("Ingen data", page.Find("tbody").TextContent));
+        await Filter(-1, "Nulstil filter");
+        await page.WaitForAssertionAsync(() => Assert.Equal(2, page.FindAll("tbody tr").Count));
+    }
+}
