@@ -5,3 +5,6 @@ window.focusElementByClass = className => document.getElementsByClassName(classN
 // The cash tab: focuses the element with the given id (the received amount), so the amount can be
 // typed at once.
 window.focusElement = id => document.getElementById(id)?.focus();
+
+// The report viewer page (/viewer): the tenant's database name, for the reports it asks the server for.
+window.changeDbName = dbName => window.tenantDbName = dbName;
