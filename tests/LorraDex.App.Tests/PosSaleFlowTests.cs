@@ -158,14 +158,14 @@ public class PosSaleFlowTests(ApiFixture api)
         // 1003 has none on hand, so it is not added.
         await Click(items, () => Row(items, "1003").QuerySelector("button"));
         await Click(items, () => Row(items, "1001").QuerySelector("button"));
-        till.WaitForAssertion(() => Assert.Contains("1001", till.Find(".dxstub-grid").TextContent));
+        till.WaitForAssertion(() => Assert.Contains("1001", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent));
         await Click(items, () => items.Find(".d-flex button"));
         await items.InvokeAsync(() => items.Find(".dxbl-text-edit-input").Change("2001"));
 
         // 119.20 and 400.00 net, with 25 % VAT 149.00 and 500.00.
         till.WaitForAssertion(() => Assert.Equal(
             $"Beløb ekskl. moms {519.2.ToString("N2")} | Moms {129.8.ToString("N2")} | Total {649.0.ToString("N2")}", Totals(till)));
-        Assert.DoesNotContain("1003", till.Find(".dxstub-grid").TextContent);
+        Assert.DoesNotContain("1003", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent);
         Assert.Contains("focusElementByClass", context.JSInterop.Invocations.Select(i => i.Identifier));
     }
 
@@ -180,7 +180,7 @@ public class PosSaleFlowTests(ApiFixture api)
         await Click(till, () => Button(till, "Zoom"));
         await Click(till, () => Button(till, "Rabat"));
         await GiveDiscount(till, 634.1.ToString("N2"));
-        till.WaitForAssertion(() => Assert.Matches(@"Rabat\s*10%", till.Find(".dxstub-grid").TextContent));
+        till.WaitForAssertion(() => Assert.Matches(@"Rabat\s*10%", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent));
 
         // The receipt's discount goes to the lines without one of their own: 500.00 becomes 450.00.
         await Click(till, () => Button(till, "Bon rabat"));
@@ -199,7 +199,7 @@ public class PosSaleFlowTests(ApiFixture api)
         till.WaitForAssertion(() =>
         {
             Assert.Contains($"Total {500.0.ToString("N2")}", Totals(till));
-            Assert.DoesNotContain("1001", till.Find(".dxstub-grid").TextContent);
+            Assert.DoesNotContain("1001", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent);
         });
     }
 
