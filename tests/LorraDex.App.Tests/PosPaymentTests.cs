@@ -14,6 +14,7 @@ using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
+using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -108,6 +109,26 @@ public class PosPaymentTests(ApiFixture api)
         });
         tab.WaitForAssertion(() => Assert.Contains(shown ?? shop.Total.ToString("N2"), tab.Markup));
         return tab;
+    }
+
+    [Fact]
+    public async Task The_tabs_follow_the_register_and_a_mailed_receipt_returns_to_the_till()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        var flow = context.Render<RegisterMainFlow>();
+        flow.WaitForAssertion(() => Assert.Equal(["Kasse", "Kontant betaling", "Mobilpay betaling", "Faktura betaling", "Forudbetaling"],
+            flow.FindAll(".dxstub-tab").Select(tab => tab.TextContent)));
+
+        Button(flow, "Kontant betaling").Click();
+        flow.WaitForAssertion(() => Assert.Contains(shop.Total.ToString("N2"), flow.Markup));
+        flow.Find("#cashCurrnecyTextBox").Change("500");
+        Button(flow, "Send Mail").Click();
+        flow.FindAll("input").Last().Change("kunde@butik.dk");
+        Button(flow, "Send").Click();
+
+        flow.WaitForAssertion(() => Assert.Equal("Kasse", flow.Find(".dxstub-tab.dxstub-active").TextContent));
+        Assert.Contains(Mails.Sent, mail => mail.StartsWith("Mail to kunde@butik.dk") && mail.Contains(".pdf ("));
     }
 
     [Fact]
