@@ -16,9 +16,9 @@ public class LanguageSwitcher : ComponentBase
     public const string CultureKey = "Culture";
 
     /// <summary>
-    /// The cultures the app's resources are written in; the first is the default.
+    /// The cultures the app names (the POS runs in da-DK); the first is the default.
     /// </summary>
-    public static readonly string[] Cultures = { "en-US" };
+    public static readonly string[] Cultures = { "en-US", "da-DK" };
 
     [Inject] private ILocalStorageService LocalStorage { get; set; }
     [Inject] private NavigationManager NavigationManager { get; set; }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using Blazored.LocalStorage;
 using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers;
 using LorraDex.BlazorPlate.Enums;
@@ -186,6 +187,29 @@ public class PocPagesTests(ApiFixture api)
         finally
         {
             (CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture) = (culture, uiCulture);
+        }
+    }
+
+    [Fact]
+    public async Task The_language_switcher_stores_the_chosen_culture_and_the_start_applies_it()
+    {
+        await using var context = NewContext();
+        var provider = context.Render<MudPopoverProvider>();
+        context.Render<LanguageSwitcher>().Find("button").Click();
+        provider.WaitForAssertion(() => provider.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("dansk (Danmark)")).Click());
+
+        var storage = context.Services.GetRequiredService<ILocalStorageService>();
+        Assert.Equal("da-DK", await storage.GetItemAsync<string>(LanguageSwitcher.CultureKey));
+        Assert.True(((Bunit.TestDoubles.BunitNavigationManager)context.Services.GetRequiredService<NavigationManager>()).History.First().Options.ForceLoad);
+        var (culture, uiCulture) = (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
+        try
+        {
+            await LanguageSwitcher.ApplyStoredCulture(storage);
+            Assert.Equal(("da-DK", "da-DK"), (CultureInfo.DefaultThreadCurrentCulture.Name, CultureInfo.DefaultThreadCurrentUICulture.Name));
+        }
+        finally
+        {
+            (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture) = (culture, uiCulture);
         }
     }
 
