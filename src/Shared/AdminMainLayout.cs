@@ -2,29 +2,29 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
 using LorraDex.AppResources;
-using LorraDex.BlazorPlate.Theme;
+using LorraDex.BlazorPlate.Services;
 
 namespace LorraDex.BlazorPlate.Shared;
 
 /// <summary>
 /// The host administrator's frame for the tenant pages: an app bar with the logo, a link to the
-/// tenants and the host user menu, above the page.
+/// tenants and the host user menu, above the loading bar, the page's breadcrumbs and the page.
 /// </summary>
-public class AdminMainLayout : LayoutComponentBase
+public class AdminMainLayout : FrameLayout
 {
-    private readonly MudTheme _theme = new BpAdminDashboardTheme();
+    [Inject] private IBreadcrumbService BreadcrumbService { get; set; }
+
+    protected override void OnInitialized()
+    {
+        base.OnInitialized();
+        BreadcrumbService.BreadcrumbChanged += Refresh;
+    }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<MudThemeProvider>(0);
-        builder.AddAttribute(1, "Theme", _theme);
-        builder.CloseComponent();
-        builder.OpenComponent<MudPopoverProvider>(2);
-        builder.CloseComponent();
-        builder.OpenComponent<MudDialogProvider>(3);
-        builder.CloseComponent();
-        builder.OpenComponent<MudSnackbarProvider>(4);
-        builder.CloseComponent();
+        builder.OpenRegion(0);
+        RenderProviders(builder);
+        builder.CloseRegion();
         builder.OpenComponent<MudLayout>(5);
         builder.AddAttribute(6, "ChildContent", (RenderFragment)(layout =>
         {
@@ -48,13 +48,31 @@ public class AdminMainLayout : LayoutComponentBase
             layout.OpenComponent<MudMainContent>(18);
             layout.AddAttribute(19, "ChildContent", (RenderFragment)(main =>
             {
-                main.OpenComponent<MudContainer>(20);
-                main.AddAttribute(21, "Class", "mt-4");
-                main.AddAttribute(22, "ChildContent", Body);
+                main.OpenRegion(20);
+                RenderSpinner(main);
+                main.CloseRegion();
+                main.OpenComponent<MudToolBar>(21);
+                main.AddAttribute(22, "Gutters", false);
+                main.AddAttribute(23, "Class", "px-3");
+                main.AddAttribute(24, "ChildContent", (RenderFragment)(toolbar =>
+                {
+                    toolbar.OpenComponent<MudBreadcrumbs>(25);
+                    toolbar.AddAttribute(26, "Items", BreadcrumbService.BreadcrumbItems);
+                    toolbar.CloseComponent();
+                }));
+                main.CloseComponent();
+                main.OpenComponent<MudContainer>(27);
+                main.AddAttribute(28, "ChildContent", Body);
                 main.CloseComponent();
             }));
             layout.CloseComponent();
         }));
         builder.CloseComponent();
+    }
+
+    public override void Dispose()
+    {
+        base.Dispose();
+        BreadcrumbService.BreadcrumbChanged -= Refresh;
     }
 }

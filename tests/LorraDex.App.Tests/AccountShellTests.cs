@@ -1,5 +1,6 @@
 using Blazored.LocalStorage;
 using AppRoot = LorraDex.BlazorPlate.App;
+using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers;
 using LorraDex.BlazorPlate.Pages.Account;
 using LorraDex.BlazorPlate.Pages.Account.Manage;
@@ -88,10 +89,15 @@ public class AccountShellTests(ApiFixture api)
     {
         await using var context = NewContext();
         await api.SignInHost(context);
+        var signingOut = context.JSInterop.SetupVoid("localStorage.removeItem", _ => true);
         var app = Start(context, "/account/logout");
 
+        // The account frame covers the page while the token is being removed.
+        app.WaitForAssertion(() => Assert.Contains(Resource.Cancel, app.Find(".mud-overlay").TextContent));
+        signingOut.SetVoidResult();
         app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll("input[type=password]")));
-        Assert.False(await HasToken(context));
+        Assert.Equal("AccessToken", signingOut.Invocations.Single().Arguments[0]);
+        Assert.Empty(app.FindAll(".mud-overlay"));
         SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
         app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".mud-drawer a[href='/tenants']")));
     }

@@ -1,7 +1,9 @@
+using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Consumers.MainAdminModule.Tenant;
 using LorraDex.BlazorPlate.Contracts.Consumers;
 using LorraDex.BlazorPlate.Models.AccountModule;
 using LorraDex.BlazorPlate.Pages.Tenants;
+using LorraDex.BlazorPlate.Shared;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
@@ -62,6 +64,26 @@ public class TenantPagesTests(ApiFixture api)
 
         var list = RenderTenants(context, name.ToUpper());
         list.WaitForAssertion(() => Assert.Equal(name, Assert.Single(list.FindAll("tbody tr")).QuerySelector("td").TextContent), Wait);
+    }
+
+    [Fact]
+    public async Task The_admin_frame_shows_the_page_s_crumbs_and_covers_the_page_while_signing_out()
+    {
+        await using var context = await HostContext();
+        var frame = context.Render<CascadingAuthenticationState>(p => p.AddChildContent<AdminMainLayout>(l => l.Add(x => x.Body, b =>
+        {
+            b.OpenComponent<Tenants>(0);
+            b.CloseComponent();
+        })));
+        frame.WaitForAssertion(() => Assert.Equal([Resource.Home, Resource.Tenants], frame.FindAll(".mud-breadcrumb-item").Select(i => i.TextContent.Trim())), Wait);
+
+        var signingOut = context.JSInterop.SetupVoid("localStorage.removeItem", _ => true);
+        frame.Find("header .mud-menu-activator").Click();
+        frame.WaitForAssertion(() => frame.FindAll(".mud-list-item").Single(i => i.TextContent.Contains(Resource.Logout)).Click(), Wait);
+        frame.WaitForAssertion(() => Assert.Contains(Resource.Cancel, frame.Find(".mud-overlay").TextContent), Wait);
+        signingOut.SetVoidResult();
+        frame.WaitForAssertion(() => Assert.DoesNotContain(frame.FindAll(".mud-overlay"), o => o.TextContent.Contains(Resource.Cancel)), Wait);
+        Assert.EndsWith("/account/login", context.Services.GetRequiredService<NavigationManager>().Uri);
     }
 
     [Fact]
