@@ -1,7 +1,17 @@
+using Blazored.LocalStorage;
+using DevExpress.Blazor;
+using DevExpress.Blazor.Popup;
 using MudBlazor;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.SignalR.Client;
+using Microsoft.Extensions.Configuration;
+using LorraDex.BlazorPlate.Helpers;
+using LorraDex.BlazorPlate.Providers;
+using System.Net.Http.Json;
+using LorraDex.BlazorPlate.Models;
+using LorraDex.BlazorPlate.Contracts.Services;
+using LorraDex.BlazorPlate.Resources;
 
 namespace LorraDex.BlazorPlate.Pages;
 

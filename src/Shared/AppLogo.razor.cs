@@ -1,5 +1,6 @@
 using LorraDex.BlazorPlate.Consumers.General.Company;
 using LorraDex.BlazorPlate.Extensions;
+using LorraDex.BlazorPlate.Models.General;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.Rendering;

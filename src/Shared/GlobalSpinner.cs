@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using LorraDex.BlazorPlate.Services;
 using MudBlazor;
 #nullable enable
 namespace LorraDex.BlazorPlate.Shared

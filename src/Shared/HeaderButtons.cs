@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using LorraDex.BlazorPlate.Services;
 using MudBlazor;
+using static LorraDex.BlazorPlate.Shared._401;
 using LorraDex.BlazorPlate.Contracts.Helpers;
 
 #nullable enable

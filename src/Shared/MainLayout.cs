@@ -1,7 +1,9 @@
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
 using LorraDex.BlazorPlate.Theme;
+using static LorraDex.BlazorPlate.Shared._401;
 using LorraDex.BlazorPlate.Services;
 using LorraDex.BlazorPlate.Contracts.Helpers;
 using System.Collections.Generic;

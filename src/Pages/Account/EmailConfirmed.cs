@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
+using LorraDex.AppResources;
 using Resource = LorraDex.AppResources.Resource;
 
 namespace LorraDex.BlazorPlate.Pages.Account

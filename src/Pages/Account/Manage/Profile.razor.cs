@@ -138,7 +138,7 @@ public class Profile : ComponentBase
             panelsBuilder.OpenComponent<MudExpansionPanel>(27);
             panelsBuilder.AddAttribute(28, "Text", Resource.Validation_Summary);
             panelsBuilder.AddAttribute(29, "Expanded", true);
-            // Disabled together with IsExpanded keeps the summary permanently open and stops it
+            // Disabled together with Expanded keeps the summary permanently open and stops it
             // from being collapsed.
             panelsBuilder.AddAttribute(30, "Disabled", true);
             panelsBuilder.AddAttribute(31, "HideIcon", true);

@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components;
 using MudBlazor;
+using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Consumers.General.Company;
 using LorraDex.BlazorPlate.Models.General;
 

@@ -1,10 +1,12 @@
 using Blazored.FluentValidation;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
 using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers.General.KompasIntegrations;
+using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Pages.Settings.KompasTransfer.CustomerModules;
 using LorraDex.BlazorPlate.Pages.Settings.KompasTransfer.InventoryModules;

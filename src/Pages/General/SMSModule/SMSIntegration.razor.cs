@@ -1,12 +1,17 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Routing;
 using MudBlazor;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
+using System.Net.Http;
+using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Consumers.General.Settings;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.General;
+using Microsoft.Extensions.Options;
+using System;
 
 
 namespace LorraDex.BlazorPlate.Pages.General.SMSModule

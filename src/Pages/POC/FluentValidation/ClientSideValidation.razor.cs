@@ -1,4 +1,7 @@
+using Blazored.FluentValidation;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.AspNetCore.Components.Routing;
 using MudBlazor;
 using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers;

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using LorraDex.BlazorPlate.Models;
+using LorraDex.BlazorPlate.Models.InventoryModule;
 
 namespace LorraDex.BlazorPlate.Consumers.General.Inventories.OnHand
 {

@@ -1,14 +1,19 @@
 using MudBlazor;
+using LorraDex.AppResources;
 using Resource = LorraDex.AppResources.Resource;
 using LorraDex.BlazorPlate.Contracts.Consumers.General.Landings;
 using ResponseModel = LorraDex.BlazorPlate.Models.ResponseModel<System.Collections.Generic.List<LorraDex.BlazorPlate.Models.General.UserRoleLandingPage>>;
+using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingComponent.DialogBox;
 using LorraDex.BlazorPlate.Shared.Dialog;
 using LorraDex.BlazorPlate.Services;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
+using System.ComponentModel.DataAnnotations;
+using Microsoft.AspNetCore.Authorization;
 
 namespace LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingComponent
 {

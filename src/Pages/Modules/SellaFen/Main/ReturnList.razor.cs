@@ -18,6 +18,7 @@ using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Models.OrderModule;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Reports.Receipts;
+using LorraDex.BlazorPlate.Pages.Modules.Shared;
 using LorraDex.BlazorPlate.Providers;
 using LorraDex.BlazorPlate.Services;
 

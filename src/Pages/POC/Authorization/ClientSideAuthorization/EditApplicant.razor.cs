@@ -1,18 +1,29 @@
 #pragma warning disable CS1591
 namespace LorraDex.BlazorPlate.Pages.POC.Authorization.ClientSideAuthorization
 {
+    using Blazored.FluentValidation;
     using Microsoft.AspNetCore.Authorization;
     using Features.POC.Applicants.Commands.UpdateApplicant;
     using Features.POC.Applicants.Queries.GetApplicantForEdit;
+    using Blazored.Toast;
+    using Blazored.Toast.Services;
     using Contracts.Consumers;
     using Helpers;
     using Microsoft.AspNetCore.Components;
+    using Microsoft.AspNetCore.Components.Authorization;
+    using Microsoft.AspNetCore.Components.Forms;
+    using Microsoft.AspNetCore.Http.Connections;
+    using Microsoft.AspNetCore.SignalR.Client;
+    using Microsoft.Extensions.Configuration;
+    using Models;
     using MudBlazor;
+    using FluentValidation;
     using Services;
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;
     using Shared.Dialog;
+    using Microsoft.Extensions.Localization;
     using AppResources;
 
     [Authorize(Roles = "Admin,Full-Privileged-Officer")]

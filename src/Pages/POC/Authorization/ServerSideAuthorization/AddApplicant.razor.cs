@@ -1,4 +1,6 @@
+using Blazored.FluentValidation;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Forms;
 using MudBlazor;
 using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers;

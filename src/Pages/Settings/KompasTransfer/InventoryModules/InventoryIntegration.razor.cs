@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
+using LorraDex.BlazorPlate;
 using LorraDex.BlazorPlate.Consumers.General.Inventories;
 using LorraDex.BlazorPlate.Models;
 

@@ -1,6 +1,15 @@
+using System;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.AspNetCore.Components.Routing;
 using Microsoft.AspNetCore.Components.Web;
+using Microsoft.AspNetCore.Components.Web.Virtualization;
+using Microsoft.AspNetCore.Components.WebAssembly.Http;
+using Microsoft.JSInterop;
+using LorraDex.BlazorPlate;
+using LorraDex.BlazorPlate.Shared;
 using MudBlazor;
 using LorraDex.BlazorPlate.Contracts.Consumers.General.Landings;
 using LorraDex.BlazorPlate.Models;

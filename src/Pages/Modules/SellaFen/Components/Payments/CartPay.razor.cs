@@ -32,6 +32,7 @@ using LorraDex.BlazorPlate.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
 
+[Layout(typeof(SellaFenLayout))]
 public class CartPay : ComponentBase
 {
     [Inject] protected IBamboraService BamboraService { get; set; }

@@ -28,6 +28,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
     using LorraDex.BlazorPlate.Pages.Modules.Shared;
     using MudBlazor;
 
+    [Layout(typeof(SellaFenLayout))]
     public class CashPay : ComponentBase
     {
         [Inject] private ILocalStorageService LocalStorageService { get; set; }

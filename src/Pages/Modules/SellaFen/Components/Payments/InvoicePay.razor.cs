@@ -33,6 +33,7 @@ using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Reports.Offer;
 using LorraDex.BlazorPlate.Helpers;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
+[Layout(typeof(SellaFenLayout))]
 public class InvoicePay : ComponentBase
 {
     [Inject] private ILocalStorageService LocalStorageService { get; set; } = default!;
@@ -250,7 +251,7 @@ public class InvoicePay : ComponentBase
             request.PosOrderType = (int)OrderType.Offer;
         }
         request.RegisterId = mainRegister.RegisterId!.Value;
-        // ChoseCustomer may still be null here, because a plain Order skips the customer check.
+        // ChoseCustomer may still be null here, because a print skips the customer check.
         request.Orders = PosCommonLogic.BindOrderModel(request.PosOrderType, ChoseCustomer!, Colectedby, Rekv);
         // IsInvoice is set only for the Invoice choice. The raw choice is also sent as a short, so
         // the server receives both forms.

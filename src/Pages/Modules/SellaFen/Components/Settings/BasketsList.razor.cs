@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Components;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Basket;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
+using LorraDex.BlazorPlate.Pages.Modules.Shared;
 using LorraDex.BlazorPlate.Providers;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;

@@ -7,6 +7,7 @@ using LorraDex.BlazorPlate.Consumers.General.Settings;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Models.InventoryModule;
+using LorraDex.BlazorPlate.Pages.Modules.Shared;
 using LorraDex.BlazorPlate.Services;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;
