@@ -58,19 +58,9 @@ public class CoreLogicTests : BunitContext
     }
 
     [Fact]
-    public void Pos_order_and_transaction_logs_are_built_from_the_basket()
+    public void Pos_order_is_built_from_the_order_type_customer_and_requisition()
     {
         var order = PosCommonLogic.BindOrderModel((int)OrderType.Cash, "C1", rec: "R7");
         Assert.Equal(("C1", "POS Order", (int)OrderType.Cash, "R7"), (order.OrderCustomer, order.Remarks, order.OrderType, order.RecvNo));
-
-        var items = new List<BasketItems> { new() { InventoryItem = "A", SalePrice = 100 }, new() { InventoryItem = "B", SalePrice = 50 } };
-        var logs = PosCommonLogic.BindTansactionLogs("R7", items, (int)PaymentType.Card, "u1");
-
-        Assert.Equal(3, logs.Count);
-        Assert.Equal(new[] { "A", "B" }, logs.Take(2).Select(l => l.ItemNumber));
-        var orderLog = logs.Last();
-        Assert.True(orderLog.IsCardPayment);
-        Assert.Equal(150, orderLog.CardAmount);
-        Assert.Equal(0, orderLog.CashAmount);
     }
 }

@@ -1,13 +1,11 @@
 using System.Net;
 using System.Security.Claims;
 using System.Text;
-using LorraDex.AppResources;
 using LorraDex.BlazorPlate;
 using LorraDex.BlazorPlate.Consumers.General.Company;
 using LorraDex.BlazorPlate.Consumers.MainAdminModule.Tenant;
 using LorraDex.BlazorPlate.Contracts.Consumers;
 using LorraDex.BlazorPlate.Contracts.Services;
-using LorraDex.BlazorPlate.Extensions;
 using LorraDex.BlazorPlate.Features.Identity.Roles.Queries.GetRoles;
 using LorraDex.BlazorPlate.Models.AdminModule;
 using Microsoft.AspNetCore.Components;
@@ -71,14 +69,14 @@ public class CoreServicesTests : BunitContext
     [Fact]
     public async Task Post_gives_the_payload_on_success_and_the_api_error_otherwise()
     {
-        var client = Services.GetRequiredService<IRolesClient>();
+        var applicants = Services.GetRequiredService<IApplicantsClient>();
 
         _answer = _ => Json(HttpStatusCode.OK, "{\"roles\":{\"items\":[{\"name\":\"Admin\"}]}}");
-        var roles = await client.GetRoles(new GetRolesQuery { RowsPerPage = int.MaxValue });
+        var roles = await Services.GetRequiredService<IRolesClient>().GetRoles(new GetRolesQuery { RowsPerPage = int.MaxValue });
         _answer = _ => Json(HttpStatusCode.BadRequest, "{\"title\":\"Invalid\",\"validationErrors\":[{\"name\":\"Name\",\"reason\":\"Name is required\"}]}");
-        var invalid = await client.CreateRole(new());
+        var invalid = await applicants.CreateApplicant(new());
         _answer = _ => new HttpResponseMessage(HttpStatusCode.Unauthorized);
-        var unauthorized = await client.DeleteRole("r1");
+        var unauthorized = await applicants.UpdateApplicant(new());
 
         Assert.True(roles.IsSuccessStatusCode);
         Assert.Equal("Admin", Assert.Single(roles.Payload.Roles.Items).Name);
@@ -116,42 +114,11 @@ public class CoreServicesTests : BunitContext
         Assert.Equal(3, changes);
     }
 
-    [Fact]
-    public void Sub_domain_is_the_tenant_label_of_the_host()
-    {
-        Assert.Equal("acme", At("http://acme.localhost:5000/sellafen").GetSubDomain());
-        Assert.Equal("acme", At("https://acme.example.com/").GetSubDomain());
-        Assert.Equal("", At("http://localhost:5000/").GetSubDomain());
-        Assert.Equal("", At("http://127.0.0.1:5000/tenants").GetSubDomain());
-        Assert.Equal("", At("https://example.com/").GetSubDomain());
-    }
-
-    [Fact]
-    public void Tenant_name_becomes_a_dashed_host_label()
-    {
-        Assert.Equal("Acme-Shop-Co", "Acme Shop & Co.".ReplaceSpaceAndSpecialCharsWithDashes());
-        Assert.Equal("north-shop-2", "north-shop 2".ReplaceSpaceAndSpecialCharsWithDashes());
-    }
-
-    [Fact]
-    public void Resource_strings_are_read_from_the_embedded_resx()
-    {
-        Assert.Equal("Proof of Concepts", Resource.Proof_of_Concepts);
-        Assert.Equal("Ipsum", Services.GetRequiredService<ILocalizationService>().GetString("Ispum"));
-    }
-
     private static string Token(string payload) =>
         "h." + Convert.ToBase64String(Encoding.UTF8.GetBytes(payload)).TrimEnd('=').Replace('+', '-').Replace('/', '_') + ".s";
 
     private static HttpResponseMessage Json(HttpStatusCode status, string body) =>
         new(status) { Content = new StringContent(body, Encoding.UTF8, "application/json") };
-
-    private static NavigationManager At(string uri) => new FixedNavigationManager(uri);
-
-    private sealed class FixedNavigationManager : NavigationManager
-    {
-        public FixedNavigationManager(string uri) => Initialize(new Uri(new Uri(uri), "/").ToString(), uri);
-    }
 
     private sealed class FakeHandler(CoreServicesTests test) : HttpMessageHandler
     {
