@@ -7,7 +7,7 @@ using System.Text.Json.Nodes;
 
 namespace LorraDex.Api;
 
-/// <summary>The signed-in user of a request: the host administrator or a tenant's user.</summary>
+/// <summary>The signed-in user of a request: the host administrator, a user registered on the host, or a tenant's user.</summary>
 public record Caller(string UserId, bool IsHost, string TenantId, string Db)
 {
     public static ValueTask<Caller> BindAsync(HttpContext context) =>
@@ -20,7 +20,7 @@ public class Tokens(DocumentStore store)
     public const string IdClaim = "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier";
     private readonly byte[] key = RandomNumberGenerator.GetBytes(32);
 
-    public string Issue(string id, string fullName, string jobTitle, JsonArray roles, bool host, string tenantName)
+    public string Issue(string id, string fullName, string jobTitle, JsonArray roles, bool host, bool superAdmin, string tenantName)
     {
         var payload = new JsonObject
         {
@@ -30,7 +30,7 @@ public class Tokens(DocumentStore store)
             ["JobTitle"] = jobTitle ?? "",
             ["AvatarUri"] = "",
             ["TenantMode"] = "MultiTenant",
-            ["IsSuperAdmin"] = host ? "true" : "false",
+            ["IsSuperAdmin"] = superAdmin ? "true" : "false",
             ["IsHostUser"] = host ? "true" : "false",
             ["TenantName"] = tenantName ?? "",
             ["exp"] = DateTimeOffset.UtcNow.AddHours(8).ToUnixTimeSeconds(),
@@ -63,12 +63,15 @@ public class Tokens(DocumentStore store)
         await next();
     }
 
-    /// <summary>The host works on the host database; a tenant's user on the database of the tenant it still belongs to.</summary>
+    /// <summary>
+    /// The host's users work on the host database, and only the administrator (no stored user) as the host;
+    /// a tenant's user works on the database of the tenant it still belongs to.
+    /// </summary>
     private Caller Resolve(JsonObject claims)
     {
         var id = Doc.Text(claims, IdClaim);
-        if (Doc.Text(claims, "IsHostUser") == "true") return new Caller(id, true, null, DocumentStore.HostDb);
         var user = store.Get(DocumentStore.HostDb, "users", id);
+        if (Doc.Text(claims, "IsHostUser") == "true") return new Caller(id, user == null, null, DocumentStore.HostDb);
         var tenant = user == null ? null : store.Get(DocumentStore.HostDb, "tenants", Doc.Text(user, "tenantId"));
         return tenant == null ? null : new Caller(id, false, Doc.Text(tenant, "id"), Doc.Text(tenant, "dbName"));
     }

@@ -1,4 +1,5 @@
 using Blazored.LocalStorage;
+using LorraDex.AppResources;
 using AppRoot = LorraDex.BlazorPlate.App;
 using LorraDex.BlazorPlate.Contracts.Consumers;
 using LorraDex.BlazorPlate.Pages.Account;
@@ -6,6 +7,8 @@ using LorraDex.BlazorPlate.Pages.Account.Manage;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
+using MudBlazor;
+using MudBlazor.Services;
 
 namespace LorraDex.App.Tests;
 
@@ -138,14 +141,71 @@ public class AccountShellTests(ApiFixture api)
         navigation.NavigateTo("/account/register");
         Register(first);
         first.WaitForAssertion(() => Assert.Equal("This e-mail is already registered.", first.Find(".mud-input-helper-text.mud-input-error").TextContent));
+
+        // Registered on the host, the user signs in on the host.
+        navigation.NavigateTo("/account/login");
+        SignIn(first, email, "Kode-1234");
+        first.WaitForAssertion(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
+        Assert.True(await HasToken(context));
     }
 
     [Fact]
-    public async Task My_tenant_is_renamed()
+    public async Task A_tenant_portal_admits_its_own_users_only()
+    {
+        using var other = api.NewContext();
+        var portal = await api.SignUpTenant(other);
+        var user = await api.SignUpTenant(other);
+        // Each portal is an app of its own origin.
+        await using var foreign = NewContext();
+        var refused = Start(foreign, $"http://{portal.Name}.localhost/account/login");
+        SignIn(refused, user.Email, user.PassWord);
+        refused.WaitForAssertion(() => Assert.Contains("This user belongs to another tenant.", refused.Find(".mud-alert").TextContent));
+        Assert.False(await HasToken(foreign));
+
+        await using var own = NewContext();
+        var admitted = Start(own, $"http://{user.Name}.localhost/account/login");
+        SignIn(admitted, user.Email, user.PassWord);
+        admitted.WaitForAssertion(() => Assert.Equal($"http://{user.Name}.localhost/", own.Services.GetRequiredService<NavigationManager>().Uri));
+        Assert.True(await HasToken(own));
+    }
+
+    [Fact]
+    public async Task Two_factor_authentication_is_disabled_once_then_refused()
     {
         await using var context = NewContext();
+        await api.SignInHost(context);
+        var snackbar = context.Services.GetRequiredService<ISnackbar>();
+        var app = Start(context, "/account/manage/index");
+        void Disable(string shown)
+        {
+            app.WaitForAssertion(() => Assert.Contains(app.FindAll("button"), b => b.TextContent.Trim() == Resource.Disable_2FA));
+            app.FindAll("button").Last(b => b.TextContent.Trim() == Resource.Disable_2FA).Click();
+            app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".mud-dialog button")));
+            app.FindAll(".mud-dialog button").Last(b => b.TextContent.Trim() == Resource.Disable_2FA).Click();
+            app.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == shown));
+        }
+
+        Disable("Two-factor authentication is disabled.");
+        app.WaitForAssertion(() => Assert.Empty(app.FindAll(".mud-dialog")));
+        Disable("Two-factor authentication is not enabled for this user.");
+        Assert.NotEmpty(app.FindAll(".mud-dialog"));
+    }
+
+    [Fact]
+    public async Task My_tenant_opens_from_the_user_menu_and_is_renamed()
+    {
+        await using var context = NewContext();
+        var navigation = context.Services.GetRequiredService<NavigationManager>();
         var tenant = await api.SignUpTenant(context);
-        var app = Start(context, $"/account/editMyTenant/{tenant.Name}");
+        // A desktop window: the app bar shows the user menu from the small breakpoint up.
+        context.JSInterop.Setup<BrowserWindowSize>("mudResizeListener.getBrowserWindowSize").SetResult(new BrowserWindowSize { Width = 1280, Height = 800 });
+        var app = Start(context, $"http://{tenant.Name}.localhost/");
+        app.WaitForElement(".mud-appbar .mud-avatar").Click();
+        string href = null;
+        app.WaitForAssertion(() => href = app.FindAll(".mud-list-item").First(item => item.TextContent.Contains(Resource.My_Tenant)).GetAttribute("href"));
+        Assert.Equal($"/account/editMyTenant/{tenant.Name}", href);
+        // The browser follows the link.
+        navigation.NavigateTo(href);
         app.WaitForAssertion(() => Assert.Equal(tenant.Name, app.Find("form input").GetAttribute("value")));
 
         app.Find("form input").Change(tenant.Name + "-ny");

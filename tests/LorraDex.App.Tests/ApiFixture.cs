@@ -1,12 +1,14 @@
 using LorraDex.Api;
 using LorraDex.BlazorPlate;
 using LorraDex.BlazorPlate.Contracts.Consumers;
+using LorraDex.BlazorPlate.Contracts.Consumers.General.KompasIntegrations;
 using LorraDex.BlazorPlate.Contracts.Services;
 using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Models.AccountModule;
 using LorraDex.BlazorPlate.Models.AdminModule;
 using LorraDex.BlazorPlate.Consumers.MainAdminModule;
 using LorraDex.BlazorPlate.Consumers.MainAdminModule.Tenant;
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.Configuration;
@@ -37,8 +39,19 @@ public sealed class ApiFixture : IDisposable
         // The WebAssembly host registers its configuration; so does this context.
         context.Services.AddSingleton<IConfiguration>(configuration);
         context.Services.AddAppServices(configuration);
-        context.Services.AddHttpClient("DefaultClient").ConfigurePrimaryHttpMessageHandler(() => Server.CreateHandler());
+        context.Services.AddHttpClient("DefaultClient").ConfigurePrimaryHttpMessageHandler(() => Server.CreateHandler())
+            .AddHttpMessageHandler(services => new OriginHandler(services.GetRequiredService<NavigationManager>()));
         return context;
+    }
+
+    /// <summary>Sends the page's origin with each call, as the browser does to the API on its other port.</summary>
+    private sealed class OriginHandler(NavigationManager navigation) : DelegatingHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellation)
+        {
+            request.Headers.Add("Origin", new Uri(navigation.BaseUri).GetLeftPart(UriPartial.Authority));
+            return base.SendAsync(request, cancellation);
+        }
     }
 
     /// <summary>Signs the context in as the stand-in's host administrator.</summary>
@@ -50,8 +63,11 @@ public sealed class ApiFixture : IDisposable
         await context.Services.GetRequiredService<IAuthenticationService>().Login(login.Data);
     }
 
-    /// <summary>Signs up a new tenant as the tenant page does, and signs the context in as its user.</summary>
-    public async Task<CreateTenantModel> SignUpTenant(BunitContext context)
+    /// <summary>
+    /// Signs up a new tenant as the tenant page does, and signs the context in as its user; with kompas, its
+    /// Kompas integration is switched on with a token, as the Kompas page saves it.
+    /// </summary>
+    public async Task<CreateTenantModel> SignUpTenant(BunitContext context, bool kompas = false)
     {
         var tenants = context.Services.GetRequiredService<IMainTenantClient>();
         var name = "t" + Guid.NewGuid().ToString("N")[..10];
@@ -67,6 +83,13 @@ public sealed class ApiFixture : IDisposable
         var login = await context.Services.GetRequiredService<IAccountsClient>()
             .Login(new UserLoginModel { Email = model.Email, Password = model.PassWord });
         await context.Services.GetRequiredService<IAuthenticationService>().Login(login.Data);
+        if (kompas)
+        {
+            var integrations = context.Services.GetRequiredService<IKompasIntegrationClient>();
+            var integration = (await integrations.GetKompasIntegration()).Data;
+            (integration.IsKompasIntegration, integration.KompasToken) = (true, "kompas-token");
+            await integrations.UpdateKompasIntegration(integration);
+        }
         return model;
     }
 

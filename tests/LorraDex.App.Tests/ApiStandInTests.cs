@@ -91,7 +91,7 @@ public class ApiStandInTests(ApiFixture api)
     public async Task The_item_grid_pages_sorts_and_searches_the_transferred_Kompas_items()
     {
         using var shop = api.NewContext();
-        await api.SignUpTenant(shop);
+        await api.SignUpTenant(shop, kompas: true);
         Assert.True((await shop.Services.GetRequiredService<IInventoryClient>().TransferKompasInventory()).Success);
         var source = new DevEpressCustomDataSource<Inventory>(shop.Services).Load("KompasInventory/GetInventoryQueryable");
 

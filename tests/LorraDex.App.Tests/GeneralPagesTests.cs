@@ -11,7 +11,6 @@ using LorraDex.BlazorPlate.Pages.General.KompasIntegrationPage;
 using LorraDex.BlazorPlate.Pages.General.LandingPages.LandingComponent;
 using LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingComponent;
 using LorraDex.BlazorPlate.Pages.General.SMSModule;
-using LorraDex.BlazorPlate.Pages.Settings.KompasTransfer.InventoryModules;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
@@ -86,12 +85,18 @@ public class GeneralPagesTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task Kompas_token_is_required_while_the_integration_is_on_then_saved()
+    public async Task Kompas_transfers_are_refused_until_the_integration_is_on_with_a_token()
     {
         await using var shop = await Shop();
         var kompas = Client<IKompasIntegrationClient>(shop);
+        var inventory = Client<IInventoryClient>(shop);
+        var snackbar = Client<ISnackbar>(shop);
         var page = shop.Render<KompasIntegrations>();
         page.WaitForAssertion(() => Assert.Single(page.FindAll("input")));
+
+        Click(page, "Lager opdatering");
+        page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "The Kompas integration is off or has no token."));
+        Assert.Empty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
 
         page.Find("input").Change(true);
         await page.Find("form").SubmitAsync();
@@ -103,17 +108,9 @@ public class GeneralPagesTests(ApiFixture api)
         var saved = (await kompas.GetKompasIntegration()).Data;
         Assert.True(saved.IsKompasIntegration);
         Assert.Equal("kompas-token", saved.KompasToken);
-    }
 
-    [Fact]
-    public async Task Inventory_transfer_fills_the_item_list()
-    {
-        await using var shop = await Shop();
-        var inventory = Client<IInventoryClient>(shop);
-        Assert.Empty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
-
-        await shop.Render<InventoryIntegration>().Find("button").ClickAsync(new());
-
+        Click(page, "Lager opdatering");
+        page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Varene er opdateret"));
         Assert.NotEmpty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
     }
 
@@ -150,11 +147,20 @@ public class GeneralPagesTests(ApiFixture api)
         var page = shop.Render<UserRoleLandingList>();
 
         page.Find("button[aria-label=upload]").Click();
-        dialogs.WaitForAssertion(() => Assert.NotEmpty(dialogs.FindComponents<MudSelectItem<int?>>()));
-        await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<string>>().Instance.ValueChanged.InvokeAsync("Admin"));
+        dialogs.WaitForAssertion(() =>
+        {
+            Assert.NotEmpty(dialogs.FindComponents<MudSelectItem<int?>>());
+            Assert.Equal(["Admin", "Full-Privileged-Officer"], dialogs.FindComponents<MudSelectItem<string>>().Select(item => item.Instance.Value));
+        });
+        await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<string>>().Instance.ValueChanged.InvokeAsync("Full-Privileged-Officer"));
         await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<int?>>().Instance.ValueChanged.InvokeAsync(landing.Id));
         Click(dialogs, "Ok");
+        page.WaitForAssertion(() => Assert.Matches("Full-Privileged-Officer.*/kasse", page.Find("tbody tr").TextContent));
 
-        page.WaitForAssertion(() => Assert.Matches("Admin.*/kasse", page.Find("tbody tr").TextContent));
+        // The list shows the landing page's URL as it is now.
+        landing.PageUrl = "/kasse-2";
+        await Client<ILandingClient>(shop).UpdateLandingPage(landing);
+        page = shop.Render<UserRoleLandingList>();
+        page.WaitForAssertion(() => Assert.Contains("/kasse-2", page.Find("tbody tr").TextContent));
     }
 }

@@ -51,7 +51,7 @@ public class PosApiTests(ApiFixture api)
     public async Task A_basket_with_a_line_discount_becomes_an_order_logged_with_its_total_with_VAT()
     {
         using var shop = api.NewContext();
-        await api.SignUpTenant(shop);
+        await api.SignUpTenant(shop, kompas: true);
         var inventory = shop.Services.GetRequiredService<IInventoryClient>();
         var lines = shop.Services.GetRequiredService<IBasketItemClient>();
         await inventory.TransferKompasInventory();

@@ -61,7 +61,7 @@ public class PosPaymentTests(ApiFixture api)
         }
         var context = api.NewContext();
         context.JSInterop.Mode = JSRuntimeMode.Loose;
-        await api.SignUpTenant(context);
+        await api.SignUpTenant(context, kompas: true);
         var services = context.Services;
         await services.GetRequiredService<IInventoryClient>().TransferKompasInventory();
         var register = (await services.GetRequiredService<IRegisterClient>().CreateRegister(new Registers
@@ -148,6 +148,9 @@ public class PosPaymentTests(ApiFixture api)
         Assert.True(sale.IsCashPayment);
         Assert.Equal(shop.Total, sale.CashAmount, 2);
         Assert.Empty(await Basket(shop));
+        // The register's computed cash is the opening 500 and the sale.
+        var stop = context.Render<RegisterStop>();
+        stop.WaitForAssertion(() => Assert.Equal((500 + shop.Total).ToString("n2"), stop.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
     }
 
     [Fact]

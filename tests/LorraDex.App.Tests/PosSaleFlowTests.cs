@@ -36,7 +36,7 @@ public class PosSaleFlowTests(ApiFixture api)
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         context.Services.AddTransient<IAuthorizationService, DefaultAuthorizationService>();
         context.Services.AddTransient<IAuthorizationPolicyProvider, DefaultAuthorizationPolicyProvider>();
-        await api.SignUpTenant(context);
+        await api.SignUpTenant(context, kompas: true);
         return context;
     }
 

@@ -113,7 +113,7 @@ public class PosSettingsTests(ApiFixture api)
     public async Task The_standard_customer_and_the_prepayment_item_are_saved()
     {
         using var shop = api.NewContext();
-        await api.SignUpTenant(shop);
+        await api.SignUpTenant(shop, kompas: true);
         await Client<ICustomerClient>(shop).TransferKompasCustomers();
         await Client<IInventoryClient>(shop).TransferKompasInventory();
         var customer = (await Client<ICustomerClient>(shop).GetCustomerDropDownList()).Data[0];
@@ -135,7 +135,7 @@ public class PosSettingsTests(ApiFixture api)
     public async Task A_sold_receipt_is_returned_line_by_line_into_the_basket_with_negative_prices()
     {
         using var shop = api.NewContext();
-        await api.SignUpTenant(shop);
+        await api.SignUpTenant(shop, kompas: true);
         await Client<IInventoryClient>(shop).TransferKompasInventory();
         var basket = (await Client<IBasketClient>(shop).CreateBasket(new Baskets { Number = 1, Name = "Bon 1" })).Data;
         var order = await Sell(shop, basket, "1001", "1002");
@@ -160,7 +160,7 @@ public class PosSettingsTests(ApiFixture api)
     public async Task The_transaction_grid_is_filtered_by_dates_and_reset()
     {
         using var shop = api.NewContext();
-        await api.SignUpTenant(shop);
+        await api.SignUpTenant(shop, kompas: true);
         await Client<IInventoryClient>(shop).TransferKompasInventory();
         await Sell(shop, (await Client<IBasketClient>(shop).CreateBasket(new Baskets { Number = 1, Name = "Bon 1" })).Data, "1001");
         var page = shop.Render<TransActions>();

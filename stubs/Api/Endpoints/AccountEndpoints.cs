@@ -12,28 +12,28 @@ public static class AccountEndpoints
 
     public static void Map(RouteGroupBuilder api, RouteGroupBuilder user)
     {
-        // The name and job title come from the host's profile, which starts from its settings.
+        // The administrator's name and job title come from the host's profile, which starts from its settings.
+        // A user registered on the host, of no tenant, signs in on the host too.
         api.MapPost("AdminAccount/HostLogin", (JsonObject body, IConfiguration configuration, DocumentStore store, Tokens tokens) =>
         {
             var host = configuration.GetSection("HostAdmin");
-            if (!Doc.Is(body, "email", host["Email"]) || Doc.Text(body, "password") != host["Password"]) return Reply.Fail(WrongLogin);
+            if (!Doc.Is(body, "email", host["Email"]) || Doc.Text(body, "password") != host["Password"])
+                return Account(store, body) is { } account && string.IsNullOrEmpty(Doc.Text(account, "tenantId"))
+                    ? Reply.Ok(Token(tokens, account, true, "")) : Reply.Fail(WrongLogin);
             var profile = ManageEndpoints.HostProfile(configuration, store);
             var fullName = $"{Doc.Text(profile, "firstName")} {Doc.Text(profile, "lastName")}".Trim();
-            return Reply.Ok(new { accessToken = tokens.Issue(host["Id"], fullName, Doc.Text(profile, "jobTitle"), new JsonArray("Admin"), true, "") });
+            return Reply.Ok(new { accessToken = tokens.Issue(host["Id"], fullName, Doc.Text(profile, "jobTitle"), new JsonArray("Admin"), true, true, "") });
         });
 
-        api.MapPost("Account/Login", (JsonObject body, DocumentStore store, Tokens tokens) =>
+        // A tenant's portal admits only that tenant's users.
+        api.MapPost("Account/Login", (JsonObject body, HttpRequest request, DocumentStore store, Tokens tokens) =>
         {
-            var account = store.Find(HostDb, "users", u => Doc.Is(u, "email", Doc.Text(body, "email")));
-            if (account == null || !Tokens.Verify(account, Doc.Text(body, "password"))) return Reply.Fail(WrongLogin);
+            var account = Account(store, body);
+            if (account == null) return Reply.Fail(WrongLogin);
             var tenant = store.Get(HostDb, "tenants", Doc.Text(account, "tenantId"));
             if (tenant == null) return Reply.Fail("This user belongs to no tenant.");
-            var fullName = $"{Doc.Text(account, "firstName")} {Doc.Text(account, "lastName")}".Trim();
-            return Reply.Ok(new
-            {
-                accessToken = tokens.Issue(Doc.Text(account, "id"), fullName, Doc.Text(account, "jobTitle"),
-                    account["roles"].AsArray(), false, Doc.Text(tenant, "name"))
-            });
+            if (Portal(request) is { } portal && !Doc.Is(tenant, "name", portal)) return Reply.Fail("This user belongs to another tenant.");
+            return Reply.Ok(Token(tokens, account, false, Doc.Text(tenant, "name")));
         });
 
         // Success means the name is taken (by a tenant other than tenantId).
@@ -48,9 +48,10 @@ public static class AccountEndpoints
             string email = Doc.Text(model, "email"), password = Doc.Text(model, "passWord");
             if (string.IsNullOrWhiteSpace(email) || string.IsNullOrEmpty(password)) return Reply.Fail("E-mail and password are required.");
             if (store.Find(HostDb, "users", u => Doc.Is(u, "email", email)) != null) return Reply.Fail("This e-mail is already signed up.");
-            var account = store.Add(HostDb, "users",
-                NewAccount(email, Doc.Text(model, "firstName"), Doc.Text(model, "lastName"), password, new JsonArray("Admin")));
-            model["id"] = account["id"].DeepClone();
+            // The tenant's first user is its super admin.
+            var account = NewAccount(email, Doc.Text(model, "firstName"), Doc.Text(model, "lastName"), password, new JsonArray("Admin"));
+            account["isSuperAdmin"] = true;
+            model["id"] = store.Add(HostDb, "users", account)["id"].DeepClone();
             return Reply.Ok(WithoutPasswords(model));
         });
 
@@ -124,14 +125,15 @@ public static class AccountEndpoints
             return Reply.Ok(name, "The tenant name is updated.");
         });
 
-        // The modules the tenant bought when it was created; the host has none.
+        // The modules the tenant bought when it was created; the host's users have none.
         user.MapGet("MyTenant/GetPurchaseModules", (Caller caller, DocumentStore store) =>
-            Reply.Ok(caller.IsHost ? new JsonArray() : store.Get(HostDb, "tenants", caller.TenantId)["purchaseModules"]));
+            Reply.Ok(caller.TenantId == null ? new JsonArray() : store.Get(HostDb, "tenants", caller.TenantId)["purchaseModules"]));
 
-        // The roles the stand-in's users hold.
-        user.MapPost("roles/GetRoles", (DocumentStore store) =>
+        // The roles of the settings and those the stand-in's users hold.
+        user.MapPost("roles/GetRoles", (IConfiguration configuration, DocumentStore store) =>
         {
-            var roles = store.All(HostDb, "users").SelectMany(u => u["roles"].AsArray().Select(Doc.Text)).Prepend("Admin").Distinct();
+            var roles = configuration.GetSection("Roles").GetChildren().Select(role => role.Value)
+                .Concat(store.All(HostDb, "users").SelectMany(u => u["roles"].AsArray().Select(Doc.Text))).Distinct();
             return Results.Json(new { roles = new { items = roles.Select(role => new { id = role, name = role }) } });
         });
     }
@@ -146,6 +148,21 @@ public static class AccountEndpoints
             ["roles"] = roles, ["salt"] = salt, ["passwordHash"] = Tokens.Hash(password, salt),
         };
     }
+
+    /// <summary>The stored user with the body's e-mail and password, else null.</summary>
+    private static JsonObject Account(DocumentStore store, JsonObject body) =>
+        store.Find(HostDb, "users", u => Doc.Is(u, "email", Doc.Text(body, "email"))) is { } account && Tokens.Verify(account, Doc.Text(body, "password"))
+            ? account : null;
+
+    private static object Token(Tokens tokens, JsonObject account, bool host, string tenantName) => new
+    {
+        accessToken = tokens.Issue(Doc.Text(account, "id"), $"{Doc.Text(account, "firstName")} {Doc.Text(account, "lastName")}".Trim(),
+            Doc.Text(account, "jobTitle"), account["roles"].AsArray(), host, Doc.Text(account, "isSuperAdmin") == "true", tenantName)
+    };
+
+    /// <summary>The tenant's name when the request comes from its portal (name.localhost), else null.</summary>
+    public static string Portal(HttpRequest request) =>
+        Uri.TryCreate(request.Headers.Origin.ToString(), UriKind.Absolute, out var uri) && uri.Host.EndsWith(".localhost") ? uri.Host.Split('.')[0] : null;
 
     private static IResult HostOnly => Reply.Fail("Only the host administrator may do this.");
 

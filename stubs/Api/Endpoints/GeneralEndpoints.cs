@@ -32,8 +32,14 @@ public static class GeneralEndpoints
         user.MapCrud("landingPages", "Landing page", list: "LandingPage/GetLandingPages", byId: "LandingPage/GetLandingPagesById",
             create: "LandingPage/CreateLanidgPage", update: "LandingPage/UpdateLandingPage", delete: "LandingPage/DeleteLandingPage");
 
-        // A role landing page shows the URL of the landing page it points at.
-        user.MapCrud("userRoleLandingPages", "Role landing page", list: "UserRoleLandingPage/GetUserRoleLandingPages",
+        // A role landing page shows the URL the landing page it points at has now.
+        user.MapGet("UserRoleLandingPage/GetUserRoleLandingPages", (Caller caller, DocumentStore store) =>
+            Reply.Ok(store.All(caller.Db, "userRoleLandingPages").Select(mapping =>
+            {
+                mapping["landingPageUrl"] = store.Get(caller.Db, "landingPages", Doc.Text(mapping, "landingPageId"))?["pageUrl"]?.DeepClone();
+                return mapping;
+            })));
+        user.MapCrud("userRoleLandingPages", "Role landing page",
             byId: "UserRoleLandingPage/GetUserRoleLandingPageById", create: "UserRoleLandingPage/CreateUserRoleLandingPage",
             update: "UserRoleLandingPage/UpdateUserRoleLandingPage", delete: "UserRoleLandingPage/DeleteUserRoleLandingPage",
             check: (store, caller, doc) =>

@@ -1,5 +1,6 @@
 // Stand-in for the backend API, written for this project: customers and inventory of the caller's
-// database, filled from the Kompas data file (Data/kompas.json) by the transfer endpoints.
+// database, filled from the Kompas data file (Data/kompas.json) by the transfer endpoints while the
+// database's saved Kompas integration is on and has a token.
 using System.Text.Json.Nodes;
 
 namespace LorraDex.Api.Endpoints;
@@ -11,7 +12,7 @@ public static class KompasEndpoints
         var kompas = JsonNode.Parse(File.ReadAllText(kompasFile)).AsObject();
 
         user.MapGet("Customer/TransferKompasCustomers", (Caller caller, DocumentStore store) =>
-            Reply.Ok($"{Transfer(store, caller.Db, kompas["customers"], "customers", "customer")} customers transferred from Kompas."));
+            Refusal(store, caller.Db) ?? Reply.Ok($"{Transfer(store, caller.Db, kompas["customers"], "customers", "customer")} customers transferred from Kompas."));
         user.MapGet("Customer/GetCustomerList", (Caller caller, DocumentStore store) => Reply.Ok(store.All(caller.Db, "customers")));
         user.MapGet("Customer/GetCustomerListForDropDown", (Caller caller, DocumentStore store) =>
             Reply.Ok(store.All(caller.Db, "customers").Select(DropDown)));
@@ -32,7 +33,7 @@ public static class KompasEndpoints
             Grid.Load(store.All(caller.Db, "customers"), request.Query));
 
         user.MapGet("KompasInventory/TransferKompasInventory", (Caller caller, DocumentStore store) =>
-            Reply.Ok($"{Transfer(store, caller.Db, kompas["items"], "inventory", "item")} items transferred from Kompas."));
+            Refusal(store, caller.Db) ?? Reply.Ok($"{Transfer(store, caller.Db, kompas["items"], "inventory", "item")} items transferred from Kompas."));
         // The first RowsPerPage items, all of them without it.
         user.MapPost("KompasInventory/GetInventories", (JsonObject body, Caller caller, DocumentStore store) =>
         {
@@ -53,6 +54,10 @@ public static class KompasEndpoints
                 ? Reply.Ok(((decimal?)found["onHand"] ?? 0) > 0)
                 : Reply.Fail("Item not found."));
     }
+
+    private static IResult Refusal(DocumentStore store, string db) =>
+        store.Find(db, "kompasIntegration", _ => true) is { } integration && Doc.Text(integration, "isKompasIntegration") == "true"
+            && !string.IsNullOrEmpty(Doc.Text(integration, "kompasToken")) ? null : Reply.Fail("The Kompas integration is off or has no token.");
 
     /// <summary>Copies the Kompas records into the collection, replacing those with the same key.</summary>
     private static int Transfer(DocumentStore store, string db, JsonNode records, string collection, string key)

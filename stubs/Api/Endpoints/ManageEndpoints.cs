@@ -23,9 +23,8 @@ public static class ManageEndpoints
             if (errors.Count > 0) return Reply.Invalid(errors.ToArray());
 
             var account = AccountEndpoints.NewAccount(email, Doc.Text(model, "name"), Doc.Text(model, "surname"), password, new JsonArray());
-            var origin = Uri.TryCreate(request.Headers.Origin.ToString(), UriKind.Absolute, out var uri) ? uri.Host : "";
-            if (origin.EndsWith(".localhost"))
-                account["tenantId"] = store.Find(HostDb, "tenants", t => Doc.Is(t, "name", origin.Split('.')[0]))?["id"]?.DeepClone();
+            if (AccountEndpoints.Portal(request) is { } portal)
+                account["tenantId"] = store.Find(HostDb, "tenants", t => Doc.Is(t, "name", portal))?["id"]?.DeepClone();
             store.Add(HostDb, "users", account);
             return Results.Json(new { successMessage = "Your account is registered." });
         });
@@ -54,7 +53,8 @@ public static class ManageEndpoints
             return Results.Json("Your profile is updated.");
         });
 
-        // Nothing here turns two-factor authentication on, so it is off unless a user's record says otherwise.
+        // The client turns two-factor authentication on nowhere: it is on where a user's record says so, as the
+        // host administrator's settings may.
         user.MapPost("manage/Disable2Fa", (Caller caller, IConfiguration configuration, DocumentStore store) =>
         {
             var (collection, account) = Account(caller, configuration, store);
@@ -74,6 +74,7 @@ public static class ManageEndpoints
             return new JsonObject
             {
                 ["email"] = host["Email"], ["firstName"] = names[0], ["lastName"] = names.ElementAtOrDefault(1), ["jobTitle"] = host["JobTitle"],
+                ["twoFactorEnabled"] = host.GetValue<bool>("TwoFactorEnabled"),
             };
         });
 

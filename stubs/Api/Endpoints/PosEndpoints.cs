@@ -31,6 +31,7 @@ public static class PosEndpoints
 
         // One register may be open a day: it opens with the counted amount and closes with the counted
         // (remainingAmount) and the expected cash (expectedAmount: the opening amount plus the cash taken since).
+        // While open, its amount is answered as that expected cash.
         user.MapPost("MainRegister/StartRegister", (JsonObject body, Caller caller, DocumentStore store) =>
         {
             var start = Doc.From(body);
@@ -42,19 +43,21 @@ public static class PosEndpoints
             return Reply.Ok(store.Add(caller.Db, "mainRegisters", start), "The register is started.");
         });
         user.MapPost("MainRegister/GetActiveRegister", (JsonObject body, Caller caller, DocumentStore store) =>
-            Active(store, caller.Db, When(Doc.From(body), "startDate")) is { } open ? Reply.Ok(open) : Reply.Fail("The register is not started."));
+        {
+            var open = Active(store, caller.Db, When(Doc.From(body), "startDate"));
+            if (open == null) return Reply.Fail("The register is not started.");
+            open["amount"] = Expected(store, caller.Db, open);
+            return Reply.Ok(open);
+        });
         user.MapPost("MainRegister/StopRegister", (JsonObject body, Caller caller, DocumentStore store) =>
         {
             var stop = Doc.From(body);
             var open = store.Get(caller.Db, "mainRegisters", Doc.Text(stop, "id"));
             if (open == null || Doc.Text(open, "isActive") != "true") return Reply.Fail("The register is not started.");
-            var cash = store.Where(caller.Db, "transactionLogs", log => log["registers"] is JsonObject register
-                    && Doc.Is(register, "id", Doc.Text(open, "registerId")) && When(log, "createdAt") >= When(open, "startDate"))
-                .Sum(log => Money(log, "cashAmount"));
             return Reply.Ok(store.Update(caller.Db, "mainRegisters", new JsonObject
             {
                 ["id"] = open["id"].DeepClone(), ["isActive"] = false, ["remainingAmount"] = Money(stop, "remainingAmount"),
-                ["expectedAmount"] = Money(open, "amount") + cash, ["stoppedAt"] = DateTime.Now,
+                ["expectedAmount"] = Expected(store, caller.Db, open), ["stoppedAt"] = DateTime.Now,
             }), "The register is stopped.");
         });
 
@@ -142,6 +145,11 @@ public static class PosEndpoints
         store.Remove(db, "basketDiscounts", d => keys.Contains(Doc.Text(d, "basketItemId")));
         return store.Remove(db, "basketItems", line => keys.Contains(Doc.Text(line, "id")));
     }
+
+    /// <summary>The open register's opening amount plus the cash taken on it since it started.</summary>
+    private static decimal Expected(DocumentStore store, string db, JsonObject open) => Money(open, "amount")
+        + store.Where(db, "transactionLogs", log => log["registers"] is JsonObject register
+            && Doc.Is(register, "id", Doc.Text(open, "registerId")) && When(log, "createdAt") >= When(open, "startDate")).Sum(log => Money(log, "cashAmount"));
 
     private static JsonObject Active(DocumentStore store, string db, DateTime? date) =>
         date == null ? null : store.Find(db, "mainRegisters", r => Doc.Text(r, "isActive") == "true" && When(r, "startDate")?.Date == date.Value.Date);
