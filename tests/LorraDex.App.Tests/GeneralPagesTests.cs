@@ -64,25 +64,23 @@ public class GeneralPagesTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task Sms_setting_is_created_on_the_first_save_and_updated_on_the_next()
+    public async Task Sms_setting_is_created_on_the_first_save_and_updated_on_the_next_in_the_same_visit()
     {
         await using var shop = await Shop();
         var settings = Client<ISettingClient>(shop);
         var page = shop.Render<SMSIntegration>();
-        var inputs = page.FindAll("input");
-        inputs[0].Change("butik");
-        inputs[1].Change("hemmelig");
-        inputs[2].Change("Butikken");
+        foreach (var (index, value) in new[] { (0, "butik"), (1, "hemmelig"), (2, "Butikken") })
+            page.FindAll("input")[index].Change(value);
         await page.Find("form").SubmitAsync();
         var created = (await settings.GetSettingByModuleAndSubModule("SMSIntegrationS", "UnitTel")).Data;
         Assert.Equal(("butik", "hemmelig", "Butikken"), (created.Text1, created.Text2, created.Text3));
 
-        page = shop.Render<SMSIntegration>();
-        page.WaitForAssertion(() => Assert.Equal("butik", page.Find("input").GetAttribute("value")));
         page.Find("input").Change("butik2");
         await page.Find("form").SubmitAsync();
         var updated = (await settings.GetSettingByModuleAndSubModule("SMSIntegrationS", "UnitTel")).Data;
         Assert.Equal((created.Id, "butik2", "Butikken"), (updated.Id, updated.Text1, updated.Text3));
+        page = shop.Render<SMSIntegration>();
+        page.WaitForAssertion(() => Assert.Equal("butik2", page.Find("input").GetAttribute("value")));
     }
 
     [Fact]

@@ -110,25 +110,29 @@ public class PosSettingsTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task The_standard_customer_and_the_prepayment_item_are_saved()
+    public async Task The_standard_customer_and_the_prepayment_item_are_saved_twice_in_one_visit()
     {
         using var shop = api.NewContext();
         await api.SignUpTenant(shop);
         await Client<ICustomerClient>(shop).TransferKompasCustomers();
         await Client<IInventoryClient>(shop).TransferKompasInventory();
-        var customer = (await Client<ICustomerClient>(shop).GetCustomerDropDownList()).Data[0];
-        var item = (await Client<IInventoryClient>(shop).GetInventoryDropDownModel()).Data[0];
+        var customers = (await Client<ICustomerClient>(shop).GetCustomerDropDownList()).Data;
+        var items = (await Client<IInventoryClient>(shop).GetInventoryDropDownModel()).Data;
         var page = shop.Render<DefaultCustomer>();
         await page.WaitForAssertionAsync(() => Assert.Equal(2, page.FindAll(".dxstub-combo input[placeholder^=Vælg]").Count));
 
-        await Choose(page, "Standard kunde:", customer.CustomerWithName);
-        await Press(page.FindAll(".dxstub-form-item")[1], "Gem");
-        await Choose(page, "Forudbetalings Vare:", item.Description);
-        await Press(page.FindAll(".dxstub-form-item")[3], "Gem");
+        // The second save of each must update the setting the first one created.
+        for (var i = 0; i < 2; i++)
+        {
+            await Choose(page, "Standard kunde:", customers[i].CustomerWithName);
+            await Press(page.FindAll(".dxstub-form-item")[1], "Gem");
+            await Choose(page, "Forudbetalings Vare:", items[i].Description);
+            await Press(page.FindAll(".dxstub-form-item")[3], "Gem");
+        }
 
         var settings = Client<ISettingClient>(shop);
-        Assert.Equal(item.Item, (await settings.GetSettingByModuleAndSubModule("POS", "PrePaymentItem")).Data.Text1);
-        Assert.Equal(customer.Customer, (await settings.GetSettingByModuleAndSubModule("POS", "StanderCustomer")).Data.Text1);
+        Assert.Equal(items[1].Item, (await settings.GetSettingByModuleAndSubModule("POS", "PrePaymentItem")).Data.Text1);
+        Assert.Equal(customers[1].Customer, (await settings.GetSettingByModuleAndSubModule("POS", "StanderCustomer")).Data.Text1);
     }
 
     [Fact]

@@ -24,8 +24,8 @@ namespace LorraDex.BlazorPlate.Pages.General.SMSModule
 
 
         /// <summary>
-        /// Bound to the form. Id stays 0 until a stored setting is loaded, and SaveDetails reads
-        /// that 0 as "create".
+        /// Bound to the form. Id stays 0 until a stored setting is loaded or created, and SaveDetails
+        /// reads that 0 as "create".
         /// </summary>
         private SMSIntegrationModel sMSIntegrationModel = new SMSIntegrationModel();
         /// <summary>
@@ -58,7 +58,7 @@ namespace LorraDex.BlazorPlate.Pages.General.SMSModule
 
         /// <summary>
         /// Runs only through OnValidSubmit, so the three Required fields are filled by the time it
-        /// runs. A loaded Id updates the row; otherwise a new row is created.
+        /// runs. A loaded or created Id updates the row; otherwise a new row is created.
         /// </summary>
         protected async Task SaveDetails()
         {
@@ -70,7 +70,7 @@ namespace LorraDex.BlazorPlate.Pages.General.SMSModule
                     return;
                 }
                 ResponseModel<Setting> saveResult;
-                // Id is above 0 only when OnInitializedAsync found a stored setting.
+                // Id is above 0 once OnInitializedAsync found a stored setting or a save created one.
                 if (sMSIntegrationModel.Id > 0)
                 {
                     SMSSettingModel.Text1 = sMSIntegrationModel.UserName;
@@ -91,6 +91,12 @@ namespace LorraDex.BlazorPlate.Pages.General.SMSModule
                     setting.Text3 = sMSIntegrationModel.From;
                     setting.DateCreated = DateTime.Now;
                     saveResult = await SettingClient.CreateSetting(setting);
+                    if (saveResult.Success)
+                    {
+                        // Kept, so the next save in this visit updates the created row.
+                        SMSSettingModel = saveResult.Data;
+                        sMSIntegrationModel.Id = saveResult.Data.Id;
+                    }
                 }
                 if (saveResult.Success)
                 {

@@ -93,7 +93,7 @@ public class DefaultCustomer : ComponentBase
             }
             
 
-            // Only a loaded setting with a positive Id is updated; a failed load leaves the blank
+            // Only a loaded or created setting with a positive Id is updated; a failed load leaves the blank
             // Setting from the field initializer with no positive Id, so saving creates a new
             // record instead.
             if (CustomerSettingModel != null && CustomerSettingModel.Id > 0)
@@ -115,6 +115,7 @@ public class DefaultCustomer : ComponentBase
 
 
                 CanSaveCustomer = await SettingClient.CreateSetting(CustomerSettingModel);
+                CustomerSettingModel.Id = CanSaveCustomer.Data?.Id ?? 0;
             }
 
             if (CanSaveCustomer.Success)

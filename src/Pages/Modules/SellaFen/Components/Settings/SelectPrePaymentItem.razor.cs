@@ -67,7 +67,7 @@ public partial class SelectPrePaymentItem
                 ToastService.ShowError("Vælg en Item");
                 return;
             }
-            // Update only when a stored setting with a positive Id was loaded; otherwise a new row
+            // Update only when a stored setting with a positive Id was loaded or created; otherwise a new row
             // is created, so a load that failed or returned no record leads to an insert.
             if (PrePaymentSettingModel != null && PrePaymentSettingModel.Id > 0)
             {
@@ -85,6 +85,7 @@ public partial class SelectPrePaymentItem
                 PrePaymentSettingModel.DateCreated = DateTime.Now;
                 
                 res = await SettingClient.CreateSetting(PrePaymentSettingModel);
+                PrePaymentSettingModel.Id = res.Data?.Id ?? 0;
             }
             if (res.Success)
             {
