@@ -14,7 +14,9 @@ using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
+using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Cart;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
+using LorraDex.BlazorPlate.Services;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -173,7 +175,7 @@ public class PosPaymentTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task A_MobilePay_payment_confirmed_by_hand_is_logged_as_MobilePay()
+    public async Task A_MobilePay_payment_confirmed_by_hand_is_logged_as_MobilePay_and_listed_with_its_total()
     {
         var shop = await OpenShop(POSTerminalEnum.None);
         using var context = shop.Context;
@@ -185,15 +187,23 @@ public class PosPaymentTests(ApiFixture api)
         var sale = await Sale(shop);
         Assert.True(sale.IsMobilePayPayment);
         Assert.Equal(shop.Total, sale.MobilePayAmount, 2);
+        var receipts = context.Render<ReturnList>();
+        // The receipt's row: its "Total Incl Moms" cell.
+        receipts.WaitForAssertion(() => Assert.Equal(shop.Total, double.Parse(receipts.Find("tbody tr").QuerySelectorAll("td")[6].TextContent), 2));
     }
 
     [Fact]
-    public async Task A_split_payment_takes_the_rest_of_the_cash_part_on_the_card()
+    public async Task A_split_payment_takes_the_rest_of_the_cash_part_on_the_card_and_empties_the_cart()
     {
         var shop = await OpenShop(POSTerminalEnum.Bambora);
         using var context = shop.Context;
+        var cart = context.Render<Reseipt>();
+        cart.WaitForAssertion(() => Assert.Equal(2, cart.FindAll("tbody tr").Count));
         var split = PayTab<SplitPay>(shop);
 
+        // Cash above the total leaves no negative card part.
+        split.FindAll(".dxstub-spin-edit input")[0].Change((shop.Total + 50).ToString());
+        split.WaitForAssertion(() => Assert.Equal(0.0.ToString("C"), split.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
         split.FindAll(".dxstub-spin-edit input")[0].Change("100");
         Button(split, "Send til terminal").Click();
 
@@ -202,6 +212,7 @@ public class PosPaymentTests(ApiFixture api)
         Assert.Equal(100, sale.CashAmount, 2);
         Assert.Equal(shop.Total - 100, sale.CardAmount, 2);
         Assert.Empty(await Basket(shop));
+        cart.WaitForAssertion(() => Assert.Contains("Ingen data", cart.Find("tbody").TextContent));
     }
 
     [Fact]
@@ -246,15 +257,20 @@ public class PosPaymentTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task A_prepayment_paid_in_cash_is_invoiced_for_the_prepayment_item()
+    public async Task A_prepayment_paid_in_cash_is_invoiced_for_the_prepayment_item_and_refusals_free_the_till()
     {
         var shop = await OpenShop(POSTerminalEnum.None);
         using var context = shop.Context;
-        await shop.Get<ISettingClient>().CreateSetting(new Setting { ModuleName = "POS", SubModuleName = "PrePaymentItem", Text1 = "1002" });
+        var toasts = context.Render<BlazoredToasts>();
         var prepayment = shop.Context.Render<PrePaymentInvoice>();
         prepayment.WaitForAssertion(() => Assert.Contains("Vælg kunde", prepayment.Markup));
 
+        // Refused while no prepayment item is set: the till is not left busy.
         prepayment.Find(".dxstub-spin-edit input").Change("250");
+        Button(prepayment, "Kontant").Click();
+        toasts.WaitForAssertion(() => Assert.Contains("Choose the prepayment item", toasts.Markup));
+        prepayment.WaitForAssertion(() => Assert.False(shop.Get<LoadingService>().IsLoading));
+        await shop.Get<ISettingClient>().CreateSetting(new Setting { ModuleName = "POS", SubModuleName = "PrePaymentItem", Text1 = "1002" });
         Button(prepayment, "Kontant").Click();
         prepayment.WaitForAssertion(() => Button(prepayment, "Print").Click());
 
@@ -262,6 +278,12 @@ public class PosPaymentTests(ApiFixture api)
         var sale = await Sale(shop);
         Assert.True(sale.IsCashPayment);
         Assert.Equal(250, sale.CashAmount, 2);
+
+        // A card payment the terminal refuses (none is set up) offers no print of the previous prepayment.
+        prepayment.Find(".dxstub-spin-edit input").Change("100");
+        await Button(prepayment, "Kort").ClickAsync(new());
+        toasts.WaitForAssertion(() => Assert.Contains("No Bambora terminal is set up", toasts.Markup));
+        Assert.DoesNotContain(prepayment.FindAll("button"), b => b.TextContent.Trim() == "Print");
     }
 
     [Fact]

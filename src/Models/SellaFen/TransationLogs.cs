@@ -29,9 +29,9 @@ namespace LorraDex.BlazorPlate.Models.SellaFen
         /// </summary>
         public Registers? Registers { get; set; }
         /// <summary>
-        /// Adds only card, cash and invoice amounts. Mobile pay, order and offer amounts are left
+        /// Adds only card, cash, invoice and mobile pay amounts. Order and offer amounts are left
         /// out, so 100 card plus 50 cash gives 150.
         /// </summary>
-        public double TotalAmount { get { return CardAmount + CashAmount + InvoiceAmount; } }
+        public double TotalAmount { get { return CardAmount + CashAmount + InvoiceAmount + MobilePayAmount; } }
     }
 }

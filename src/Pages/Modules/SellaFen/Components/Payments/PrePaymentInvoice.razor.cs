@@ -218,6 +218,7 @@ public partial class PrePaymentInvoice
                 // on as-is.
                 var userId = authState.User.FindFirst(c => c.Type == ClaimTypes.NameIdentifier)?.Value;
                 var createOrderModel = BindOrderModel(mainRegister, userId, paymentType);
+                invoiceNumber = null;
                 
                 // Cash never touches the terminal or the manual flag. The order is registered
                 // directly with the full amount as CashAmount.
@@ -228,11 +229,11 @@ public partial class PrePaymentInvoice
                     if (!createOrderResponse.Success)
                     {
                         ToastService.ShowError(createOrderResponse.Message);
+                        LoadingService.IsLoading = false;
                         return;
                     }
                     CreatedOrder = createOrderResponse.Data;
                     invoiceNumber = CreatedOrder.Voucher;
-                    PrintOrEmail = true;
                 }
                 else if (paymentType == PaymentType.MobilePay)
                 {
@@ -240,13 +241,11 @@ public partial class PrePaymentInvoice
                     // register is manual.
                     createOrderModel.CardAmount = prePaymentModel.Amount;
                     await TerminalManuulaPayment(createOrderModel);
-                    PrintOrEmail = true;
                 }
                 else if (paymentType == PaymentType.Card)
                 {
                     createOrderModel.CardAmount = prePaymentModel.Amount;
                     await TerminalManuulaPayment(createOrderModel);
-                    PrintOrEmail = true;
                 }
                 else if (paymentType == PaymentType.Split)
                 {
@@ -259,12 +258,12 @@ public partial class PrePaymentInvoice
                     // The split model is replaced after each attempt, so the popup opens empty
                     // next time.
                     splitPaymentModel = new SplitPaymentModel();
-                    PrintOrEmail = true;
                 }
                 // invoiceNumber is only set when an order was created. InvoiceEmail is copied
                 // before the model is reset because SentEmail reads it after the form is cleared.
                 if (!string.IsNullOrEmpty(invoiceNumber))
                 {
+                    PrintOrEmail = true;
                     InvoiceEmail = prePaymentModel.InvoiceMail;
                     prePaymentModel = new PrePaymentModel();
                     ToastService.ShowSuccess("Indbetaling afsluttet");

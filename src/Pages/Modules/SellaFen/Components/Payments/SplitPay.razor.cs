@@ -63,7 +63,7 @@ public partial class SplitPay : ComponentBase
             var registerResponse = await RegisterClient.GetRegistersById(mainRegister.RegisterId.Value);
             if (registerResponse.Success)
             {
-                IsManualPayment = registerResponse.Data.POSTerminal == 2;
+                IsManualPayment = registerResponse.Data.POSTerminal == (int)POSTerminalEnum.Mannuly;
             }
         }
 
@@ -88,11 +88,11 @@ public partial class SplitPay : ComponentBase
         await AppState.SendMessage("RefreshBasket");
     }
 
-    /// <summary>The card part follows the cash part, so the two keep covering the total.</summary>
+    /// <summary>The card part follows the cash part, so the two keep covering the total; it never goes below 0.</summary>
     private void CashAmountChanged(double cashAmount)
     {
         splitPaymentModel.CashAmount = cashAmount;
-        splitPaymentModel.CardAmount = AmountToPay - cashAmount;
+        splitPaymentModel.CardAmount = Math.Max(0, AmountToPay - cashAmount);
     }
 
     private async Task SplitPayment()
@@ -160,6 +160,7 @@ public partial class SplitPay : ComponentBase
             IsPaymentSuccess = true;
             PaymentFlow = 1;
             LoadingService.IsLoading = false;
+            await AppState.SendMessage("RefreshBasket");
         }
         catch (Exception)
         {
