@@ -93,7 +93,7 @@ public class GeneralPagesTests(ApiFixture api)
 
         page.Find("input").Change(true);
         await page.Find("form").SubmitAsync();
-        Assert.NotEmpty(page.FindComponent<EditForm>().Instance.EditContext.GetValidationMessages());
+        page.WaitForAssertion(() => Assert.Contains(Client<ISnackbar>(shop).ShownSnackbars, s => s.Message == "Kompas Token is required"));
         Assert.False((await kompas.GetKompasIntegration()).Data.IsKompasIntegration);
 
         page.FindAll("input")[1].Change("kompas-token");
