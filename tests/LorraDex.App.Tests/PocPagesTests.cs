@@ -51,7 +51,9 @@ public class PocPagesTests(ApiFixture api)
         var page = context.Render<AddApplicant>();
 
         var values = new[] { "123456789", "Ole", "Hansen", DateTime.Today.AddYears(-17).ToShortDateString(), "180", "81" };
-        foreach (var (input, value) in page.FindAll("form input").Zip(values)) input.Change(value);
+        foreach (var (index, value) in values.Index()) page.FindAll("form input")[index].Change(value);
+        // The read-only BMI follows height and weight as they are typed.
+        page.WaitForAssertion(() => Assert.Equal(25m, decimal.Parse(page.FindAll("form input")[6].GetAttribute("value"))));
         page.Find("form").Submit();
         page.WaitForAssertion(() => Assert.Contains("The applicant must be at least 18 years old.", page.Find(".validation-errors").TextContent));
         Assert.Empty(await StoredApplicants(context));

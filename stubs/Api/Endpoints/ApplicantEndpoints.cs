@@ -31,7 +31,7 @@ public static class ApplicantEndpoints
                 : Results.Json("The applicant is updated.")));
     }
 
-    /// <summary>Refuses an applicant that breaks the form's rules; else works out its BMI and writes it.</summary>
+    /// <summary>Refuses an applicant that breaks the form's rules; else writes it, with the BMI the client worked out.</summary>
     private static IResult Save(JsonObject body, Func<JsonObject, IResult> write)
     {
         var applicant = Doc.From(body);
@@ -39,8 +39,6 @@ public static class ApplicantEndpoints
         if (refusals.Count > 0)
             return Results.Json(new { title = "Bad Request", errorMessage = "The applicant is not valid.", status = 400, validationErrors = refusals },
                 statusCode: 400);
-        var height = Number(applicant, "height") / 100;
-        applicant["bmi"] = Math.Round(Number(applicant, "weight") / (height * height), 1);
         return write(applicant);
     }
 

@@ -1,7 +1,7 @@
 namespace LorraDex.BlazorPlate.Features.POC.Applicants.Commands.CreateApplicant;
 
 /// <summary>
-/// An army applicant: height in centimetres, weight in kilograms. Bmi is worked out by the API.
+/// An army applicant: height in centimetres, weight in kilograms.
 /// </summary>
 public class CreateApplicantCommand
 {
@@ -11,5 +11,13 @@ public class CreateApplicantCommand
     public DateTime? DateOfBirth { get; set; }
     public decimal Height { get; set; }
     public decimal Weight { get; set; }
-    public decimal Bmi { get; set; }
+    /// <summary>
+    /// Worked out from Height and Weight, in kg / m² to one decimal; 0 without a height. The form
+    /// shows it read-only, so what is set is ignored.
+    /// </summary>
+    public decimal Bmi
+    {
+        get => Height > 0 ? Math.Round(Weight / (Height / 100 * (Height / 100)), 1) : 0;
+        set { }
+    }
 }

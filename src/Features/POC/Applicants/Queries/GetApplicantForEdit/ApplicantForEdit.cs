@@ -1,7 +1,7 @@
 namespace LorraDex.BlazorPlate.Features.POC.Applicants.Queries.GetApplicantForEdit;
 
 /// <summary>
-/// A stored applicant, with the Bmi the API worked out from its height and weight.
+/// A stored applicant, with its Bmi worked out from its height and weight.
 /// </summary>
 public class ApplicantForEdit
 {
@@ -12,5 +12,13 @@ public class ApplicantForEdit
     public DateTime? DateOfBirth { get; set; }
     public decimal Height { get; set; }
     public decimal Weight { get; set; }
-    public decimal Bmi { get; set; }
+    /// <summary>
+    /// Worked out from Height and Weight, in kg / m² to one decimal; 0 without a height. The form
+    /// shows it read-only, so what is set is ignored.
+    /// </summary>
+    public decimal Bmi
+    {
+        get => Height > 0 ? Math.Round(Weight / (Height / 100 * (Height / 100)), 1) : 0;
+        set { }
+    }
 }
