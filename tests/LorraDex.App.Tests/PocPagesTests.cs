@@ -182,8 +182,12 @@ public class PocPagesTests(ApiFixture api)
 
             var resources = context.Render<Resources>();
             Assert.Contains(Resource.Lorem, resources.Find(".mud-tabs-panels").TextContent);
+            var screenshots = new List<string> { resources.Find(".mud-tabs-panels img").GetAttribute("src") };
             resources.FindAll(".mud-tab")[1].Click();
-            Assert.Contains(Resource.ResourceManager.GetString("Ispum"), resources.Find(".mud-tabs-panels").TextContent);
+            resources.WaitForAssertion(() => Assert.Contains(Resource.ResourceManager.GetString("Ispum"), resources.Find(".mud-tabs-panels").TextContent));
+            screenshots.Add(resources.Find(".mud-tabs-panels img").GetAttribute("src"));
+            // Each screenshot the page shows is in the app's wwwroot.
+            Assert.All(screenshots.Distinct(), src => Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, "../../../../../src/wwwroot" + src)), src));
         }
         finally
         {

@@ -113,5 +113,7 @@ public class SharedComponentTests
         layout.WaitForAssertion(() => Assert.Contains("Installeret", layout.Markup));
         Assert.Equal("Trin 1", layout.Find(".mud-main-content #page").TextContent);
         Assert.Contains("Installation", layout.Find(".mud-appbar").TextContent);
+        // The brand picture in the bar is in the app's wwwroot.
+        Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, "../../../../../src/wwwroot" + layout.Find(".mud-appbar img").GetAttribute("src"))));
     }
 }
