@@ -1,4 +1,5 @@
 using LorraDex.AppResources;
+using LorraDex.BlazorPlate.Consumers.CustomerModule;
 using LorraDex.BlazorPlate.Consumers.General.Company;
 using LorraDex.BlazorPlate.Consumers.General.Inventories;
 using LorraDex.BlazorPlate.Consumers.General.Settings;
@@ -110,6 +111,11 @@ public class GeneralPagesTests(ApiFixture api)
         Click(page, "Lager opdatering");
         page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Varene er opdateret"));
         Assert.NotEmpty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
+        // Five messages show at a time; the customer transfer's come after those.
+        snackbar.Clear();
+        Click(page, "Kunde opdatering");
+        page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Kunder er opdateret"));
+        Assert.NotEmpty((await Client<ICustomerClient>(shop).GetCustomerList()).Data);
     }
 
     [Fact]
