@@ -1,5 +1,4 @@
 using Blazored.LocalStorage;
-using LorraDex.AppResources;
 using AppRoot = LorraDex.BlazorPlate.App;
 using LorraDex.AppResources;
 using LorraDex.BlazorPlate.Contracts.Consumers;
@@ -21,7 +20,6 @@ public class AccountShellTests(ApiFixture api)
     private BunitContext NewContext()
     {
         var context = api.NewContext();
-        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         context.Services.AddTransient<IAuthorizationService, DefaultAuthorizationService>();
         context.Services.AddTransient<IAuthorizationPolicyProvider, DefaultAuthorizationPolicyProvider>();
@@ -34,16 +32,15 @@ public class AccountShellTests(ApiFixture api)
         return context.Render<AppRoot>();
     }
 
-    private static void SignIn(IRenderedComponent<AppRoot> app, string email, string password)
+    private static async Task SignIn(IRenderedComponent<AppRoot> app, string email, string password)
     {
-        app.WaitForElement("input[type=password]");
-        app.Find("input[type=email]").Change(email);
-        app.Find("input[type=password]").Change(password);
-        app.Find("form").Submit();
+        await app.Change(() => app.Find("input[type=email]"), email);
+        await app.Change(() => app.Find("input[type=password]"), password);
+        await app.Submit();
     }
 
     private static Task<bool> HasToken(BunitContext context) =>
-        context.Services.GetRequiredService<ILocalStorageService>().ContainKeyAsync("AccessToken").AsTask();
+        context.Call((ILocalStorageService storage) => storage.ContainKeyAsync("AccessToken").AsTask());
 
     [Fact]
     public async Task Host_administrator_signs_in_and_sees_the_admin_frame_with_its_menu()
@@ -51,12 +48,15 @@ public class AccountShellTests(ApiFixture api)
         await using var context = NewContext();
         var app = Start(context, "/account/login");
 
-        SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
+        await SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
 
-        app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".mud-drawer a[href='/tenants']")));
+        await app.WaitForAssertionAsync(() =>
+        {
+            Assert.NotEmpty(app.FindAll(".mud-drawer a[href='/tenants']"));
+            Assert.NotEmpty(app.FindAll(".mud-drawer a[href='/sellafen']"));
+            Assert.Equal("[]", context.JSInterop.Invocations.Last(i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "PurchaseModule").Arguments[1]);
+        });
         Assert.EndsWith("/", context.Services.GetRequiredService<NavigationManager>().Uri);
-        Assert.NotEmpty(app.FindAll(".mud-drawer a[href='/sellafen']"));
-        Assert.Equal("[]", context.JSInterop.Invocations.Last(i => i.Identifier == "localStorage.setItem" && (string)i.Arguments[0] == "PurchaseModule").Arguments[1]);
     }
 
     [Fact]
@@ -65,9 +65,9 @@ public class AccountShellTests(ApiFixture api)
         await using var context = NewContext();
         var app = Start(context, "/account/login");
 
-        SignIn(app, api.ApiConfiguration["HostAdmin:Email"], "wrong");
+        await SignIn(app, api.ApiConfiguration["HostAdmin:Email"], "wrong");
 
-        app.WaitForAssertion(() => Assert.Contains("Wrong e-mail or password.", app.Find(".mud-alert").TextContent));
+        await app.WaitForAssertionAsync(() => Assert.Contains("Wrong e-mail or password.", app.Find(".mud-alert").TextContent));
         Assert.False(await HasToken(context));
         Assert.EndsWith("/account/login", context.Services.GetRequiredService<NavigationManager>().Uri);
     }
@@ -78,13 +78,13 @@ public class AccountShellTests(ApiFixture api)
         await using var context = NewContext();
         var navigation = context.Services.GetRequiredService<NavigationManager>();
         var app = Start(context, "/");
-        app.WaitForAssertion(() => Assert.EndsWith("/account/login", navigation.Uri));
+        await app.WaitForAssertionAsync(() => Assert.EndsWith("/account/login", navigation.Uri));
 
         navigation.NavigateTo("/account/manage/index");
-        app.WaitForAssertion(() => Assert.EndsWith("/account/login", navigation.Uri));
-        SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
+        await app.WaitForAssertionAsync(() => Assert.EndsWith("/account/login", navigation.Uri));
+        await SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
 
-        app.WaitForAssertion(() => Assert.EndsWith("/account/manage/index", navigation.Uri));
+        await app.WaitForAssertionAsync(() => Assert.EndsWith("/account/manage/index", navigation.Uri));
     }
 
     [Fact]
@@ -96,13 +96,16 @@ public class AccountShellTests(ApiFixture api)
         var app = Start(context, "/account/logout");
 
         // The account frame covers the page while the token is being removed.
-        app.WaitForAssertion(() => Assert.Contains(Resource.Cancel, app.Find(".mud-overlay").TextContent));
+        await app.WaitForAssertionAsync(() => Assert.Contains(Resource.Cancel, app.Find(".mud-overlay").TextContent));
         signingOut.SetVoidResult();
-        app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll("input[type=password]")));
+        await app.WaitForAssertionAsync(() =>
+        {
+            Assert.NotEmpty(app.FindAll("input[type=password]"));
+            Assert.Empty(app.FindAll(".mud-overlay"));
+        });
         Assert.Equal("AccessToken", signingOut.Invocations.Single().Arguments[0]);
-        Assert.Empty(app.FindAll(".mud-overlay"));
-        SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
-        app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".mud-drawer a[href='/tenants']")));
+        await SignIn(app, api.ApiConfiguration["HostAdmin:Email"], api.ApiConfiguration["HostAdmin:Password"]);
+        await app.WaitForAssertionAsync(() => Assert.NotEmpty(app.FindAll(".mud-drawer a[href='/tenants']")));
     }
 
     [Fact]
@@ -111,18 +114,18 @@ public class AccountShellTests(ApiFixture api)
         await using var context = NewContext();
         await api.SignUpTenant(context);
         var app = Start(context, "/account/manage/index");
-        app.WaitForAssertion(() => Assert.Equal(5, app.FindAll("form input").Count));
+        await app.WaitForAssertionAsync(() => Assert.Equal(5, app.FindAll("form input").Count));
 
-        app.FindAll("form input")[1].Change("");
-        app.Find("form").Submit();
-        app.WaitForAssertion(() => Assert.Contains("'Name' must not be empty.", app.Markup));
+        await app.Change(() => app.FindAll("form input")[1], "");
+        await app.Submit();
+        await app.WaitForAssertionAsync(() => Assert.Contains("'Name' must not be empty.", app.Markup));
 
-        app.FindAll("form input")[1].Change("Anna");
-        app.FindAll("form input")[3].Change("Butiksleder");
-        app.Find("form").Submit();
+        await app.Change(() => app.FindAll("form input")[1], "Anna");
+        await app.Change(() => app.FindAll("form input")[3], "Butiksleder");
+        await app.Submit();
 
-        app.WaitForAssertion(() => Assert.Contains("Your profile is updated.", app.Markup));
-        var user = (await context.Services.GetRequiredService<IManageClient>().GetUser()).Payload;
+        await app.WaitForAssertionAsync(() => Assert.Contains("Your profile is updated.", app.Markup));
+        var user = (await context.Call((IManageClient manage) => manage.GetUser())).Payload;
         Assert.Equal(("Anna", "Lund", "Butiksleder"), (user.Name, user.Surname, user.JobTitle));
     }
 
@@ -132,26 +135,26 @@ public class AccountShellTests(ApiFixture api)
         await using var context = NewContext();
         var navigation = context.Services.GetRequiredService<NavigationManager>();
         var email = Guid.NewGuid().ToString("N")[..8] + "@butik.dk";
-        void Register(IRenderedComponent<AppRoot> app)
+        async Task Register(IRenderedComponent<AppRoot> app)
         {
-            app.WaitForAssertion(() => Assert.Equal(5, app.FindAll("form input").Count));
-            foreach (var (input, value) in app.FindAll("form input").Zip(new[] { "Ole", "Hansen", email, "Kode-1234", "Kode-1234" }))
-                input.Change(value);
-            app.Find("form").Submit();
+            await app.WaitForAssertionAsync(() => Assert.Equal(5, app.FindAll("form input").Count));
+            foreach (var (index, value) in new[] { "Ole", "Hansen", email, "Kode-1234", "Kode-1234" }.Index())
+                await app.Change(() => app.FindAll("form input")[index], value);
+            await app.Submit();
         }
 
         var first = Start(context, "/account/register");
-        Register(first);
-        first.WaitForAssertion(() => Assert.EndsWith("/account/login", navigation.Uri));
+        await Register(first);
+        await first.WaitForAssertionAsync(() => Assert.EndsWith("/account/login", navigation.Uri));
 
         navigation.NavigateTo("/account/register");
-        Register(first);
-        first.WaitForAssertion(() => Assert.Equal("This e-mail is already registered.", first.Find(".mud-input-helper-text.mud-input-error").TextContent));
+        await Register(first);
+        await first.WaitForAssertionAsync(() => Assert.Equal("This e-mail is already registered.", first.Find(".mud-input-helper-text.mud-input-error").TextContent));
 
         // Registered on the host, the user signs in on the host.
         navigation.NavigateTo("/account/login");
-        SignIn(first, email, "Kode-1234");
-        first.WaitForAssertion(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
+        await SignIn(first, email, "Kode-1234");
+        await first.WaitForAssertionAsync(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
         Assert.True(await HasToken(context));
     }
 
@@ -164,14 +167,14 @@ public class AccountShellTests(ApiFixture api)
         // Each portal is an app of its own origin.
         await using var foreign = NewContext();
         var refused = Start(foreign, $"http://{portal.Name}.localhost/account/login");
-        SignIn(refused, user.Email, user.PassWord);
-        refused.WaitForAssertion(() => Assert.Contains("This user belongs to another tenant.", refused.Find(".mud-alert").TextContent));
+        await SignIn(refused, user.Email, user.PassWord);
+        await refused.WaitForAssertionAsync(() => Assert.Contains("This user belongs to another tenant.", refused.Find(".mud-alert").TextContent));
         Assert.False(await HasToken(foreign));
 
         await using var own = NewContext();
         var admitted = Start(own, $"http://{user.Name}.localhost/account/login");
-        SignIn(admitted, user.Email, user.PassWord);
-        admitted.WaitForAssertion(() => Assert.Equal($"http://{user.Name}.localhost/", own.Services.GetRequiredService<NavigationManager>().Uri));
+        await SignIn(admitted, user.Email, user.PassWord);
+        await admitted.WaitForAssertionAsync(() => Assert.Equal($"http://{user.Name}.localhost/", own.Services.GetRequiredService<NavigationManager>().Uri));
         Assert.True(await HasToken(own));
     }
 
@@ -182,19 +185,17 @@ public class AccountShellTests(ApiFixture api)
         await api.SignInHost(context);
         var snackbar = context.Services.GetRequiredService<ISnackbar>();
         var app = Start(context, "/account/manage/index");
-        void Disable(string shown)
+        async Task Disable(string shown)
         {
-            app.WaitForAssertion(() => Assert.Contains(app.FindAll("button"), b => b.TextContent.Trim() == Resource.Disable_2FA));
-            app.FindAll("button").Last(b => b.TextContent.Trim() == Resource.Disable_2FA).Click();
-            app.WaitForAssertion(() => Assert.NotEmpty(app.FindAll(".mud-dialog button")));
-            app.FindAll(".mud-dialog button").Last(b => b.TextContent.Trim() == Resource.Disable_2FA).Click();
-            app.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == shown));
+            await app.Click(Resource.Disable_2FA);
+            await app.Click(() => app.FindAll(".mud-dialog button").Last(b => b.TextContent.Trim() == Resource.Disable_2FA));
+            await app.WaitForAssertionAsync(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == shown));
         }
 
-        Disable("Two-factor authentication is disabled.");
-        app.WaitForAssertion(() => Assert.Empty(app.FindAll(".mud-dialog")));
-        Disable("Two-factor authentication is not enabled for this user.");
-        Assert.NotEmpty(app.FindAll(".mud-dialog"));
+        await Disable("Two-factor authentication is disabled.");
+        await app.WaitForAssertionAsync(() => Assert.Empty(app.FindAll(".mud-dialog")));
+        await Disable("Two-factor authentication is not enabled for this user.");
+        await app.WaitForAssertionAsync(() => Assert.NotEmpty(app.FindAll(".mud-dialog")));
     }
 
     [Fact]
@@ -206,19 +207,19 @@ public class AccountShellTests(ApiFixture api)
         // A desktop window: the app bar shows the user menu from the small breakpoint up.
         context.JSInterop.Setup<BrowserWindowSize>("mudResizeListener.getBrowserWindowSize").SetResult(new BrowserWindowSize { Width = 1280, Height = 800 });
         var app = Start(context, $"http://{tenant.Name}.localhost/");
-        app.WaitForElement(".mud-appbar .mud-avatar").Click();
+        await app.Click(() => app.Find(".mud-appbar .mud-avatar"));
         string href = null;
-        app.WaitForAssertion(() => href = app.FindAll(".mud-list-item").First(item => item.TextContent.Contains(Resource.My_Tenant)).GetAttribute("href"));
+        await app.WaitForAssertionAsync(() => href = app.FindAll(".mud-list-item").First(item => item.TextContent.Contains(Resource.My_Tenant)).GetAttribute("href"));
         Assert.Equal($"/account/editMyTenant/{tenant.Name}", href);
         // The browser follows the link.
         navigation.NavigateTo(href);
-        app.WaitForAssertion(() => Assert.Equal(tenant.Name, app.Find("form input").GetAttribute("value")));
+        await app.WaitForAssertionAsync(() => Assert.Equal(tenant.Name, app.Find("form input").GetAttribute("value")));
 
-        app.Find("form input").Change(tenant.Name + "-ny");
-        app.Find("form").Submit();
+        await app.Change(() => app.Find("form input"), tenant.Name + "-ny");
+        await app.Submit();
 
-        app.WaitForAssertion(() => Assert.Contains("The tenant name is updated.", app.Markup));
-        var renamed = await context.Services.GetRequiredService<IMyTenantClient>().GetTenant(tenant.Name + "-ny");
+        await app.WaitForAssertionAsync(() => Assert.Contains("The tenant name is updated.", app.Markup));
+        var renamed = await context.Call((IMyTenantClient myTenant) => myTenant.GetTenant(tenant.Name + "-ny"));
         Assert.True(renamed.Success);
     }
 
@@ -228,10 +229,12 @@ public class AccountShellTests(ApiFixture api)
         await using var context = NewContext();
         var navigation = context.Services.GetRequiredService<NavigationManager>();
 
-        context.Render<EmailConfirmed>().Find("a").Click();
+        var confirmed = context.Render<EmailConfirmed>();
+        await confirmed.Click(() => confirmed.Find("a"));
         Assert.EndsWith("/account/login", navigation.Uri);
         navigation.NavigateTo("/");
-        context.Render<EmailChangeConfirmed>().Find("a").Click();
+        var changed = context.Render<EmailChangeConfirmed>();
+        await changed.Click(() => changed.Find("a"));
         Assert.EndsWith("/account/login", navigation.Uri);
     }
 }

@@ -22,6 +22,9 @@ namespace LorraDex.App.Tests;
 /// </summary>
 public sealed class ApiFixture : IDisposable
 {
+    // The pages wait on the in-process server; on a busy machine that takes more than bUnit's one second.
+    static ApiFixture() => BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
+
     public WebApplicationFactory<DocumentStore> Factory { get; } = new();
 
     public TestServer Server => Factory.Server;

@@ -7,6 +7,7 @@ using LorraDex.BlazorPlate.Contracts.Consumers.General.KompasIntegrations;
 using LorraDex.BlazorPlate.Contracts.Consumers.General.Landings;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.General;
+using LorraDex.BlazorPlate.Models.InventoryModule;
 using LorraDex.BlazorPlate.Pages.General.CompnayInformation;
 using LorraDex.BlazorPlate.Pages.General.KompasIntegrationPage;
 using LorraDex.BlazorPlate.Pages.General.LandingPages.LandingComponent;
@@ -36,13 +37,6 @@ public class GeneralPagesTests(ApiFixture api)
         return context.Render<MudDialogProvider>();
     }
 
-    /// <summary>Clicks the last button with the text, once it is shown (dialogs open a render later).</summary>
-    private static void Click<T>(IRenderedComponent<T> cut, string text) where T : Microsoft.AspNetCore.Components.IComponent
-    {
-        cut.WaitForState(() => cut.FindAll("button").Any(b => b.TextContent.Trim() == text));
-        cut.FindAll("button").Last(b => b.TextContent.Trim() == text).Click();
-    }
-
     private static T Client<T>(BunitContext context) => context.Services.GetRequiredService<T>();
 
     [Fact]
@@ -50,72 +44,73 @@ public class GeneralPagesTests(ApiFixture api)
     {
         await using var shop = await Shop();
         var page = shop.Render<CompanyDetails>();
-        page.WaitForAssertion(() => Assert.StartsWith("Butik", page.Find("input").GetAttribute("value")));
+        await page.WaitForAssertionAsync(() => Assert.StartsWith("Butik", page.Find("input").GetAttribute("value")));
 
-        page.Find("input").Change("Lund & Co");
-        page.FindComponent<InputFile>().UploadFiles(InputFileContent.CreateFromBinary([1, 2, 3], "logo.png"));
-        await page.FindAll("button")[^1].ClickAsync(new());
+        await page.Change(() => page.Find("input"), "Lund & Co");
+        await page.InvokeAsync(() => page.FindComponent<InputFile>().UploadFiles(InputFileContent.CreateFromBinary([1, 2, 3], "logo.png")));
+        await page.WaitForAssertionAsync(() => Assert.Contains("logo.png", page.Markup));
+        await page.ClickAndAwait(() => page.FindAll("button")[^1]);
 
-        var company = (await Client<ICompanyInformationClient>(shop).GetCompanyInformation()).Data;
+        var company = (await shop.Call((ICompanyInformationClient client) => client.GetCompanyInformation())).Data;
         Assert.Equal("Lund & Co", company.Name);
         Assert.Equal("AQID", company.Logo);
         page = shop.Render<CompanyDetails>();
-        page.WaitForAssertion(() => Assert.Equal("data:image/jpeg;base64,AQID", page.Find("img").GetAttribute("src")));
+        await page.WaitForAssertionAsync(() => Assert.Equal("data:image/jpeg;base64,AQID", page.Find("img").GetAttribute("src")));
     }
 
     [Fact]
     public async Task Sms_setting_is_created_on_the_first_save_and_updated_on_the_next_in_the_same_visit()
     {
         await using var shop = await Shop();
-        var settings = Client<ISettingClient>(shop);
+        Task<ResponseModel<Setting>> Stored() => shop.Call((ISettingClient settings) => settings.GetSettingByModuleAndSubModule("SMSIntegrationS", "UnitTel"));
         var page = shop.Render<SMSIntegration>();
         foreach (var (index, value) in new[] { (0, "butik"), (1, "hemmelig"), (2, "Butikken") })
-            page.FindAll("input")[index].Change(value);
-        await page.Find("form").SubmitAsync();
-        var created = (await settings.GetSettingByModuleAndSubModule("SMSIntegrationS", "UnitTel")).Data;
+            await page.Change(() => page.FindAll("input")[index], value);
+        await page.Submit();
+        var created = (await Stored()).Data;
         Assert.Equal(("butik", "hemmelig", "Butikken"), (created.Text1, created.Text2, created.Text3));
 
-        page.Find("input").Change("butik2");
-        await page.Find("form").SubmitAsync();
-        var updated = (await settings.GetSettingByModuleAndSubModule("SMSIntegrationS", "UnitTel")).Data;
+        await page.Change(() => page.Find("input"), "butik2");
+        await page.Submit();
+        var updated = (await Stored()).Data;
         Assert.Equal((created.Id, "butik2", "Butikken"), (updated.Id, updated.Text1, updated.Text3));
         page = shop.Render<SMSIntegration>();
-        page.WaitForAssertion(() => Assert.Equal("butik2", page.Find("input").GetAttribute("value")));
+        await page.WaitForAssertionAsync(() => Assert.Equal("butik2", page.Find("input").GetAttribute("value")));
     }
 
     [Fact]
     public async Task Kompas_transfers_are_refused_until_the_integration_is_on_with_a_token()
     {
         await using var shop = await Shop();
-        var kompas = Client<IKompasIntegrationClient>(shop);
-        var inventory = Client<IInventoryClient>(shop);
+        Task<ResponseModel<KompasIntegration>> Saved() => shop.Call((IKompasIntegrationClient kompas) => kompas.GetKompasIntegration());
+        Task<ResponseModel<PagedList<Inventory>>> Items() => shop.Call((IInventoryClient inventory) => inventory.GetInventories(new FilterableQuery()));
         var snackbar = Client<ISnackbar>(shop);
         var page = shop.Render<KompasIntegrations>();
-        page.WaitForAssertion(() => Assert.Single(page.FindAll("input")));
+        await page.WaitForAssertionAsync(() => Assert.Single(page.FindAll("input")));
 
-        Click(page, "Lager opdatering");
-        page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "The Kompas integration is off or has no token."));
-        Assert.Empty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
+        await page.Click("Lager opdatering");
+        await page.WaitForAssertionAsync(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "The Kompas integration is off or has no token."));
+        Assert.Empty((await Items()).Data.Items);
 
-        page.Find("input").Change(true);
-        await page.Find("form").SubmitAsync();
-        page.WaitForAssertion(() => Assert.Contains(Client<ISnackbar>(shop).ShownSnackbars, s => s.Message == "Kompas Token is required"));
-        Assert.False((await kompas.GetKompasIntegration()).Data.IsKompasIntegration);
+        await page.Change(() => page.Find("input"), true);
+        await page.Submit();
+        await page.WaitForAssertionAsync(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Kompas Token is required"));
+        Assert.False((await Saved()).Data.IsKompasIntegration);
 
-        page.FindAll("input")[1].Change("kompas-token");
-        await page.Find("form").SubmitAsync();
-        var saved = (await kompas.GetKompasIntegration()).Data;
+        await page.Change(() => page.FindAll("input")[1], "kompas-token");
+        await page.Submit();
+        var saved = (await Saved()).Data;
         Assert.True(saved.IsKompasIntegration);
         Assert.Equal("kompas-token", saved.KompasToken);
 
-        Click(page, "Lager opdatering");
-        page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Varene er opdateret"));
-        Assert.NotEmpty((await inventory.GetInventories(new FilterableQuery())).Data.Items);
+        await page.Click("Lager opdatering");
+        await page.WaitForAssertionAsync(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Varene er opdateret"));
+        Assert.NotEmpty((await Items()).Data.Items);
         // Five messages show at a time; the customer transfer's come after those.
-        snackbar.Clear();
-        Click(page, "Kunde opdatering");
-        page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Kunder er opdateret"));
-        Assert.NotEmpty((await Client<ICustomerClient>(shop).GetCustomerList()).Data);
+        await page.InvokeAsync(snackbar.Clear);
+        await page.Click("Kunde opdatering");
+        await page.WaitForAssertionAsync(() => Assert.Contains(snackbar.ShownSnackbars, s => s.Message == "Kunder er opdateret"));
+        Assert.NotEmpty((await shop.Call((ICustomerClient customers) => customers.GetCustomerList())).Data);
     }
 
     [Fact]
@@ -125,21 +120,21 @@ public class GeneralPagesTests(ApiFixture api)
         var dialogs = Dialogs(shop);
         var page = shop.Render<LandingPageList>();
 
-        page.Find("button[aria-label=upload]").Click();
-        dialogs.WaitForElement("input").Change("/kasse");
-        dialogs.FindAll("input")[1].Change("Kassen");
-        Click(dialogs, "Gem");
-        page.WaitForAssertion(() => Assert.Contains("/kasse", page.Find("tbody tr").TextContent));
+        await page.Click(() => page.Find("button[aria-label=upload]"));
+        await dialogs.Change(() => dialogs.Find("input"), "/kasse");
+        await dialogs.Change(() => dialogs.FindAll("input")[1], "Kassen");
+        await dialogs.Click("Gem");
+        await page.WaitForAssertionAsync(() => Assert.Contains("/kasse", page.Find("tbody tr").TextContent));
 
-        Click(page, "Rediger");
-        dialogs.WaitForElements("input")[1].Change("Kasse 2");
-        Click(dialogs, "Gem");
-        page.WaitForAssertion(() => Assert.Contains("Kasse 2", page.Find("tbody tr").TextContent));
+        await page.Click("Rediger");
+        await dialogs.Change(() => dialogs.FindAll("input")[1], "Kasse 2");
+        await dialogs.Click("Gem");
+        await page.WaitForAssertionAsync(() => Assert.Contains("Kasse 2", page.Find("tbody tr").TextContent));
 
-        Click(page, "Slet");
-        Click(dialogs, Resource.Delete);
-        page.WaitForAssertion(() => Assert.Empty(page.FindAll("tbody tr td")));
-        Assert.Empty((await Client<ILandingClient>(shop).GetLandingPages()).Data);
+        await page.Click("Slet");
+        await dialogs.Click(Resource.Delete);
+        await page.WaitForAssertionAsync(() => Assert.Empty(page.FindAll("tbody tr td")));
+        Assert.Empty((await shop.Call((ILandingClient landings) => landings.GetLandingPages())).Data);
     }
 
     [Fact]
@@ -150,21 +145,21 @@ public class GeneralPagesTests(ApiFixture api)
         var dialogs = Dialogs(shop);
         var page = shop.Render<UserRoleLandingList>();
 
-        page.Find("button[aria-label=upload]").Click();
-        dialogs.WaitForAssertion(() =>
+        await page.Click(() => page.Find("button[aria-label=upload]"));
+        await dialogs.WaitForAssertionAsync(() =>
         {
             Assert.NotEmpty(dialogs.FindComponents<MudSelectItem<int?>>());
             Assert.Equal(["Admin", "Full-Privileged-Officer"], dialogs.FindComponents<MudSelectItem<string>>().Select(item => item.Instance.Value));
         });
         await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<string>>().Instance.ValueChanged.InvokeAsync("Full-Privileged-Officer"));
         await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<int?>>().Instance.ValueChanged.InvokeAsync(landing.Id));
-        Click(dialogs, "Ok");
-        page.WaitForAssertion(() => Assert.Matches("Full-Privileged-Officer.*/kasse", page.Find("tbody tr").TextContent));
+        await dialogs.Click("Ok");
+        await page.WaitForAssertionAsync(() => Assert.Matches("Full-Privileged-Officer.*/kasse", page.Find("tbody tr").TextContent));
 
         // The list shows the landing page's URL as it is now.
         landing.PageUrl = "/kasse-2";
-        await Client<ILandingClient>(shop).UpdateLandingPage(landing);
+        await shop.Call((ILandingClient landings) => landings.UpdateLandingPage(landing));
         page = shop.Render<UserRoleLandingList>();
-        page.WaitForAssertion(() => Assert.Contains("/kasse-2", page.Find("tbody tr").TextContent));
+        await page.WaitForAssertionAsync(() => Assert.Contains("/kasse-2", page.Find("tbody tr").TextContent));
     }
 }

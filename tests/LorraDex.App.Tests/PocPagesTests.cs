@@ -30,16 +30,15 @@ public class PocPagesTests(ApiFixture api)
     private BunitContext NewContext()
     {
         var context = api.NewContext();
-        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         return context;
     }
 
     private static async Task<ApplicantForEdit> Applicant(BunitContext context, string id) =>
-        (await context.Services.GetRequiredService<IApplicantsClient>().GetApplicant(new GetApplicantForEditQuery { Id = id })).Payload;
+        (await context.Call((IApplicantsClient applicants) => applicants.GetApplicant(new GetApplicantForEditQuery { Id = id }))).Payload;
 
     private static async Task<List<ApplicantForEdit>> StoredApplicants(BunitContext context) =>
-        (await context.Services.GetRequiredService<IApplicantsClient>().GetApplicants(new GetApplicantsQuery())).Payload.Applicants.Items;
+        (await context.Call((IApplicantsClient applicants) => applicants.GetApplicants(new GetApplicantsQuery()))).Payload.Applicants.Items;
 
     [Fact]
     public async Task An_applicant_under_18_is_refused_and_a_valid_one_is_saved_and_listed()
@@ -52,22 +51,22 @@ public class PocPagesTests(ApiFixture api)
         var page = context.Render<AddApplicant>();
 
         var values = new[] { "123456789", "Ole", "Hansen", DateTime.Today.AddYears(-17).ToShortDateString(), "180", "81" };
-        foreach (var (index, value) in values.Index()) page.FindAll("form input")[index].Change(value);
+        foreach (var (index, value) in values.Index()) await page.Change(() => page.FindAll("form input")[index], value);
         // The read-only BMI follows height and weight as they are typed.
-        page.WaitForAssertion(() => Assert.Equal(25m, decimal.Parse(page.FindAll("form input")[6].GetAttribute("value"))));
-        page.Find("form").Submit();
-        page.WaitForAssertion(() => Assert.Contains("The applicant must be at least 18 years old.", page.Find(".validation-errors").TextContent));
+        await page.WaitForAssertionAsync(() => Assert.Equal(25m, decimal.Parse(page.FindAll("form input")[6].GetAttribute("value"))));
+        await page.Submit();
+        await page.WaitForAssertionAsync(() => Assert.Contains("The applicant must be at least 18 years old.", page.Find(".validation-errors").TextContent));
         Assert.Empty(await StoredApplicants(context));
 
-        page.FindAll("form input")[3].Change(DateTime.Today.AddYears(-30).ToShortDateString());
-        page.Find("form").Submit();
+        await page.Change(() => page.FindAll("form input")[3], DateTime.Today.AddYears(-30).ToShortDateString());
+        await page.Submit();
 
-        page.WaitForAssertion(() => Assert.EndsWith("/poc/authorization/serverSideAuthorization/applicants", navigation.Uri));
+        await page.WaitForAssertionAsync(() => Assert.EndsWith("/poc/authorization/serverSideAuthorization/applicants", navigation.Uri));
         var saved = Assert.Single(await StoredApplicants(context));
         Assert.Equal((123456789, DateTime.Today.AddYears(-30), 25.0m), (saved.Ssn, saved.DateOfBirth, saved.Bmi));
         var list = context.Render<Applicants>();
-        list.WaitForAssertion(() => Assert.Contains("Hansen", list.Find("table").TextContent));
-        Assert.EndsWith($"/EditApplicant/{saved.Id}", list.Find("table a").GetAttribute("href"));
+        await list.WaitForAssertionAsync(() => Assert.EndsWith($"/EditApplicant/{saved.Id}", list.Find("table a").GetAttribute("href")));
+        Assert.Contains("Hansen", list.Find("table").TextContent);
     }
 
     [Fact]
@@ -83,17 +82,18 @@ public class PocPagesTests(ApiFixture api)
         var dialogs = context.Render<MudDialogProvider>();
         context.Render<MudPopoverProvider>();
         var page = context.Render<EditApplicant>(parameters => parameters.Add(edit => edit.ApplicantId, id));
-        page.WaitForAssertion(() => Assert.Equal("Hansen", page.FindAll("form input")[2].GetAttribute("value")));
+        await page.WaitForAssertionAsync(() => Assert.Equal("Hansen", page.FindAll("form input")[2].GetAttribute("value")));
 
-        page.FindAll("form input")[2].Change("Jensen");
-        page.Find("form").Submit();
-        dialogs.WaitForAssertion(() => dialogs.FindAll(".mud-dialog-actions button")[0].Click());
+        await page.Change(() => page.FindAll("form input")[2], "Jensen");
+        await page.InvokeAsync(() => page.Find("form").Submit());
+        await dialogs.Click(() => dialogs.FindAll(".mud-dialog-actions button")[0]);
+        await dialogs.WaitForAssertionAsync(() => Assert.Empty(dialogs.FindAll(".mud-dialog")));
         Assert.Equal("Hansen", (await Applicant(context, id)).LastName);
 
-        page.Find("form").Submit();
-        dialogs.WaitForAssertion(() => dialogs.FindAll(".mud-dialog-actions button")[1].Click());
+        await page.InvokeAsync(() => page.Find("form").Submit());
+        await dialogs.Click(() => dialogs.FindAll(".mud-dialog-actions button")[1]);
 
-        page.WaitForAssertion(() => Assert.EndsWith("/poc/authorization/clientSideAuthorization/applicants",
+        await page.WaitForAssertionAsync(() => Assert.EndsWith("/poc/authorization/clientSideAuthorization/applicants",
             context.Services.GetRequiredService<NavigationManager>().Uri));
         Assert.Equal("Jensen", (await Applicant(context, id)).LastName);
     }
@@ -111,8 +111,11 @@ public class PocPagesTests(ApiFixture api)
         var view = context.Render<CascadingAuthenticationState>(state => state.AddChildContent<AuthorizeRouteView>(
             routeView => routeView.Add(v => v.RouteData, route)));
 
-        view.WaitForAssertion(() => Assert.Contains("Not authorized", view.Markup));
-        Assert.Empty(view.FindAll("form"));
+        await view.WaitForAssertionAsync(() =>
+        {
+            Assert.Contains("Not authorized", view.Markup);
+            Assert.Empty(view.FindAll("form"));
+        });
     }
 
     /// <summary>Opens a dialog through the app's dialog service, rendered by a MudDialogProvider.</summary>
@@ -126,9 +129,9 @@ public class PocPagesTests(ApiFixture api)
         return (provider, dialog);
     }
 
-    private static void Type(IRenderedComponent<MudDialogProvider> provider, params string[] values)
+    private static async Task Type(IRenderedComponent<MudDialogProvider> provider, params string[] values)
     {
-        for (var i = 0; i < values.Length; i++) provider.FindAll("input")[i].Change(values[i]);
+        foreach (var (index, value) in values.Index()) await provider.Change(() => provider.FindAll("input")[index], value);
     }
 
     [Fact]
@@ -137,12 +140,12 @@ public class PocPagesTests(ApiFixture api)
         await using var context = NewContext();
         var (provider, dialog) = await Show<AddApplicantReferenceFormDialog>(context);
 
-        provider.Find("form").Submit();
-        Assert.Contains("'Job Title' must not be empty.", provider.Find(".validation-errors").TextContent);
+        await provider.Submit();
+        await provider.WaitForAssertionAsync(() => Assert.Contains("'Job Title' must not be empty.", provider.Find(".validation-errors").TextContent));
         Assert.False(dialog.Result.IsCompleted);
 
-        Type(provider, "Ann Berg", "Sergeant", "+45 1234 5678");
-        provider.Find("form").Submit();
+        await Type(provider, "Ann Berg", "Sergeant", "+45 1234 5678");
+        await provider.Submit();
         var reference = Assert.IsType<ReferenceItemForAdd>((await dialog.Result).Data);
         Assert.Equal(("Ann Berg", "Sergeant", "+45 1234 5678"), (reference.Name, reference.JobTitle, reference.Phone));
         Assert.True(Guid.TryParse(reference.Id, out _));
@@ -157,8 +160,8 @@ public class PocPagesTests(ApiFixture api)
             [nameof(EditApplicantReferenceFormDialog.ReferenceItemForEdit)] = new ReferenceItemForEdit { Name = "Ann Berg", JobTitle = "Sergeant", Phone = "1" },
         });
 
-        Type(provider, "Ann Holm", "Captain", "+45 8765 4321");
-        provider.Find("form").Submit();
+        await Type(provider, "Ann Holm", "Captain", "+45 8765 4321");
+        await provider.Submit();
         var reference = Assert.IsType<ReferenceItemForEdit>((await dialog.Result).Data);
         Assert.Equal(("Ann Holm", "Captain", "+45 8765 4321"), (reference.Name, reference.JobTitle, reference.Phone));
     }
@@ -184,8 +187,8 @@ public class PocPagesTests(ApiFixture api)
             var resources = context.Render<Resources>();
             Assert.Contains(Resource.Lorem, resources.Find(".mud-tabs-panels").TextContent);
             var screenshots = new List<string> { resources.Find(".mud-tabs-panels img").GetAttribute("src") };
-            resources.FindAll(".mud-tab")[1].Click();
-            resources.WaitForAssertion(() => Assert.Contains(Resource.ResourceManager.GetString("Ispum"), resources.Find(".mud-tabs-panels").TextContent));
+            await resources.Click(() => resources.FindAll(".mud-tab")[1]);
+            await resources.WaitForAssertionAsync(() => Assert.Contains(Resource.ResourceManager.GetString("Ispum"), resources.Find(".mud-tabs-panels").TextContent));
             screenshots.Add(resources.Find(".mud-tabs-panels img").GetAttribute("src"));
             // Each screenshot the page shows is in the app's wwwroot.
             Assert.All(screenshots.Distinct(), src => Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, "../../../../../src/wwwroot" + src)), src));
@@ -201,16 +204,17 @@ public class PocPagesTests(ApiFixture api)
     {
         await using var context = NewContext();
         var provider = context.Render<MudPopoverProvider>();
-        context.Render<LanguageSwitcher>().Find("button").Click();
-        provider.WaitForAssertion(() => provider.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("dansk (Danmark)")).Click());
+        var switcher = context.Render<LanguageSwitcher>();
+        await switcher.Click(() => switcher.Find("button"));
+        await provider.Click(() => provider.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("dansk (Danmark)")));
 
-        var storage = context.Services.GetRequiredService<ILocalStorageService>();
-        Assert.Equal("da-DK", await storage.GetItemAsync<string>(LanguageSwitcher.CultureKey));
-        Assert.True(((Bunit.TestDoubles.BunitNavigationManager)context.Services.GetRequiredService<NavigationManager>()).History.First().Options.ForceLoad);
+        var navigation = (Bunit.TestDoubles.BunitNavigationManager)context.Services.GetRequiredService<NavigationManager>();
+        await provider.WaitForAssertionAsync(() => Assert.True(navigation.History.First().Options.ForceLoad));
+        Assert.Equal("da-DK", await context.Call((ILocalStorageService storage) => storage.GetItemAsync<string>(LanguageSwitcher.CultureKey).AsTask()));
         var (culture, uiCulture) = (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
         try
         {
-            await LanguageSwitcher.ApplyStoredCulture(storage);
+            await context.Call((ILocalStorageService storage) => LanguageSwitcher.ApplyStoredCulture(storage));
             Assert.Equal(("da-DK", "da-DK"), (CultureInfo.DefaultThreadCurrentCulture.Name, CultureInfo.DefaultThreadCurrentUICulture.Name));
         }
         finally
@@ -226,9 +230,9 @@ public class PocPagesTests(ApiFixture api)
         var report = new ReportForEdit { Title = "Sales", FileName = "sales-2026", FileUri = "http://127.0.0.1:5080/files/sales-2026", Status = ReportStatus.Completed };
         var (provider, _) = await Show<ViewReportDialog>(context, new DialogParameters { [nameof(ViewReportDialog.ReportForEdit)] = report });
 
-        Assert.Contains(Resource.Completed, provider.FindAll("input").Select(input => input.GetAttribute("value")));
-        provider.FindAll("button").First(button => button.TextContent.Contains(Resource.Download)).Click();
-        var download = context.JSInterop.VerifyInvoke("triggerFileDownload");
+        await provider.WaitForAssertionAsync(() => Assert.Contains(Resource.Completed, provider.FindAll("input").Select(input => input.GetAttribute("value"))));
+        await provider.ClickAndAwait(() => provider.FindAll("button").First(button => button.TextContent.Contains(Resource.Download)));
+        var download = await provider.InvokeAsync(() => context.JSInterop.VerifyInvoke("triggerFileDownload"));
         Assert.Equal(["sales-2026.pdf", report.FileUri], download.Arguments);
     }
 }

@@ -33,16 +33,19 @@ public class PosPaymentTests(ApiFixture api)
     private sealed record Shop(BunitContext Context, Registers Register, Baskets Basket, double Total)
     {
         public T Get<T>() => Context.Services.GetRequiredService<T>();
+
+        public Task<TResult> Call<TService, TResult>(Func<TService, Task<TResult>> call) => Context.Call(call);
     }
 
     /// <summary>What the stand-in's SMS gateway and mail server write to the log.</summary>
     private sealed class Outbox : ILoggerProvider, ILogger
     {
-        public List<string> Sent { get; } = new();
+        private readonly List<string> sent = new();
+        public string[] Sent { get { lock (sent) return sent.ToArray(); } }
         public ILogger CreateLogger(string category) => category is "SMS gateway" or "Mail server" ? this : Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
         public void Log<TState>(LogLevel level, EventId id, TState state, Exception error, Func<TState, Exception, string> format)
         {
-            lock (Sent) Sent.Add(format(state, error));
+            lock (sent) sent.Add(format(state, error));
         }
         public bool IsEnabled(LogLevel level) => true;
         public IDisposable BeginScope<TState>(TState state) => null;
@@ -82,26 +85,22 @@ public class PosPaymentTests(ApiFixture api)
     /// <summary>Puts the hammer and the screws in the basket; gives its total with VAT.</summary>
     private static async Task<double> Fill(Shop shop)
     {
-        var lines = shop.Get<IBasketItemClient>();
         foreach (var item in new[] { "1001", "1002" })
-            await lines.CreateBasketItem(new BasketItems { BasketId = shop.Basket.Id, InventoryItem = item });
-        return (await lines.GetBasketItemsByBasketId(shop.Basket.Id)).Data.Sum(line => line.SalePrice);
+            await shop.Call((IBasketItemClient lines) => lines.CreateBasketItem(new BasketItems { BasketId = shop.Basket.Id, InventoryItem = item }));
+        return (await Basket(shop)).Sum(line => line.SalePrice);
     }
-
-    private static IElement Button<T>(IRenderedComponent<T> page, string text) where T : IComponent =>
-        page.FindAll("button").Last(b => b.TextContent.Trim() == text);
 
     /// <summary>The items of the order lines in the report viewer.</summary>
     private static IEnumerable<string> Lines<T>(IRenderedComponent<T> page) where T : IComponent =>
         page.FindAll(".dxstub-popup .dxstub-report-viewer .dxstub-report-table tbody tr").Select(row => row.QuerySelector("td").TextContent);
 
     private static async Task<TransationLogs> Sale(Shop shop) =>
-        (await shop.Get<ITransactionLogClient>().GetTransationLogsByDate(DateTime.Now)).Data.Last(log => log.TransactionType == "Order");
+        (await shop.Call((ITransactionLogClient logs) => logs.GetTransationLogsByDate(DateTime.Now))).Data.Last(log => log.TransactionType == "Order");
 
-    private static async Task<List<BasketItems>> Basket(Shop shop) => (await shop.Get<IBasketItemClient>().GetBasketItemsByBasketId(shop.Basket.Id)).Data;
+    private static async Task<List<BasketItems>> Basket(Shop shop) => (await shop.Call((IBasketItemClient lines) => lines.GetBasketItemsByBasketId(shop.Basket.Id))).Data;
 
     /// <summary>Renders a pay tab once it has loaded: its basket total, or the given text, shows.</summary>
-    private static IRenderedComponent<T> PayTab<T>(Shop shop, Action<int> tabChange = null, string shown = null) where T : IComponent
+    private static async Task<IRenderedComponent<T>> PayTab<T>(Shop shop, Action<int> tabChange = null, string shown = null) where T : IComponent
     {
         var tab = shop.Context.Render<T>(builder =>
         {
@@ -109,7 +108,7 @@ public class PosPaymentTests(ApiFixture api)
             builder.AddAttribute(1, "TabChange", EventCallback.Factory.Create<int>(new object(), tabChange ?? (_ => { })));
             builder.CloseComponent();
         });
-        tab.WaitForAssertion(() => Assert.Contains(shown ?? shop.Total.ToString("N2"), tab.Markup));
+        await tab.WaitForAssertionAsync(() => Assert.Contains(shown ?? shop.Total.ToString("N2"), tab.Markup));
         return tab;
     }
 
@@ -119,17 +118,17 @@ public class PosPaymentTests(ApiFixture api)
         var shop = await OpenShop(POSTerminalEnum.None);
         using var context = shop.Context;
         var flow = context.Render<RegisterMainFlow>();
-        flow.WaitForAssertion(() => Assert.Equal(["Kasse", "Kontant betaling", "Mobilpay betaling", "Faktura betaling", "Forudbetaling"],
+        await flow.WaitForAssertionAsync(() => Assert.Equal(["Kasse", "Kontant betaling", "Mobilpay betaling", "Faktura betaling", "Forudbetaling"],
             flow.FindAll(".dxstub-tab").Select(tab => tab.TextContent)));
 
-        Button(flow, "Kontant betaling").Click();
-        flow.WaitForAssertion(() => Assert.Contains(shop.Total.ToString("N2"), flow.Markup));
-        flow.Find("#cashCurrnecyTextBox").Change("500");
-        Button(flow, "Send Mail").Click();
-        flow.FindAll("input").Last().Change("kunde@butik.dk");
-        Button(flow, "Send").Click();
+        await flow.Click("Kontant betaling");
+        await flow.WaitForAssertionAsync(() => Assert.Contains(shop.Total.ToString("N2"), flow.Markup));
+        await flow.Change(() => flow.Find("#cashCurrnecyTextBox"), "500");
+        await flow.Click("Send Mail");
+        await flow.Change(() => flow.FindAll("input").Last(), "kunde@butik.dk");
+        await flow.Click("Send");
 
-        flow.WaitForAssertion(() => Assert.Equal("Kasse", flow.Find(".dxstub-tab.dxstub-active").TextContent));
+        await flow.WaitForAssertionAsync(() => Assert.Equal("Kasse", flow.Find(".dxstub-tab.dxstub-active").TextContent));
         Assert.Contains(Mails.Sent, mail => mail.StartsWith("Mail to kunde@butik.dk") && mail.Contains(".pdf ("));
     }
 
@@ -138,21 +137,21 @@ public class PosPaymentTests(ApiFixture api)
     {
         var shop = await OpenShop(POSTerminalEnum.None);
         using var context = shop.Context;
-        var cash = PayTab<CashPay>(shop);
+        var cash = await PayTab<CashPay>(shop);
         Assert.DoesNotContain(cash.FindAll("button"), b => b.TextContent.Trim() == "Print");
 
-        cash.Find("#cashCurrnecyTextBox").Change("500");
-        Assert.Contains((500 - shop.Total).ToString("N2"), cash.Markup);
-        Button(cash, "Print").Click();
+        await cash.Change(() => cash.Find("#cashCurrnecyTextBox"), "500");
+        await cash.WaitForAssertionAsync(() => Assert.Contains((500 - shop.Total).ToString("N2"), cash.Markup));
+        await cash.Click("Print");
 
-        cash.WaitForAssertion(() => Assert.Equal(["1001", "1002"], Lines(cash)));
+        await cash.WaitForAssertionAsync(() => Assert.Equal(["1001", "1002"], Lines(cash)));
         var sale = await Sale(shop);
         Assert.True(sale.IsCashPayment);
         Assert.Equal(shop.Total, sale.CashAmount, 2);
         Assert.Empty(await Basket(shop));
         // The register's computed cash is the opening 500 and the sale.
         var stop = context.Render<RegisterStop>();
-        stop.WaitForAssertion(() => Assert.Equal((500 + shop.Total).ToString("n2"), stop.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
+        await stop.WaitForAssertionAsync(() => Assert.Equal((500 + shop.Total).ToString("n2"), stop.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
     }
 
     [Fact]
@@ -160,20 +159,22 @@ public class PosPaymentTests(ApiFixture api)
     {
         var shop = await OpenShop(POSTerminalEnum.Bambora);
         using var context = shop.Context;
-        var registers = shop.Get<IRegisterClient>();
         shop.Register.IPAddress = "";
-        await registers.UpdateRegister(shop.Register);
-        var card = PayTab<CartPay>(shop);
+        await shop.Call((IRegisterClient registers) => registers.UpdateRegister(shop.Register));
+        var card = await PayTab<CartPay>(shop);
 
-        Button(card, "Send til terminal").Click();
-        card.WaitForAssertion(() => Assert.Contains("No Bambora terminal is set up", card.Find("p").TextContent));
+        await card.Click("Send til terminal");
+        await card.WaitForAssertionAsync(() => Assert.Contains("No Bambora terminal is set up", card.Find("p").TextContent));
         Assert.NotEmpty(await Basket(shop));
         shop.Register.IPAddress = "127.0.0.1";
-        await registers.UpdateRegister(shop.Register);
-        Button(card, "Prøv igen").Click();
+        await shop.Call((IRegisterClient registers) => registers.UpdateRegister(shop.Register));
+        await card.Click("Prøv igen");
 
-        card.WaitForAssertion(() => Assert.Contains("Betaling modtaget", card.Markup));
-        Assert.NotNull(Button(card, "Send SMS"));
+        await card.WaitForAssertionAsync(() =>
+        {
+            Assert.Contains("Betaling modtaget", card.Markup);
+            Assert.Contains(card.FindAll("button"), b => b.TextContent.Trim() == "Send SMS");
+        });
         Assert.Equal(shop.Total, (await Sale(shop)).CardAmount, 2);
     }
 
@@ -182,17 +183,17 @@ public class PosPaymentTests(ApiFixture api)
     {
         var shop = await OpenShop(POSTerminalEnum.None);
         using var context = shop.Context;
-        var mobilePay = PayTab<MobilePay>(shop);
+        var mobilePay = await PayTab<MobilePay>(shop);
 
-        Button(mobilePay, "Beløb modtaget på Mobilpay").Click();
+        await mobilePay.Click("Beløb modtaget på Mobilpay");
 
-        mobilePay.WaitForAssertion(() => Assert.Contains("Betaling modtaget", mobilePay.Markup));
+        await mobilePay.WaitForAssertionAsync(() => Assert.Contains("Betaling modtaget", mobilePay.Markup));
         var sale = await Sale(shop);
         Assert.True(sale.IsMobilePayPayment);
         Assert.Equal(shop.Total, sale.MobilePayAmount, 2);
         var receipts = context.Render<ReturnList>();
         // The receipt's row: its "Total Incl Moms" cell.
-        receipts.WaitForAssertion(() => Assert.Equal(shop.Total, double.Parse(receipts.Find("tbody tr").QuerySelectorAll("td")[6].TextContent), 2));
+        await receipts.WaitForAssertionAsync(() => Assert.Equal(shop.Total, double.Parse(receipts.Find("tbody tr").QuerySelectorAll("td")[6].TextContent), 2));
     }
 
     [Fact]
@@ -201,21 +202,21 @@ public class PosPaymentTests(ApiFixture api)
         var shop = await OpenShop(POSTerminalEnum.Bambora);
         using var context = shop.Context;
         var cart = context.Render<Reseipt>();
-        cart.WaitForAssertion(() => Assert.Equal(2, cart.FindAll("tbody tr").Count));
-        var split = PayTab<SplitPay>(shop);
+        await cart.WaitForAssertionAsync(() => Assert.Equal(2, cart.FindAll("tbody tr").Count));
+        var split = await PayTab<SplitPay>(shop);
 
         // Cash above the total leaves no negative card part.
-        split.FindAll(".dxstub-spin-edit input")[0].Change((shop.Total + 50).ToString());
-        split.WaitForAssertion(() => Assert.Equal(0.0.ToString("C"), split.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
-        split.FindAll(".dxstub-spin-edit input")[0].Change("100");
-        Button(split, "Send til terminal").Click();
+        await split.Change(() => split.FindAll(".dxstub-spin-edit input")[0], (shop.Total + 50).ToString());
+        await split.WaitForAssertionAsync(() => Assert.Equal(0.0.ToString("C"), split.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
+        await split.Change(() => split.FindAll(".dxstub-spin-edit input")[0], "100");
+        await split.Click("Send til terminal");
 
-        split.WaitForAssertion(() => Assert.Contains("Betaling modtaget", split.Markup));
+        await split.WaitForAssertionAsync(() => Assert.Contains("Betaling modtaget", split.Markup));
         var sale = await Sale(shop);
         Assert.Equal(100, sale.CashAmount, 2);
         Assert.Equal(shop.Total - 100, sale.CardAmount, 2);
         Assert.Empty(await Basket(shop));
-        cart.WaitForAssertion(() => Assert.Contains("Ingen data", cart.Find("tbody").TextContent));
+        await cart.WaitForAssertionAsync(() => Assert.Contains("Ingen data", cart.Find("tbody").TextContent));
     }
 
     [Fact]
@@ -225,15 +226,15 @@ public class PosPaymentTests(ApiFixture api)
         using var context = shop.Context;
         await shop.Get<ICustomerClient>().TransferKompasCustomers();
         var tab = -1;
-        var invoice = PayTab<InvoicePay>(shop, index => tab = index, "Vælg kunde");
-        invoice.WaitForAssertion(() => invoice.Find(".dxstub-combo-toggle").Click());
-        invoice.WaitForAssertion(() => invoice.FindAll(".dxstub-combo-list tr").First(row => row.TextContent.Contains("Hansen")).Click());
-        invoice.WaitForAssertion(() => Assert.Contains("kontor@hansen-toemrer.dk", invoice.Markup));
+        var invoice = await PayTab<InvoicePay>(shop, index => tab = index, "Vælg kunde");
+        await invoice.Click(() => invoice.Find(".dxstub-combo-toggle"));
+        await invoice.Click(() => invoice.FindAll(".dxstub-combo-list tr").First(row => row.TextContent.Contains("Hansen")));
+        await invoice.WaitForAssertionAsync(() => Assert.Contains("kontor@hansen-toemrer.dk", invoice.Markup));
 
-        Button(invoice, "Faktura").Click();
-        Button(invoice, "Send Mail").Click();
+        await invoice.Click("Faktura");
+        await invoice.Click("Send Mail");
 
-        invoice.WaitForAssertion(() => Assert.Equal(0, tab));
+        await invoice.WaitForAssertionAsync(() => Assert.Equal(0, tab));
         var sale = await Sale(shop);
         Assert.True(sale.IsInvoiced);
         Assert.Contains(Mails.Sent, mail => mail.StartsWith("Mail to kontor@hansen-toemrer.dk") && mail.Contains($"Faktura_{sale.ReceiptNumber}.pdf ("));
@@ -244,17 +245,20 @@ public class PosPaymentTests(ApiFixture api)
     {
         var shop = await OpenShop(POSTerminalEnum.None);
         using var context = shop.Context;
-        var invoice = PayTab<InvoicePay>(shop, shown: "Vælg kunde");
-        invoice.FindAll("input").Last().Change("kunde@butik.dk");
+        var invoice = await PayTab<InvoicePay>(shop, shown: "Vælg kunde");
+        await invoice.Change(() => invoice.FindAll("input").Last(), "kunde@butik.dk");
 
         foreach (var (choice, orderType) in new[] { ("Opret Ordre", OrderType.Order), ("Send Tilbud", OrderType.Offer) })
         {
             if ((await Basket(shop)).Count == 0)
                 await Fill(shop);
-            Button(invoice, choice).Click();
-            Button(invoice, "Print").Click();
-            invoice.WaitForAssertion(() => Assert.Contains($"OrderType{(int)orderType}", invoice.Find(".dxstub-report-viewer").TextContent));
-            Assert.Equal(["1001", "1002"], Lines(invoice));
+            await invoice.Click(choice);
+            await invoice.Click("Print");
+            await invoice.WaitForAssertionAsync(() =>
+            {
+                Assert.Contains($"OrderType{(int)orderType}", invoice.Find(".dxstub-report-viewer").TextContent);
+                Assert.Equal(["1001", "1002"], Lines(invoice));
+            });
         }
         Assert.True((await Sale(shop)).IsOffer);
     }
@@ -266,27 +270,27 @@ public class PosPaymentTests(ApiFixture api)
         using var context = shop.Context;
         var toasts = context.Render<BlazoredToasts>();
         var prepayment = shop.Context.Render<PrePaymentInvoice>();
-        prepayment.WaitForAssertion(() => Assert.Contains("Vælg kunde", prepayment.Markup));
+        await prepayment.WaitForAssertionAsync(() => Assert.Contains("Vælg kunde", prepayment.Markup));
 
         // Refused while no prepayment item is set: the till is not left busy.
-        prepayment.Find(".dxstub-spin-edit input").Change("250");
-        Button(prepayment, "Kontant").Click();
-        toasts.WaitForAssertion(() => Assert.Contains("Choose the prepayment item", toasts.Markup));
-        prepayment.WaitForAssertion(() => Assert.False(shop.Get<LoadingService>().IsLoading));
-        await shop.Get<ISettingClient>().CreateSetting(new Setting { ModuleName = "POS", SubModuleName = "PrePaymentItem", Text1 = "1002" });
-        Button(prepayment, "Kontant").Click();
-        prepayment.WaitForAssertion(() => Button(prepayment, "Print").Click());
+        await prepayment.Change(() => prepayment.Find(".dxstub-spin-edit input"), "250");
+        await prepayment.Click("Kontant");
+        await toasts.WaitForAssertionAsync(() => Assert.Contains("Choose the prepayment item", toasts.Markup));
+        await prepayment.WaitForAssertionAsync(() => Assert.False(shop.Get<LoadingService>().IsLoading));
+        await shop.Call((ISettingClient settings) => settings.CreateSetting(new Setting { ModuleName = "POS", SubModuleName = "PrePaymentItem", Text1 = "1002" }));
+        await prepayment.Click("Kontant");
+        await prepayment.Click("Print");
 
-        prepayment.WaitForAssertion(() => Assert.Equal(["1002"], Lines(prepayment)));
+        await prepayment.WaitForAssertionAsync(() => Assert.Equal(["1002"], Lines(prepayment)));
         var sale = await Sale(shop);
         Assert.True(sale.IsCashPayment);
         Assert.Equal(250, sale.CashAmount, 2);
 
         // A card payment the terminal refuses (none is set up) offers no print of the previous prepayment.
-        prepayment.Find(".dxstub-spin-edit input").Change("100");
-        await Button(prepayment, "Kort").ClickAsync(new());
-        toasts.WaitForAssertion(() => Assert.Contains("No Bambora terminal is set up", toasts.Markup));
-        Assert.DoesNotContain(prepayment.FindAll("button"), b => b.TextContent.Trim() == "Print");
+        await prepayment.Change(() => prepayment.Find(".dxstub-spin-edit input"), "100");
+        await prepayment.ClickAndAwait(() => prepayment.FindAll("button").Last(b => b.TextContent.Trim() == "Kort"));
+        await toasts.WaitForAssertionAsync(() => Assert.Contains("No Bambora terminal is set up", toasts.Markup));
+        await prepayment.WaitForAssertionAsync(() => Assert.DoesNotContain(prepayment.FindAll("button"), b => b.TextContent.Trim() == "Print"));
     }
 
     [Fact]
@@ -296,19 +300,19 @@ public class PosPaymentTests(ApiFixture api)
         using var context = shop.Context;
         var tab = -1;
         var toasts = context.Render<BlazoredToasts>();
-        var mobilePay = PayTab<MobilePay>(shop, index => tab = index);
-        Button(mobilePay, "Beløb modtaget på Mobilpay").Click();
-        mobilePay.WaitForAssertion(() => Button(mobilePay, "Send SMS").Click());
-        mobilePay.FindAll("input").Last().Change("12345678");
+        var mobilePay = await PayTab<MobilePay>(shop, index => tab = index);
+        await mobilePay.Click("Beløb modtaget på Mobilpay");
+        await mobilePay.Click("Send SMS");
+        await mobilePay.Change(() => mobilePay.FindAll("input").Last(), "12345678");
 
-        Button(mobilePay, "Send").Click();
-        toasts.WaitForAssertion(() => Assert.Contains("noget gik galt ved afsendelse af SMS", toasts.Markup));
+        await mobilePay.Click("Send");
+        await toasts.WaitForAssertionAsync(() => Assert.Contains("noget gik galt ved afsendelse af SMS", toasts.Markup));
         Assert.Equal(-1, tab);
-        await shop.Get<ISettingClient>().CreateSetting(new Setting { ModuleName = "SMSIntegrationS", SubModuleName = "UnitTel", Text3 = "Butik" });
-        Button(mobilePay, "Send SMS").Click();
-        Button(mobilePay, "Send").Click();
+        await shop.Call((ISettingClient settings) => settings.CreateSetting(new Setting { ModuleName = "SMSIntegrationS", SubModuleName = "UnitTel", Text3 = "Butik" }));
+        await mobilePay.Click("Send SMS");
+        await mobilePay.Click("Send");
 
-        mobilePay.WaitForAssertion(() => Assert.Equal(0, tab));
+        await mobilePay.WaitForAssertionAsync(() => Assert.Equal(0, tab));
         var receipt = (await Sale(shop)).ReceiptNumber;
         Assert.Contains(Mails.Sent, sms => sms.StartsWith("SMS from Butik to 12345678: Kvittering " + receipt));
     }

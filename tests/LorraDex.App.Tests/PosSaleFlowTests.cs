@@ -24,9 +24,6 @@ namespace LorraDex.App.Tests;
 [Collection("api")]
 public class PosSaleFlowTests(ApiFixture api)
 {
-    // The pages wait on the in-process server; on a busy machine that takes more than bUnit's one second.
-    static PosSaleFlowTests() => BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(10);
-
     private sealed record Shop(BunitContext Context, Registers Register, Baskets Basket);
 
     /// <summary>A signed-up tenant's context; its authorization is the app's own, not bUnit's placeholder.</summary>
@@ -58,17 +55,10 @@ public class PosSaleFlowTests(ApiFixture api)
     private static IElement Row<T>(IRenderedComponent<T> page, string text) where T : IComponent =>
         page.FindAll("tbody tr").First(r => r.QuerySelector("td").TextContent.Trim() == text);
 
-    /// <summary>Waits for the element, then finds and clicks it in one go, so that no render comes between.</summary>
-    private static Task Click<T>(IRenderedComponent<T> page, Func<IElement> element) where T : IComponent
-    {
-        page.WaitForAssertion(() => element());
-        return page.InvokeAsync(() => element().Click());
-    }
-
     private static async Task<IRenderedComponent<Index>> Till(Shop shop)
     {
         var till = shop.Context.Render<Index>();
-        await Click(till, () => Button(till, "Bon 1"));
+        await till.Click(() => Button(till, "Bon 1"));
         return till;
     }
 
@@ -80,16 +70,16 @@ public class PosSaleFlowTests(ApiFixture api)
         foreach (var item in new[] { "1001", "2001" })
             await shop.Context.Services.GetRequiredService<IBasketItemClient>().CreateBasketItem(new BasketItems { BasketId = shop.Basket.Id, InventoryItem = item });
         var till = await Till(shop);
-        till.WaitForAssertion(() => Assert.Contains($"Total {649.0.ToString("N2")}", Totals(till)));
+        await till.WaitForAssertionAsync(() => Assert.Contains($"Total {649.0.ToString("N2")}", Totals(till)));
         return till;
     }
 
     private static async Task GiveDiscount(IRenderedComponent<Index> till, string total)
     {
-        await Click(till, () => till.FindAll(".dxstub-combo-toggle").Last());
-        await Click(till, () => till.FindAll(".dxstub-combo-list tr").Single(r => r.TextContent.Contains("Personale")));
-        await Click(till, () => Button(till, "Giv rabat"));
-        till.WaitForAssertion(() =>
+        await till.Click(() => till.FindAll(".dxstub-combo-toggle").Last());
+        await till.Click(() => till.FindAll(".dxstub-combo-list tr").Single(r => r.TextContent.Contains("Personale")));
+        await till.Click(() => Button(till, "Giv rabat"));
+        await till.WaitForAssertionAsync(() =>
         {
             Assert.Contains($"Total {total}", Totals(till));
             Assert.DoesNotContain(till.FindAll(".dxstub-popup-header"), header => header.TextContent.Trim() == "Rabat");
@@ -111,15 +101,17 @@ public class PosSaleFlowTests(ApiFixture api)
         {
             var layout = context.Render<CascadingAuthenticationState>(p => p.AddChildContent<SellaFenLayout>(l => l.Add(x => x.Body, "<p>Kassen</p>")));
             // The header's toggle opens the menu beside the page.
-            await Click(layout, () => layout.Find(".navbar-toggler"));
-            layout.WaitForAssertion(() => Assert.Equal(["Kasse", "Start kasse", "Luk kasse", "Transaktioner", "Indstillinger"],
-                layout.FindAll("nav li").Select(li => li.TextContent.Trim())));
-            Assert.Contains("<p>Kassen</p>", layout.Markup);
+            await layout.Click(() => layout.Find(".navbar-toggler"));
+            await layout.WaitForAssertionAsync(() =>
+            {
+                Assert.Equal(["Kasse", "Start kasse", "Luk kasse", "Transaktioner", "Indstillinger"], layout.FindAll("nav li").Select(li => li.TextContent.Trim()));
+                Assert.Contains("<p>Kassen</p>", layout.Markup);
+            });
             Assert.EndsWith("/sellafen", navigation.Uri);
 
-            await storage.SetItemAsync("PurchaseModule", new List<int> { 2 });
+            await context.Call((ILocalStorageService storage) => storage.SetItemAsync("PurchaseModule", new List<int> { 2 }).AsTask());
             var other = context.Render<CascadingAuthenticationState>(p => p.AddChildContent<SellaFenLayout>());
-            other.WaitForAssertion(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
+            await other.WaitForAssertionAsync(() => Assert.Equal(navigation.BaseUri, navigation.Uri));
         }
         finally
         {
@@ -132,19 +124,22 @@ public class PosSaleFlowTests(ApiFixture api)
     {
         using var context = (await OpenShop()).Context;
         var closed = context.Render<Index>();
-        closed.WaitForAssertion(() => Assert.Contains("Kassen er ikke startet endnu", closed.Find(".dxstub-popup").TextContent));
+        await closed.WaitForAssertionAsync(() => Assert.Contains("Kassen er ikke startet endnu", closed.Find(".dxstub-popup").TextContent));
 
         var start = context.Render<RegisterStart>();
-        await Click(start, () => start.Find(".dxstub-combo-toggle"));
-        await Click(start, () => start.Find(".dxstub-combo-list tr"));
-        start.Find(".dxstub-spin-edit input").Change("500");
-        await Click(start, () => Button(start, "Start kasse"));
+        await start.Click(() => start.Find(".dxstub-combo-toggle"));
+        await start.Click(() => start.Find(".dxstub-combo-list tr"));
+        await start.Change(() => start.Find(".dxstub-spin-edit input"), "500");
+        await start.Click(() => Button(start, "Start kasse"));
 
-        start.WaitForAssertion(() => Assert.EndsWith("/sellafen", context.Services.GetRequiredService<NavigationManager>().Uri));
+        await start.WaitForAssertionAsync(() => Assert.EndsWith("/sellafen", context.Services.GetRequiredService<NavigationManager>().Uri));
         var open = context.Render<Index>();
-        open.WaitForAssertion(() => Assert.NotNull(open.Find("h4")));
-        Assert.Empty(open.FindAll(".dxstub-popup"));
-        Assert.Equal(500, (await context.Services.GetRequiredService<ILocalStorageService>().GetItemAsync<MainRegister>("MainRegister")).Amount);
+        await open.WaitForAssertionAsync(() =>
+        {
+            Assert.NotNull(open.Find("h4"));
+            Assert.Empty(open.FindAll(".dxstub-popup"));
+        });
+        Assert.Equal(500, (await context.Call((ILocalStorageService storage) => storage.GetItemAsync<MainRegister>("MainRegister").AsTask())).Amount);
     }
 
     [Fact]
@@ -156,17 +151,19 @@ public class PosSaleFlowTests(ApiFixture api)
         var items = context.Render<RegisterInventoryList>();
 
         // 1003 has none on hand, so it is not added.
-        await Click(items, () => Row(items, "1003").QuerySelector("button"));
-        await Click(items, () => Row(items, "1001").QuerySelector("button"));
-        till.WaitForAssertion(() => Assert.Contains("1001", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent));
-        await Click(items, () => items.Find(".d-flex button"));
-        await items.InvokeAsync(() => items.Find(".dxbl-text-edit-input").Change("2001"));
+        await items.Click(() => Row(items, "1003").QuerySelector("button"));
+        await items.Click(() => Row(items, "1001").QuerySelector("button"));
+        await till.WaitForAssertionAsync(() => Assert.Contains("1001", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent));
+        await items.Click(() => items.Find(".d-flex button"));
+        await items.Change(() => items.Find(".dxbl-text-edit-input"), "2001");
 
         // 119.20 and 400.00 net, with 25 % VAT 149.00 and 500.00.
-        till.WaitForAssertion(() => Assert.Equal(
-            $"Beløb ekskl. moms {519.2.ToString("N2")} | Moms {129.8.ToString("N2")} | Total {649.0.ToString("N2")}", Totals(till)));
-        Assert.DoesNotContain("1003", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent);
-        Assert.Contains("focusElementByClass", context.JSInterop.Invocations.Select(i => i.Identifier));
+        await till.WaitForAssertionAsync(() =>
+        {
+            Assert.Equal($"Beløb ekskl. moms {519.2.ToString("N2")} | Moms {129.8.ToString("N2")} | Total {649.0.ToString("N2")}", Totals(till));
+            Assert.DoesNotContain("1003", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent);
+            Assert.Contains("focusElementByClass", context.JSInterop.Invocations.Select(i => i.Identifier));
+        });
     }
 
     [Fact]
@@ -177,13 +174,13 @@ public class PosSaleFlowTests(ApiFixture api)
         var till = await SoldTill(shop);
 
         // 10 % off the first line: 149.00 becomes 134.10.
-        await Click(till, () => Button(till, "Zoom"));
-        await Click(till, () => Button(till, "Rabat"));
+        await till.Click(() => Button(till, "Zoom"));
+        await till.Click(() => Button(till, "Rabat"));
         await GiveDiscount(till, 634.1.ToString("N2"));
-        till.WaitForAssertion(() => Assert.Matches(@"Rabat\s*10%", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent));
+        await till.WaitForAssertionAsync(() => Assert.Matches(@"Rabat\s*10%", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent));
 
         // The receipt's discount goes to the lines without one of their own: 500.00 becomes 450.00.
-        await Click(till, () => Button(till, "Bon rabat"));
+        await till.Click(() => Button(till, "Bon rabat"));
         await GiveDiscount(till, 584.1.ToString("N2"));
     }
 
@@ -194,9 +191,9 @@ public class PosSaleFlowTests(ApiFixture api)
         using var context = shop.Context;
         var till = await SoldTill(shop);
 
-        await Click(till, () => Button(till, "Slet"));
+        await till.Click(() => Button(till, "Slet"));
 
-        till.WaitForAssertion(() =>
+        await till.WaitForAssertionAsync(() =>
         {
             Assert.Contains($"Total {500.0.ToString("N2")}", Totals(till));
             Assert.DoesNotContain("1001", till.Find(".gridlayout-left-side-bar .dxstub-grid").TextContent);
@@ -214,13 +211,13 @@ public class PosSaleFlowTests(ApiFixture api)
         await storage.SetItemAsync("MainRegister", started.Data);
 
         var stop = context.Render<RegisterStop>();
-        stop.WaitForAssertion(() => Assert.Equal(500.0.ToString("n2"), stop.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
-        stop.FindAll(".dxstub-spin-edit input")[0].Change("480");
-        await Click(stop, () => Button(stop, "Luk kassen"));
+        await stop.WaitForAssertionAsync(() => Assert.Equal(500.0.ToString("n2"), stop.FindAll(".dxstub-spin-edit input")[1].GetAttribute("value")));
+        await stop.Change(() => stop.FindAll(".dxstub-spin-edit input")[0], "480");
+        await stop.Click(() => Button(stop, "Luk kassen"));
 
-        stop.WaitForAssertion(() => Assert.Contains("Butik t", stop.Find(".dxstub-report-viewer").TextContent));
-        Assert.False(await storage.ContainKeyAsync("MainRegister"));
-        Assert.False((await context.Services.GetRequiredService<IMainRegisterClient>().GetActiveRegister(new MainRegister { StartDate = DateTime.Now })).Success);
+        await stop.WaitForAssertionAsync(() => Assert.Contains("Butik t", stop.Find(".dxstub-report-viewer").TextContent));
+        Assert.False(await context.Call((ILocalStorageService storage) => storage.ContainKeyAsync("MainRegister").AsTask()));
+        Assert.False((await context.Call((IMainRegisterClient registers) => registers.GetActiveRegister(new MainRegister { StartDate = DateTime.Now }))).Success);
     }
 
     [Fact]
@@ -231,6 +228,6 @@ public class PosSaleFlowTests(ApiFixture api)
 
         var customers = context.Render<CustomerList>();
 
-        customers.WaitForAssertion(() => Assert.Contains("Hansen Tømrer ApS", customers.Find("tbody").TextContent));
+        await customers.WaitForAssertionAsync(() => Assert.Contains("Hansen Tømrer ApS", customers.Find("tbody").TextContent));
     }
 }

@@ -11,6 +11,8 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
 using LorraDex.BlazorPlate.Consumers.SellaFen.TransactionLog;
 using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Helpers;
+using LorraDex.BlazorPlate.Models;
+using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Models.OrderModule;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;
@@ -30,18 +32,22 @@ public class PosSettingsTests(ApiFixture api)
     private static IElement Field<T>(IRenderedComponent<T> page, string caption) where T : IComponent =>
         page.FindAll(".dxstub-form-item").First(item => item.QuerySelector("label")?.TextContent == caption).QuerySelector("input");
 
+    private static Task Type<T>(IRenderedComponent<T> page, string caption, string value) where T : IComponent =>
+        page.Change(() => Field(page, caption), value);
+
     private static async Task Choose<T>(IRenderedComponent<T> page, string caption, string text) where T : IComponent
     {
-        await Field(page, caption).ParentElement.QuerySelector(".dxstub-combo-toggle").ClickAsync(new());
-        await page.FindAll(".dxstub-combo-list tr").First(row => row.QuerySelector("td").TextContent.Trim() == text).ClickAsync(new());
+        await page.Click(() => Field(page, caption).ParentElement.QuerySelector(".dxstub-combo-toggle"));
+        await page.Click(() => page.FindAll(".dxstub-combo-list tr").First(row => row.QuerySelector("td").TextContent.Trim() == text));
     }
 
     /// <summary>The grid row with a cell of this text.</summary>
     private static IElement Row<T>(IRenderedComponent<T> page, string cell) where T : IComponent =>
         page.FindAll("tbody tr").Single(row => row.QuerySelectorAll("td").Any(td => td.TextContent.Trim() == cell));
 
-    private static Task Press(IElement within, string text) =>
-        within.QuerySelectorAll("button").First(button => button.TextContent.Trim() == text).ClickAsync(new());
+    /// <summary>Presses the button with this text within the element, and waits until its handler is done.</summary>
+    private static Task Press<T>(IRenderedComponent<T> page, Func<IElement> within, string text) where T : IComponent =>
+        page.ClickAndAwait(() => within().QuerySelectorAll("button").First(button => button.TextContent.Trim() == text));
 
     private static async Task<Orders> Sell(BunitContext shop, Baskets basket, params string[] items)
     {
@@ -62,27 +68,27 @@ public class PosSettingsTests(ApiFixture api)
         await api.SignUpTenant(shop);
         var page = shop.Render<RegisterList>();
 
-        await page.Find("button").ClickAsync(new());
-        await Field(page, "Beskrivelse:").ChangeAsync(new() { Value = "Kasse ved døren" });
-        await Field(page, "Kasse nr.:").ChangeAsync(new() { Value = "7" });
+        await page.Click(() => page.Find("button"));
+        await Type(page, "Beskrivelse:", "Kasse ved døren");
+        await Type(page, "Kasse nr.:", "7");
         await Choose(page, "Terminal integration:", "Bambora");
-        await Field(page, "IPAddress:").ChangeAsync(new() { Value = "127.0.0.1" });
-        await Field(page, "IntegrationKey:").ChangeAsync(new() { Value = "nøgle" });
-        await page.Find("form").SubmitAsync();
+        await Type(page, "IPAddress:", "127.0.0.1");
+        await Type(page, "IntegrationKey:", "nøgle");
+        await page.Submit();
         await page.WaitForAssertionAsync(() => Assert.Contains("Bambora", Row(page, "Kasse ved døren").TextContent));
-        var created = Assert.Single((await Client<IRegisterClient>(shop).GetRegisters()).Data);
+        var created = Assert.Single((await shop.Call((IRegisterClient registers) => registers.GetRegisters())).Data);
         Assert.Equal(((int)POSTerminalEnum.Bambora, 7ul, "127.0.0.1", "nøgle"), (created.POSTerminal, created.Number, created.IPAddress, created.IntegrationKey));
 
-        await Press(Row(page, "Kasse ved døren"), "Rediger");
-        await Field(page, "Beskrivelse:").ChangeAsync(new() { Value = "Kasse 2" });
-        await page.Find("form").SubmitAsync();
+        await Press(page, () => Row(page, "Kasse ved døren"), "Rediger");
+        await Type(page, "Beskrivelse:", "Kasse 2");
+        await page.Submit();
         await page.WaitForAssertionAsync(() => Row(page, "Kasse 2"));
-        Assert.Equal("Kasse 2", (await Client<IRegisterClient>(shop).GetRegistersById(created.Id)).Data.Name);
+        Assert.Equal("Kasse 2", (await shop.Call((IRegisterClient registers) => registers.GetRegistersById(created.Id))).Data.Name);
 
-        await Press(Row(page, "Kasse 2"), "Slet");
-        await Press(page.Find(".dxstub-popup-footer"), "OK");
+        await Press(page, () => Row(page, "Kasse 2"), "Slet");
+        await Press(page, () => page.Find(".dxstub-popup-footer"), "OK");
         await page.WaitForAssertionAsync(() => Assert.Contains("Ingen data", page.Find("tbody").TextContent));
-        Assert.Empty((await Client<IRegisterClient>(shop).GetRegisters()).Data);
+        Assert.Empty((await shop.Call((IRegisterClient registers) => registers.GetRegisters())).Data);
     }
 
     [Fact]
@@ -91,22 +97,22 @@ public class PosSettingsTests(ApiFixture api)
         using var shop = api.NewContext();
         await api.SignUpTenant(shop);
         var baskets = shop.Render<BasketsList>();
-        await baskets.Find("button").ClickAsync(new());
-        await Field(baskets, "Navn:").ChangeAsync(new() { Value = "Bon 3" });
-        await Field(baskets, "Nummer:").ChangeAsync(new() { Value = "3" });
-        await baskets.Find("form").SubmitAsync();
+        await baskets.Click(() => baskets.Find("button"));
+        await Type(baskets, "Navn:", "Bon 3");
+        await Type(baskets, "Nummer:", "3");
+        await baskets.Submit();
         await baskets.WaitForAssertionAsync(() => Row(baskets, "Bon 3"));
 
         var discounts = shop.Render<DiscountsList>();
-        await discounts.Find("button").ClickAsync(new());
-        await Field(discounts, "Beskrivelse:").ChangeAsync(new() { Value = "Personale" });
-        await Field(discounts, "Rabat %:").ChangeAsync(new() { Value = "15" });
-        await discounts.Find("form").SubmitAsync();
+        await discounts.Click(() => discounts.Find("button"));
+        await Type(discounts, "Beskrivelse:", "Personale");
+        await Type(discounts, "Rabat %:", "15");
+        await discounts.Submit();
         await discounts.WaitForAssertionAsync(() => Row(discounts, "Personale"));
 
-        var basket = Assert.Single((await Client<IBasketClient>(shop).GetBaskets()).Data);
+        var basket = Assert.Single((await shop.Call((IBasketClient client) => client.GetBaskets())).Data);
         Assert.Equal(3ul, basket.Number);
-        Assert.Equal(15, Assert.Single((await Client<IDiscountClient>(shop).GetDiscounts()).Data).Percentage);
+        Assert.Equal(15, Assert.Single((await shop.Call((IDiscountClient client) => client.GetDiscounts())).Data).Percentage);
     }
 
     [Fact]
@@ -125,14 +131,14 @@ public class PosSettingsTests(ApiFixture api)
         for (var i = 0; i < 2; i++)
         {
             await Choose(page, "Standard kunde:", customers[i].CustomerWithName);
-            await Press(page.FindAll(".dxstub-form-item")[1], "Gem");
+            await Press(page, () => page.FindAll(".dxstub-form-item")[1], "Gem");
             await Choose(page, "Forudbetalings Vare:", items[i].Description);
-            await Press(page.FindAll(".dxstub-form-item")[3], "Gem");
+            await Press(page, () => page.FindAll(".dxstub-form-item")[3], "Gem");
         }
 
-        var settings = Client<ISettingClient>(shop);
-        Assert.Equal(items[1].Item, (await settings.GetSettingByModuleAndSubModule("POS", "PrePaymentItem")).Data.Text1);
-        Assert.Equal(customers[1].Customer, (await settings.GetSettingByModuleAndSubModule("POS", "StanderCustomer")).Data.Text1);
+        Task<ResponseModel<Setting>> Stored(string subModule) => shop.Call((ISettingClient settings) => settings.GetSettingByModuleAndSubModule("POS", subModule));
+        Assert.Equal(items[1].Item, (await Stored("PrePaymentItem")).Data.Text1);
+        Assert.Equal(customers[1].Customer, (await Stored("StanderCustomer")).Data.Text1);
     }
 
     [Fact]
@@ -150,11 +156,11 @@ public class PosSettingsTests(ApiFixture api)
         foreach (var line in sold)
         {
             await page.WaitForAssertionAsync(() => Row(page, order.OrderNo));
-            await Press(Row(page, order.OrderNo), "Vis Kvittering");
-            await Press(Row(page, line.Name), "Returner");
+            await Press(page, () => Row(page, order.OrderNo), "Vis Kvittering");
+            await Press(page, () => Row(page, line.Name), "Returner");
         }
 
-        var returned = (await Client<IBasketItemClient>(shop).GetBasketItemsByBasketId(basket.Id)).Data;
+        var returned = (await shop.Call((IBasketItemClient lines) => lines.GetBasketItemsByBasketId(basket.Id))).Data;
         Assert.All(returned, line => Assert.True(line.IsReturnItem));
         Assert.Equal(sold.Select(line => (line.ItemNumber, -line.Amount)), returned.Select(line => (line.InventoryItem, line.Price)));
         Assert.All(returned, line => Assert.True(line.Price < 0));
@@ -172,9 +178,9 @@ public class PosSettingsTests(ApiFixture api)
 
         async Task Filter(int lastDay, string button = "Filter")
         {
-            await page.FindAll("input[type=date]")[0].ChangeAsync(new() { Value = DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd") });
-            await page.FindAll("input[type=date]")[1].ChangeAsync(new() { Value = DateTime.Today.AddDays(lastDay).ToString("yyyy-MM-dd") });
-            await Press(page.Find(".dxstub-form-layout"), button);
+            await page.Change(() => page.FindAll("input[type=date]")[0], DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd"));
+            await page.Change(() => page.FindAll("input[type=date]")[1], DateTime.Today.AddDays(lastDay).ToString("yyyy-MM-dd"));
+            await Press(page, () => page.Find(".dxstub-form-layout"), button);
         }
 
         await Filter(-1);

@@ -35,11 +35,14 @@ public class SharedComponentTests
         var viewer = context.Render<AvatarViewer>(p => p.Add(v => v.AvatarUri, "/me.png").Add(v => v.OnAvatarCleared, () => cleared++));
         Assert.Equal("/me.png", viewer.Find("img").GetAttribute("src"));
 
-        viewer.Find("button").Click();
+        await viewer.Click(() => viewer.Find("button"));
 
         Assert.Equal(1, cleared);
-        Assert.Equal("/user.png", viewer.Find("img").GetAttribute("src"));
-        Assert.Empty(viewer.FindAll("button"));
+        await viewer.WaitForAssertionAsync(() =>
+        {
+            Assert.Equal("/user.png", viewer.Find("img").GetAttribute("src"));
+            Assert.Empty(viewer.FindAll("button"));
+        });
     }
 
     [Fact]
@@ -51,11 +54,11 @@ public class SharedComponentTests
         var selector = context.Render<MultipleValuesSelector<string>>(p => p.Add(s => s.Items, items)
             .Add(s => s.ItemTemplate, item => builder => builder.AddContent(0, item)).Add(s => s.OnValuesChanged, () => changed++));
 
-        selector.FindAll(".mud-chip-close-button")[0].Click();
+        await selector.Click(() => selector.FindAll(".mud-chip-close-button")[0]);
 
         Assert.Equal(["Kasse"], items);
         Assert.Equal(1, changed);
-        Assert.DoesNotContain("Admin", selector.Find(".mud-chip").TextContent);
+        await selector.WaitForAssertionAsync(() => Assert.DoesNotContain("Admin", selector.Find(".mud-chip").TextContent));
     }
 
     [Fact]
@@ -66,8 +69,8 @@ public class SharedComponentTests
         var dialog = await context.Services.GetRequiredService<IDialogService>()
             .ShowAsync<BpFileUploadDialog>("Rename", new DialogParameters { ["FileName"] = "logo.png" });
 
-        provider.Find("input").Change("firma.png");
-        provider.FindAll("button").First(b => b.TextContent.Contains("Submit")).Click();
+        await provider.Change(() => provider.Find("input"), "firma.png");
+        await provider.Click(() => provider.FindAll("button").First(b => b.TextContent.Contains("Submit")));
 
         var result = await dialog.Result;
         Assert.False(result.Canceled);
@@ -80,15 +83,14 @@ public class SharedComponentTests
         await using var context = NewContext();
         context.Render<MudPopoverProvider>();
         var buttons = context.Render<MobileButtons>();
-        var toggle = buttons.Find("button[title]");
-        Assert.Equal("Play", toggle.GetAttribute("title"));
+        Assert.Equal("Play", buttons.Find("button[title]").GetAttribute("title"));
 
-        toggle.Click();
+        await buttons.Click(() => buttons.Find("button[title]"));
 
         Assert.True(context.Services.GetRequiredService<IAppStateManager>().PlayAudio);
-        Assert.Equal("Stop", buttons.Find("button[title]").GetAttribute("title"));
-        buttons.FindAll("button")[1].Click();
-        Assert.Contains(context.JSInterop.Invocations, i => i.Arguments.Contains("https://webapi.example/swagger/index.html"));
+        await buttons.WaitForAssertionAsync(() => Assert.Equal("Stop", buttons.Find("button[title]").GetAttribute("title")));
+        await buttons.Click(() => buttons.FindAll("button")[1]);
+        await buttons.WaitForAssertionAsync(() => Assert.Contains(context.JSInterop.Invocations, i => i.Arguments.Contains("https://webapi.example/swagger/index.html")));
     }
 
     [Fact]
@@ -110,9 +112,12 @@ public class SharedComponentTests
         var layout = context.Render<LandingPageLayout>(p => p.Add(l => l.Body, builder => builder.AddMarkupContent(0, "<p id='page'>Trin 1</p>")));
         context.Services.GetRequiredService<ISnackbar>().Add("Installeret");
 
-        layout.WaitForAssertion(() => Assert.Contains("Installeret", layout.Markup));
-        Assert.Equal("Trin 1", layout.Find(".mud-main-content #page").TextContent);
-        Assert.Contains("Installation", layout.Find(".mud-appbar").TextContent);
+        await layout.WaitForAssertionAsync(() =>
+        {
+            Assert.Contains("Installeret", layout.Markup);
+            Assert.Equal("Trin 1", layout.Find(".mud-main-content #page").TextContent);
+            Assert.Contains("Installation", layout.Find(".mud-appbar").TextContent);
+        });
         // The brand picture in the bar is in the app's wwwroot.
         Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, "../../../../../src/wwwroot" + layout.Find(".mud-appbar img").GetAttribute("src"))));
     }

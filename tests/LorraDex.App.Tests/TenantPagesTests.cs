@@ -16,8 +16,6 @@ namespace LorraDex.App.Tests;
 [Collection("api")]
 public class TenantPagesTests(ApiFixture api)
 {
-    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
-
     private async Task<BunitContext> HostContext()
     {
         var context = api.NewContext();
@@ -28,24 +26,23 @@ public class TenantPagesTests(ApiFixture api)
     }
 
     /// <summary>Fills the sign-up form (company, administrator, password twice, system name) and presses "Create Tenant".</summary>
-    private static IRenderedComponent<AddTenant> SignUpThroughPage(BunitContext context, string systemName)
+    private static async Task<IRenderedComponent<AddTenant>> SignUpThroughPage(BunitContext context, string systemName)
     {
         var page = context.Render<AddTenant>();
-        var inputs = page.FindAll("input");
         string[] values = ["Butik " + systemName, "Torvet 1", "8000", "Aarhus", "DK", "12345678", "butik.dk", "Mette", "Lund", "", "",
             systemName + "@butik.dk", "Kode-1234", "Kode-1234"];
-        for (var i = 0; i < values.Length; i++) inputs[i].Change(values[i]);
-        page.FindAll("input")[^1].Input(systemName);
-        page.FindAll("button").Single(b => b.TextContent == "Create Tenant").Click();
+        foreach (var (index, value) in values.Index()) await page.Change(() => page.FindAll("input")[index], value);
+        await page.Input(() => page.FindAll("input")[^1], systemName);
+        await page.Click("Create Tenant");
         return page;
     }
 
-    private static IRenderedComponent<Tenants> RenderTenants(BunitContext context, string search)
+    private static async Task<IRenderedComponent<Tenants>> RenderTenants(BunitContext context, string search)
     {
         context.Render<MudPopoverProvider>();
         var list = context.Render<CascadingAuthenticationState>(p => p.AddChildContent<Tenants>()).FindComponent<Tenants>();
-        list.WaitForAssertion(() => Assert.NotEmpty(list.FindAll("tbody tr")), Wait);
-        list.Find("input").Input(search);
+        await list.WaitForAssertionAsync(() => Assert.NotEmpty(list.FindAll("tbody tr")));
+        await list.Input(() => list.Find("input"), search);
         return list;
     }
 
@@ -55,15 +52,14 @@ public class TenantPagesTests(ApiFixture api)
         await using var context = await HostContext();
         var name = "p" + Guid.NewGuid().ToString("N")[..10];
 
-        var page = SignUpThroughPage(context, name);
+        var page = await SignUpThroughPage(context, name);
         var navigation = context.Services.GetRequiredService<NavigationManager>();
-        page.WaitForAssertion(() => Assert.EndsWith("/tenants", navigation.Uri), Wait);
-        var login = await context.Services.GetRequiredService<IAccountsClient>()
-            .Login(new UserLoginModel { Email = name + "@butik.dk", Password = "Kode-1234" });
+        await page.WaitForAssertionAsync(() => Assert.EndsWith("/tenants", navigation.Uri));
+        var login = await context.Call((IAccountsClient accounts) => accounts.Login(new UserLoginModel { Email = name + "@butik.dk", Password = "Kode-1234" }));
         Assert.True(login.Success);
 
-        var list = RenderTenants(context, name.ToUpper());
-        list.WaitForAssertion(() => Assert.Equal(name, Assert.Single(list.FindAll("tbody tr")).QuerySelector("td").TextContent), Wait);
+        var list = await RenderTenants(context, name.ToUpper());
+        await list.WaitForAssertionAsync(() => Assert.Equal(name, Assert.Single(list.FindAll("tbody tr")).QuerySelector("td").TextContent));
     }
 
     [Fact]
@@ -75,14 +71,14 @@ public class TenantPagesTests(ApiFixture api)
             b.OpenComponent<Tenants>(0);
             b.CloseComponent();
         })));
-        frame.WaitForAssertion(() => Assert.Equal([Resource.Home, Resource.Tenants], frame.FindAll(".mud-breadcrumb-item").Select(i => i.TextContent.Trim())), Wait);
+        await frame.WaitForAssertionAsync(() => Assert.Equal([Resource.Home, Resource.Tenants], frame.FindAll(".mud-breadcrumb-item").Select(i => i.TextContent.Trim())));
 
         var signingOut = context.JSInterop.SetupVoid("localStorage.removeItem", _ => true);
-        frame.Find("header .mud-menu-activator").Click();
-        frame.WaitForAssertion(() => frame.FindAll(".mud-list-item").Single(i => i.TextContent.Contains(Resource.Logout)).Click(), Wait);
-        frame.WaitForAssertion(() => Assert.Contains(Resource.Cancel, frame.Find(".mud-overlay").TextContent), Wait);
+        await frame.Click(() => frame.Find("header .mud-menu-activator"));
+        await frame.Click(() => frame.FindAll(".mud-list-item").Single(i => i.TextContent.Contains(Resource.Logout)));
+        await frame.WaitForAssertionAsync(() => Assert.Contains(Resource.Cancel, frame.Find(".mud-overlay").TextContent));
         signingOut.SetVoidResult();
-        frame.WaitForAssertion(() => Assert.DoesNotContain(frame.FindAll(".mud-overlay"), o => o.TextContent.Contains(Resource.Cancel)), Wait);
+        await frame.WaitForAssertionAsync(() => Assert.DoesNotContain(frame.FindAll(".mud-overlay"), o => o.TextContent.Contains(Resource.Cancel)));
         Assert.EndsWith("/account/login", context.Services.GetRequiredService<NavigationManager>().Uri);
     }
 
@@ -93,11 +89,11 @@ public class TenantPagesTests(ApiFixture api)
         var taken = await api.SignUpTenant(shop);
         await using var context = await HostContext();
 
-        var page = SignUpThroughPage(context, taken.Name);
+        var page = await SignUpThroughPage(context, taken.Name);
 
         var snackbar = context.Services.GetRequiredService<ISnackbar>();
-        page.WaitForAssertion(() => Assert.Contains(snackbar.ShownSnackbars,
-            s => s.Message == "Tenant name is not available. Please enter different name"), Wait);
+        await page.WaitForAssertionAsync(() => Assert.Contains(snackbar.ShownSnackbars,
+            s => s.Message == "Tenant name is not available. Please enter different name"));
         Assert.DoesNotContain("/tenants", context.Services.GetRequiredService<NavigationManager>().Uri);
     }
 
@@ -108,15 +104,15 @@ public class TenantPagesTests(ApiFixture api)
         var doomed = await api.SignUpTenant(shop);
         await using var context = await HostContext();
         var dialogs = context.Render<MudDialogProvider>();
-        var list = RenderTenants(context, doomed.Name);
+        var list = await RenderTenants(context, doomed.Name);
 
-        list.WaitForAssertion(() => Assert.Single(list.FindAll("tbody tr")), Wait);
-        list.FindAll("tbody tr button")[^1].Click();
-        dialogs.WaitForAssertion(() => Assert.Equal("Delete", dialogs.FindAll(".mud-dialog-actions button")[^1].TextContent), Wait);
-        dialogs.FindAll(".mud-dialog-actions button")[^1].Click();
+        await list.WaitForAssertionAsync(() => Assert.Single(list.FindAll("tbody tr")));
+        await list.Click(() => list.FindAll("tbody tr button")[^1]);
+        await dialogs.WaitForAssertionAsync(() => Assert.Equal("Delete", dialogs.FindAll(".mud-dialog-actions button")[^1].TextContent));
+        await dialogs.Click(() => dialogs.FindAll(".mud-dialog-actions button")[^1]);
 
-        list.WaitForAssertion(() => Assert.Empty(list.FindAll("tbody tr td").Where(td => td.TextContent == doomed.Name)), Wait);
-        var tenants = (await context.Services.GetRequiredService<IMainTenantClient>().GetAllTenants()).Data;
+        await list.WaitForAssertionAsync(() => Assert.DoesNotContain(list.FindAll("tbody tr td"), td => td.TextContent == doomed.Name));
+        var tenants = (await context.Call((IMainTenantClient client) => client.GetAllTenants())).Data;
         Assert.DoesNotContain(tenants, t => t.Name == doomed.Name);
     }
 }
