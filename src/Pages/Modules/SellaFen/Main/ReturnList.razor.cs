@@ -97,8 +97,9 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                 }
                 else
                 {
-                    // On a failed lookup the popup still opens, but with no lines.
-                    DataReturnLines = null;
+                    // On a failed lookup the popup still opens, but with no lines, so returning
+                    // the whole receipt adds nothing.
+                    DataReturnLines = new List<TransationLogs>();
 
                 }
                 // The two flags are always set opposite to each other, so only one return popup is
@@ -110,6 +111,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             }
             catch (Exception)
             {
+                LoadingService.IsLoading = false;
                 throw;
             }
         }
@@ -198,6 +200,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             }
             catch (Exception)
             {
+                LoadingService.IsLoading = false;
                 throw;
             }
         }
