@@ -73,12 +73,18 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             if (!String.IsNullOrEmpty(searchItem) && scannerActive)
             {
                 LoadingService.IsLoading = true;
-                ResponseModel<Inventory> Inventory = await InventoryClient.GetInventoryByItem(searchItem);
-                if (Inventory.Success)
-                {                 
-                    await AddItemToBasket(Inventory.Data);
+                try
+                {
+                    ResponseModel<Inventory> Inventory = await InventoryClient.GetInventoryByItem(searchItem);
+                    if (Inventory.Success)
+                    {                 
+                        await AddItemToBasket(Inventory.Data);
+                    }
                 }
-                LoadingService.IsLoading = false;
+                finally
+                {
+                    LoadingService.IsLoading = false;
+                }
             }
 
             
@@ -180,7 +186,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                 builder.AddAttribute(3, "RenderStyleMode", ButtonRenderStyleMode.Outline);
                 builder.AddAttribute(4, "RenderStyle", ButtonRenderStyle.Success);
                 builder.AddAttribute(5, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, () => ScannerChange(false)));
-                builder.AddAttribute(6, "ChildContent", (RenderFragment<RenderFragment>)(content => icon =>
+                builder.AddAttribute(6, "ChildContent", (RenderFragment)(icon =>
                 {
                     icon.AddMarkupContent(7, "<img src=\"/images/SellaFen/BarcodeScannerActive.png\" width=\"30\">");
                 }));
@@ -192,7 +198,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                 builder.AddAttribute(9, "RenderStyleMode", ButtonRenderStyleMode.Outline);
                 builder.AddAttribute(10, "RenderStyle", ButtonRenderStyle.Warning);
                 builder.AddAttribute(11, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, () => ScannerChange(true)));
-                builder.AddAttribute(12, "ChildContent", (RenderFragment<RenderFragment>)(content => icon =>
+                builder.AddAttribute(12, "ChildContent", (RenderFragment)(icon =>
                 {
                     icon.AddMarkupContent(13, "<img src=\"/images/SellaFen/BarcodeScanner.png\" width=\"30\">");
                 }));
@@ -200,8 +206,9 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             }
             builder.CloseElement();
 
-            // Collapses the second-to-last grid column (the buy button column's neighbour,
-            // ItemEan) to zero width. It stays in the grid so search still matches barcodes.
+            // Collapses the second-to-last <col> to zero width: the grid ends its colgroup with an
+            // empty col, so that is the last column, ItemEan, beside the buy button column. It
+            // stays in the grid so search still matches barcodes.
             builder.AddMarkupContent(14, "<style>\r\n    .hideCol col:nth-last-child(2) {\r\n        width: 0px !important;\r\n    }\r\n</style>");
 
             builder.OpenComponent<DxGrid>(15);
