@@ -25,7 +25,11 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
             this.Data = this.TerminalTestData.GetTerminals();
         }
 
-        string testText;
+        /// <summary>The terminal the open form shows: a new one, or a copy of the row being edited.</summary>
+        TestData.TerminalTestData Terminal = new();
+
+        /// <summary>The form layout's data; its Name holds the chosen integration.</summary>
+        SelectTerminal Integration = new();
 
         [Inject] private LorraDex.BlazorPlate.Pages.Modules.SellaFen.TestData.TerminalTestService TerminalTestData { get; set; }
 
@@ -60,7 +64,12 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
             builder.AddAttribute(1, "class", "d-flex py-2");
             builder.OpenComponent<DxButton>(2);
             builder.AddAttribute(3, "Text", "Opret");
-            builder.AddAttribute(4, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => CreateTerminal = true));
+            builder.AddAttribute(4, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () =>
+            {
+                Terminal = new TestData.TerminalTestData();
+                Integration = new SelectTerminal();
+                CreateTerminal = true;
+            }));
             builder.AddAttribute(5, "CssClass", "mx-2");
             builder.CloseComponent();
             builder.OpenComponent<MudSpacer>(6);
@@ -110,11 +119,17 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
                 columns.OpenComponent<DxGridDataColumn>(17);
                 columns.AddAttribute(18, "Width", "120px");
                 // This column has no FieldName, so it shows no data value. The template renders
-                // only the per-row action buttons.
+                // only the per-row action buttons; "Rediger" loads the row's terminal into the form.
                 columns.AddAttribute(19, "CellDisplayTemplate", (RenderFragment<GridDataColumnCellDisplayTemplateContext>)(context => cell =>
                 {
+                    var row = (TestData.TerminalTestData)context.DataItem;
                     cell.OpenComponent<DxButton>(0);
-                    cell.AddAttribute(1, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => EditTerminal = true));
+                    cell.AddAttribute(1, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () =>
+                    {
+                        Terminal = new TestData.TerminalTestData { Id = row.Id, TerminalName = row.TerminalName, TerminalIPAddress = row.TerminalIPAddress, TerminalID = row.TerminalID, TerminalPass = row.TerminalPass };
+                        Integration = new SelectTerminal();
+                        EditTerminal = true;
+                    }));
                     cell.AddAttribute(2, "Text", "Rediger");
                     cell.AddAttribute(3, "RenderStyle", ButtonRenderStyle.Primary);
                     cell.AddAttribute(4, "RenderStyleMode", ButtonRenderStyleMode.Outline);
@@ -166,22 +181,22 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
                 items.OpenComponent<DxFormLayoutItem>(0);
                 items.AddAttribute(1, "Caption", "Terminal navn:");
                 items.AddAttribute(2, "ColSpanSm", 12);
-                items.AddAttribute(3, "ChildContent", TestTextEditor());
+                items.AddAttribute(3, "ChildContent", TestTextEditor(() => Terminal.TerminalName, value => Terminal.TerminalName = value));
                 items.CloseComponent();
                 items.OpenComponent<DxFormLayoutItem>(4);
                 items.AddAttribute(5, "Caption", "Terminal IP");
                 items.AddAttribute(6, "ColSpanSm", 12);
-                items.AddAttribute(7, "ChildContent", TestTextEditor());
+                items.AddAttribute(7, "ChildContent", TestTextEditor(() => Terminal.TerminalIPAddress, value => Terminal.TerminalIPAddress = value));
                 items.CloseComponent();
                 items.OpenComponent<DxFormLayoutItem>(8);
                 items.AddAttribute(9, "Caption", "Terminal id");
                 items.AddAttribute(10, "ColSpanSm", 12);
-                items.AddAttribute(11, "ChildContent", TestTextEditor());
+                items.AddAttribute(11, "ChildContent", TestTextEditor(() => Terminal.TerminalID, value => Terminal.TerminalID = value));
                 items.CloseComponent();
                 items.OpenComponent<DxFormLayoutItem>(12);
                 items.AddAttribute(13, "Caption", "Terminal kode");
                 items.AddAttribute(14, "ColSpanSm", 12);
-                items.AddAttribute(15, "ChildContent", TestTextEditor());
+                items.AddAttribute(15, "ChildContent", TestTextEditor(() => Terminal.TerminalPass, value => Terminal.TerminalPass = value));
                 items.CloseComponent();
                 items.OpenComponent<DxFormLayoutItem>(16);
                 items.AddAttribute(17, "ColSpanSm", 12);
@@ -189,9 +204,9 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
                 items.AddAttribute(19, "Caption", "Terminal integration:");
                 items.AddAttribute(20, "ChildContent", (RenderFragment<object>)(context => editor =>
                 {
-                    // The cast relies on this item having Field set. With a field, the form layout
-                    // passes a ValueEditContext as the context, and the combo box reads and writes
-                    // the value through it rather than through a component property.
+                    // The cast relies on this item having Field set and the form layout having Data.
+                    // Then the form layout passes a ValueEditContext for Integration.Name as the
+                    // context, and the combo box reads and writes the value through it.
                     var editContext = (ValueEditContext)context;
                     editor.OpenComponent<DxComboBox<string, string>>(0);
                     editor.AddAttribute(1, "Data", integrations);
@@ -217,19 +232,20 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
                 }));
                 items.CloseComponent();
             }));
+            form.AddAttribute(2, "Data", Integration);
             form.CloseComponent();
         };
 
         /// <summary>
-        /// Returns a new template on each call. It is a text box bound two-way to testText, with
-        /// TextExpression naming that member.
+        /// Returns a new template on each call. It is a text box bound two-way to the given member
+        /// of Terminal, with TextExpression naming that member.
         /// </summary>
-        private RenderFragment<object> TestTextEditor() => context => editor =>
+        private RenderFragment<object> TestTextEditor(Expression<Func<string>> text, Action<string> textChanged) => context => editor =>
         {
             editor.OpenComponent<DxTextBox>(0);
-            editor.AddAttribute(1, "Text", testText);
-            editor.AddAttribute(2, "TextChanged", EventCallback.Factory.Create<string>(this, value => testText = value));
-            editor.AddAttribute(3, "TextExpression", (Expression<Func<string>>)(() => testText));
+            editor.AddAttribute(1, "Text", text.Compile()());
+            editor.AddAttribute(2, "TextChanged", EventCallback.Factory.Create<string>(this, textChanged));
+            editor.AddAttribute(3, "TextExpression", text);
             editor.CloseComponent();
         };
 
