@@ -48,31 +48,39 @@ public class DefaultCustomer : ComponentBase
         // The placeholder shows loading text while customers are fetched and is restored once the
         // request returns, whether it succeeded or failed.
         customerchoose = "Loading...";
-        var CustomerList_ = await CustomerClient.GetCustomerDropDownList();
-        if (CustomerList_.Success)
+        try
         {
-            // Both lists share the same instance, so filtering one in place would also change the
-            // other.
-            CustomerList = CustomerList_.Data;
-            AllCustomerList = CustomerList_.Data;
-        }
-        else
-        {
-            ToastService.ShowError(CustomerList_.Message);
-        }
-        customerchoose = "Vælg kunde";
+            var CustomerList_ = await CustomerClient.GetCustomerDropDownList();
+            if (CustomerList_.Success)
+            {
+                // Both lists share the same instance, so filtering one in place would also change the
+                // other.
+                CustomerList = CustomerList_.Data;
+                AllCustomerList = CustomerList_.Data;
+            }
+            else
+            {
+                ToastService.ShowError(CustomerList_.Message);
+            }
+            customerchoose = "Vælg kunde";
 
-        //Load standerd Customer
-        var StanderCustomer = await SettingClient.GetSettingByModuleAndSubModule("POS", "StanderCustomer");
-        if (StanderCustomer.Success)
-        {
-            CustomerSettingModel = StanderCustomer.Data;
-            // Text1 holds the customer value (the combo's ValueFieldName), not the display text,
-            // so the combo can preselect it.
-            SelectedCustomer = CustomerSettingModel.Text1;
+            //Load standerd Customer
+            var StanderCustomer = await SettingClient.GetSettingByModuleAndSubModule("POS", "StanderCustomer");
+            if (StanderCustomer.Success)
+            {
+                CustomerSettingModel = StanderCustomer.Data;
+                // Text1 holds the customer value (the combo's ValueFieldName), not the display text,
+                // so the combo can preselect it.
+                SelectedCustomer = CustomerSettingModel.Text1;
+            }
         }
-        
-        // An exception from either request skips this line and leaves the loading flag set.
+        catch (Exception ex)
+        {
+            // A request that throws (a timeout, say) is shown as an error like a failed one,
+            // and the placeholder and the loading flag are restored all the same.
+            customerchoose = "Vælg kunde";
+            ToastService.ShowError(ex.Message);
+        }
         LoadingService.IsLoading = false;
     }
 

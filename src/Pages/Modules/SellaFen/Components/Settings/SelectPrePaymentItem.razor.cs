@@ -26,33 +26,43 @@ public partial class SelectPrePaymentItem
     private string SelectedItem { get; set; }
 
     /// <summary>
-    /// The loading flag is set for both requests and cleared only at the end.
+    /// The loading flag is set for both requests and cleared at the end, also when one throws.
     /// </summary>
     protected override async Task OnInitializedAsync()
     {
         LoadingService.IsLoading = true;
         itemChoose = "Loading...";
-        //get inventory list to show
-        var res = await InventoryClient.GetInventoryDropDownModel();
-        if (res.Success)
+        try
         {
-            InventoryDropDowns = res.Data;
-        }
-        else
-        {
-            ToastService.ShowError(res.Message);
-        }
-        // Restore the placeholder after the list request finishes, whether it succeeded or failed.
-        itemChoose = "Vælg Item";
+            //get inventory list to show
+            var res = await InventoryClient.GetInventoryDropDownModel();
+            if (res.Success)
+            {
+                InventoryDropDowns = res.Data;
+            }
+            else
+            {
+                ToastService.ShowError(res.Message);
+            }
+            // Restore the placeholder after the list request finishes, whether it succeeded or failed.
+            itemChoose = "Vælg Item";
 
-        //get previous saved config
-        var data = await SettingClient.GetSettingByModuleAndSubModule("POS", "PrePaymentItem");
-        if (data.Success)
+            //get previous saved config
+            var data = await SettingClient.GetSettingByModuleAndSubModule("POS", "PrePaymentItem");
+            if (data.Success)
+            {
+                PrePaymentSettingModel = data.Data;
+                // Text1 holds the chosen item's Item value, the same field the combo box binds as its
+                // value, so the earlier choice shows as selected.
+                SelectedItem = PrePaymentSettingModel.Text1;
+            }
+        }
+        catch (Exception e)
         {
-            PrePaymentSettingModel = data.Data;
-            // Text1 holds the chosen item's Item value, the same field the combo box binds as its
-            // value, so the earlier choice shows as selected.
-            SelectedItem = PrePaymentSettingModel.Text1;
+            // A request that throws is shown as an error, and the placeholder and the loading
+            // flag are restored all the same.
+            itemChoose = "Vælg Item";
+            ToastService.ShowError(e.Message);
         }
         LoadingService.IsLoading = false;
     }
