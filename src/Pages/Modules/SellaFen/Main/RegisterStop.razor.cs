@@ -128,9 +128,13 @@ public partial class RegisterStop : ComponentBase
                     // Set Report Model. //
                     if (todayTransationLogs.Success)
                     {
-                        // If the transaction lookup fails, the report is still built with company
-                        // details only and no error is shown.
                         reportModel.TransationLogs = todayTransationLogs.Data;
+                    }
+                    else
+                    {
+                        // The report is still built, with company details only, so the error says
+                        // that its sales are missing.
+                        ToastService.ShowError(todayTransationLogs.Message);
                     }
 
                     var reportDataSource = new ObjectDataSource(); // Create an ObjectDataSource.
@@ -188,6 +192,7 @@ public partial class RegisterStop : ComponentBase
         }
         catch (Exception)
         {
+            LoadingService.IsLoading = false;
             throw;
         }
 

@@ -55,8 +55,9 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
             if (discount?.Id > 0)
             {
                 // A discount with Id 0 or less is treated as new, even if it was passed in, so the
-                // form starts from an empty Discount instead.
-                Discount = discount;
+                // form starts from an empty Discount instead. The form edits a copy, so the grid's
+                // row keeps its values until a save reloads the grid.
+                Discount = new Discount { Id = discount.Id, Name = discount.Name, Percentage = discount.Percentage, CreatedAt = discount.CreatedAt };
             }
             else
             {
