@@ -9,6 +9,7 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.BasketItem;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Discounts;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
 using LorraDex.BlazorPlate.Consumers.SellaFen.TransactionLog;
+using LorraDex.BlazorPlate.Contracts.Services;
 using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Helpers;
 using LorraDex.BlazorPlate.Models;
@@ -17,6 +18,7 @@ using LorraDex.BlazorPlate.Models.OrderModule;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
+using LorraDex.BlazorPlate.Services;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -116,6 +118,24 @@ public class PosSettingsTests(ApiFixture api)
     }
 
     [Fact]
+    public async Task The_terminal_form_keeps_its_fields_apart_and_edits_the_chosen_terminal()
+    {
+        using var shop = api.NewContext();
+        var page = shop.Render<TerminalList>();
+        string[] captions = ["Terminal navn:", "Terminal IP", "Terminal id", "Terminal kode"];
+
+        await Press(page, () => Row(page, "term1"), "Rediger");
+        Assert.Equal(["Test", "127.0.0.1", "term1", "testpassword"], captions.Select(caption => Field(page, caption).GetAttribute("value")));
+        await page.Click(() => page.Find(".dxstub-popup-close"));
+
+        await page.Click("Opret");
+        await Type(page, "Terminal navn:", "Kasse 2");
+        await Choose(page, "Terminal integration:", "Bambora");
+        Assert.Equal(["Kasse 2", null, null, null], captions.Select(caption => Field(page, caption).GetAttribute("value")));
+        Assert.Equal("Bambora", Field(page, "Terminal integration:").GetAttribute("value"));
+    }
+
+    [Fact]
     public async Task The_standard_customer_and_the_prepayment_item_are_saved_twice_in_one_visit()
     {
         using var shop = api.NewContext();
@@ -141,6 +161,25 @@ public class PosSettingsTests(ApiFixture api)
         Assert.Equal(customers[1].Customer, (await Stored("StanderCustomer")).Data.Text1);
     }
 
+    /// <summary>Lets the requests to this path time out, as the client reports it.</summary>
+    private sealed class TimesOut(string path) : DelegatingHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellation) =>
+            request.RequestUri.AbsolutePath.EndsWith(path) ? throw new TaskCanceledException("The request timed out.") : base.SendAsync(request, cancellation);
+    }
+
+    [Fact]
+    public async Task The_standard_customer_page_stops_loading_when_its_customer_list_times_out()
+    {
+        using var shop = api.NewContext();
+        shop.Services.AddHttpClient("DefaultClient").AddHttpMessageHandler(() => new TimesOut("Customer/GetCustomerListForDropDown"));
+        await api.SignUpTenant(shop, kompas: true);
+        var page = shop.Render<DefaultCustomer>();
+
+        await page.WaitForAssertionAsync(() => Assert.Equal(["Vælg kunde", "Vælg Item"], page.FindAll(".dxstub-combo input").Select(input => input.GetAttribute("placeholder"))));
+        Assert.False(Client<LoadingService>(shop).IsLoading);
+    }
+
     [Fact]
     public async Task A_sold_receipt_is_returned_line_by_line_into_the_basket_with_negative_prices()
     {
@@ -164,6 +203,26 @@ public class PosSettingsTests(ApiFixture api)
         Assert.All(returned, line => Assert.True(line.IsReturnItem));
         Assert.Equal(sold.Select(line => (line.ItemNumber, -line.Amount)), returned.Select(line => (line.InventoryItem, line.Price)));
         Assert.All(returned, line => Assert.True(line.Price < 0));
+    }
+
+    [Fact]
+    public async Task A_whole_receipt_whose_lines_are_not_found_returns_nothing_and_its_popup_closes()
+    {
+        using var shop = api.NewContext();
+        await api.SignUpTenant(shop, kompas: true);
+        await Client<IInventoryClient>(shop).TransferKompasInventory();
+        var basket = (await Client<IBasketClient>(shop).CreateBasket(new Baskets { Number = 1, Name = "Bon 1" })).Data;
+        var order = await Sell(shop, basket, "1001");
+        await Client<ILocalStorageService>(shop).SetItemAsync("selectedBasket", basket);
+        var page = shop.Render<ReturnList>();
+        await page.WaitForAssertionAsync(() => Row(page, order.OrderNo));
+
+        // Signed out meanwhile (in another tab), so the lookup of the receipt's lines fails.
+        await shop.Call((IAuthenticationService authentication) => authentication.Logout());
+        await Press(page, () => Row(page, order.OrderNo), "Retur");
+        await Press(page, () => page.Find(".dxstub-popup"), "Returner");
+
+        await page.WaitForAssertionAsync(() => Assert.Empty(page.FindAll(".dxstub-popup")));
     }
 
     [Fact]
