@@ -11,6 +11,7 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.MainResgisters;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
 using LorraDex.BlazorPlate.Consumers.SellaFen.TransactionLog;
 using LorraDex.BlazorPlate.Enums;
+using LorraDex.BlazorPlate.Models.CustomerModule;
 using LorraDex.BlazorPlate.Models.General;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
@@ -241,6 +242,20 @@ public class PosPaymentTests(ApiFixture api)
     }
 
     [Fact]
+    public async Task The_invoice_tabs_customer_search_finds_a_name_with_a_plus()
+    {
+        var shop = await OpenShop(POSTerminalEnum.None);
+        using var context = shop.Context;
+        var invoice = await PayTab<InvoicePay>(shop, shown: "Vælg kunde");
+        // Made after the tab loaded its list, so only the search can bring it.
+        await shop.Call((ICustomerClient customers) => customers.CreateCustomer(new Customers { Name = "Byg+Bo ApS", Email = "info@bygbo.dk" }));
+
+        await invoice.Input(() => invoice.Find(".dxstub-combo input"), "Byg+Bo");
+
+        await invoice.WaitForAssertionAsync(() => Assert.Contains(invoice.FindAll(".dxstub-combo-list tr"), row => row.TextContent.Contains("Byg+Bo ApS")));
+    }
+
+    [Fact]
     public async Task An_order_and_an_offer_are_printed_to_the_viewer()
     {
         var shop = await OpenShop(POSTerminalEnum.None);
@@ -310,10 +325,12 @@ public class PosPaymentTests(ApiFixture api)
         Assert.Equal(-1, tab);
         await shop.Call((ISettingClient settings) => settings.CreateSetting(new Setting { ModuleName = "SMSIntegrationS", SubModuleName = "UnitTel", Text3 = "Butik" }));
         await mobilePay.Click("Send SMS");
+        // The number in its international form keeps its plus.
+        await mobilePay.Change(() => mobilePay.FindAll("input").Last(), "+4512345678");
         await mobilePay.Click("Send");
 
         await mobilePay.WaitForAssertionAsync(() => Assert.Equal(0, tab));
         var receipt = (await Sale(shop)).ReceiptNumber;
-        Assert.Contains(Mails.Sent, sms => sms.StartsWith("SMS from Butik to 12345678: Kvittering " + receipt));
+        Assert.Contains(Mails.Sent, sms => sms.StartsWith("SMS from Butik to +4512345678: Kvittering " + receipt));
     }
 }

@@ -38,9 +38,9 @@ namespace LorraDex.BlazorPlate.Consumers.CustomerModule
 
         public async Task<ResponseModel<List<CustomerDropDownModel>>> GetCustomersBySearchString(string searchText)
         {
-            // searchText is concatenated into the query string as given. A null becomes an empty
-            // searchString value.
-            return await _httpService.GetAsync<List<CustomerDropDownModel>>("Customer/GetCustomersBySearchString?searchString="+searchText, "DefaultClient");
+            // searchText is escaped, as it may hold reserved characters such as "&" or "+". A null
+            // becomes an empty searchString value.
+            return await _httpService.GetAsync<List<CustomerDropDownModel>>("Customer/GetCustomersBySearchString?searchString="+Uri.EscapeDataString(searchText ?? ""), "DefaultClient");
         }
 
         public async Task<ResponseModel<Customers>> GetCustomerById(string customer)

@@ -27,8 +27,9 @@ public class SellaFenGeneralClient : ISellaFenGeneralClient
 
     public async Task<ResponseModel<object>> SendOrderEmail(string receiptNumber, string email)
     {
-        // The receipt number, base URI and e-mail go into the query string unencoded.
-        return await _httpService.GetAsync<object>($"SellaFenGeneral/SendOrderEmail?receiptNumber={receiptNumber}&baseUrl={_navigationManager.BaseUri}&email={email}");
+        // The receipt number and base URI go into the query string as they are; the e-mail is
+        // escaped, as it may hold "+" or "&".
+        return await _httpService.GetAsync<object>($"SellaFenGeneral/SendOrderEmail?receiptNumber={receiptNumber}&baseUrl={_navigationManager.BaseUri}&email={Uri.EscapeDataString(email ?? "")}");
     }
 
     public Task<ResponseModel<object>> SendReportOrderEmail(MailRequest mailRequest)
@@ -38,6 +39,6 @@ public class SellaFenGeneralClient : ISellaFenGeneralClient
 
     public async Task<ResponseModel<object>> SendSMSOrder(string receiptNumber, string paymentType, string number)
     {
-        return await _httpService.GetAsync<object>($"SellaFenGeneral/SendSMSOrder?receiptNumber={receiptNumber}&paymentType={paymentType}&number={number}");
+        return await _httpService.GetAsync<object>($"SellaFenGeneral/SendSMSOrder?receiptNumber={receiptNumber}&paymentType={paymentType}&number={Uri.EscapeDataString(number ?? "")}");
     }
 }
