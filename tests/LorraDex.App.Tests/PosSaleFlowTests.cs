@@ -10,6 +10,7 @@ using LorraDex.BlazorPlate.Consumers.SellaFen.MainResgisters;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
 using LorraDex.BlazorPlate.Contracts.Consumers;
 using LorraDex.BlazorPlate.Models.SellaFen;
+using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Cart;
 using LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
 using LorraDex.BlazorPlate.Pages.Modules.Shared;
 using Microsoft.AspNetCore.Components.Authorization;
@@ -229,5 +230,16 @@ public class PosSaleFlowTests(ApiFixture api)
         var customers = context.Render<CustomerList>();
 
         await customers.WaitForAssertionAsync(() => Assert.Contains("Hansen Tømrer ApS", customers.Find("tbody").TextContent));
+    }
+
+    [Fact]
+    public async Task The_cart_puts_the_basket_choice_above_the_receipt_in_its_one_column()
+    {
+        using var context = (await OpenShop()).Context;
+
+        var cart = context.Render<RegisterCart>();
+
+        await cart.WaitForAssertionAsync(() => Assert.Equal(["grid-row:1;grid-column:1 / span 1", "grid-row:2;grid-column:1 / span 1"],
+            cart.FindAll(".dxstub-grid-layout-item").Select(item => item.GetAttribute("style"))));
     }
 }

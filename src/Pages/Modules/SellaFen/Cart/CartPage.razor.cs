@@ -56,7 +56,7 @@ public class RegisterCart : ComponentBase
     {
         items.OpenComponent<DxGridLayoutItem>(13);
         items.AddAttribute(14, "Row", 0);
-        items.AddAttribute(15, "Column", 1);
+        items.AddAttribute(15, "Column", 0);
         items.AddAttribute(16, "Template", (RenderFragment)(content =>
         {
             content.OpenElement(17, "div");
@@ -71,8 +71,8 @@ public class RegisterCart : ComponentBase
         items.OpenComponent<DxGridLayoutItem>(22);
         items.AddAttribute(23, "Row", 1);
         items.AddAttribute(24, "Column", 0);
-        // Spanning the columns stretches the receipt across the bottom strip.
-        items.AddAttribute(25, "ColumnSpan", 3);
+        // The layout has one column, so the receipt spans just that one, below the list.
+        items.AddAttribute(25, "ColumnSpan", 1);
         items.AddAttribute(26, "Template", (RenderFragment)(content =>
         {
             content.OpenElement(27, "div");
