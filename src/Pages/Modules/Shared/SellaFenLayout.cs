@@ -18,7 +18,7 @@ using System.Threading.Tasks;
 
 namespace LorraDex.BlazorPlate.Pages.Modules.Shared
 {
-    public class SellaFenLayout : LayoutComponentBase
+    public class SellaFenLayout : LayoutComponentBase, IDisposable
     {
         private const string ScopeAttribute = "b-d4xgpcgpo8";
 
@@ -242,6 +242,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.Shared
         public void Dispose()
         {
             NavigationManager.LocationChanged -= OnLocationChanged;
+            LoadingService.LoadingStateChanged -= HandleLoadingStateChanged;
         }
     }
 }
