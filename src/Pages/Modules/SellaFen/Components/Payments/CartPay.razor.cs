@@ -343,9 +343,9 @@ public class CartPay : ComponentBase
             IsPrint = true;
 
             StateHasChanged();
-            // The viewer reference is captured during render; StateHasChanged only queues a
-            // render, so Viewer can still be null here on the first print, when the popup has not
-            // yet rendered it.
+            // The viewer reference is captured during render. This runs after the awaits above,
+            // outside a render batch, so StateHasChanged renders the popup at once and Viewer is
+            // set here even on the first print.
             Viewer.TabPanelModel[TabContentKind.Edit].Visible = false;
             Viewer.TabPanelModel[TabContentKind.Search].Visible = false;
             Viewer.TabPanelModel[TabContentKind.Parameters].Visible = false;
@@ -368,7 +368,7 @@ public class CartPay : ComponentBase
         }
         else if (resieptPayMenuModel.PosOrderType == PosOrderType.SendOrder)
         {
-            var sms = await SellaFenGeneralClient.SendSMSOrder(invoiceNumber, "Cash", resieptPayMenuModel.SendSMS);
+            var sms = await SellaFenGeneralClient.SendSMSOrder(invoiceNumber, "Card", resieptPayMenuModel.SendSMS);
             if (!sms.Success)
             {
                 ToastService.ShowError("Ordren er oprettet men noget gik galt ved afsendelse af SMS");

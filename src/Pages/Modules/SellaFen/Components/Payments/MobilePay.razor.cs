@@ -356,7 +356,7 @@ public partial class MobilePay : ComponentBase
         else if (resieptPayMenuModel.PosOrderType == PosOrderType.SendOrder)
         {
             var response =
-                await SellaFenGeneralClient.SendSMSOrder(invoiceNumber, "Cash", resieptPayMenuModel.SendSMS);
+                await SellaFenGeneralClient.SendSMSOrder(invoiceNumber, "MobilePay", resieptPayMenuModel.SendSMS);
 
             if (!response.Success)
             {
