@@ -1,13 +1,21 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
+using LorraDex.BlazorPlate.Contracts.Helpers;
 
 namespace LorraDex.BlazorPlate.Shared;
 /// <summary>
 /// Plain layout without navigation drawer, used for landing and installation pages.
 /// </summary>
-public class LandingPageLayout : LayoutComponentBase
+public class LandingPageLayout : LayoutComponentBase, IDisposable
 {
+    [Inject] private IAppStateManager AppStateManager { get; set; }
+
+    // The loading bar reads OverlayVisible at render time, so a change to it re-renders the layout.
+    protected override void OnInitialized() => AppStateManager.LoaderOverlayChanged += Refresh;
+
+    private void Refresh(object sender, EventArgs e) => StateHasChanged();
+
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         // The theme, dialog and snackbar providers must sit in the layout, or MudBlazor dialogs
@@ -67,6 +75,7 @@ public class LandingPageLayout : LayoutComponentBase
                     // The spinner renders before Body so it sits above every page using this
                     // layout.
                     containerBuilder.OpenComponent<GlobalSpinner>(29);
+                    containerBuilder.AddAttribute(32, "Visible", AppStateManager.OverlayVisible);
                     containerBuilder.CloseComponent();
                     containerBuilder.AddMarkupContent(30, "\r\n            ");
                     containerBuilder.AddContent(31, Body);
@@ -77,4 +86,6 @@ public class LandingPageLayout : LayoutComponentBase
         }));
         builder.CloseComponent();
     }
+
+    public void Dispose() => AppStateManager.LoaderOverlayChanged -= Refresh;
 }

@@ -16,7 +16,7 @@ namespace LorraDex.BlazorPlate.Shared
     /// Page frame for admins: header, side menu, breadcrumbs, theme and overlay. Other users get
     /// the not-authorised page instead.
     /// </summary>
-    public class MainLayout : LayoutComponentBase
+    public class MainLayout : LayoutComponentBase, IDisposable
     {
         [Inject]
         protected IBreadcrumbService BreadcrumbService { get; set; } = default!;
@@ -47,22 +47,18 @@ namespace LorraDex.BlazorPlate.Shared
 
             // The breadcrumb list is read during render, so the layout must re-render whenever the
             // service reports a change.
-            BreadcrumbService.BreadcrumbChanged += (obj, nav) =>
-            {
-                StateHasChanged();
-            };
+            BreadcrumbService.BreadcrumbChanged += Refresh;
 
             // The overlay and the loading bar both read OverlayVisible at render time, so a change
             // to it re-renders the layout.
-            AppStateManager.LoaderOverlayChanged += (obj, nav) =>
-            {
-                StateHasChanged();
-            };
+            AppStateManager.LoaderOverlayChanged += Refresh;
 
             // Snackbars go to the bottom corner that matches the reading direction: left for
             // right-to-left cultures, right otherwise.
             Snackbar.Configuration.PositionClass = IsRightToLeft ? Defaults.Classes.Position.BottomLeft : Defaults.Classes.Position.BottomRight;
         }
+
+        protected void Refresh(object? sender, EventArgs e) => StateHasChanged();
 
         /// <summary>
         /// Called by both the header menu button and the drawer's own close button. The drawer also
@@ -286,6 +282,12 @@ namespace LorraDex.BlazorPlate.Shared
             }
             ));
             __builder.CloseComponent();
+        }
+
+        public void Dispose()
+        {
+            BreadcrumbService.BreadcrumbChanged -= Refresh;
+            AppStateManager.LoaderOverlayChanged -= Refresh;
         }
     }
 }

@@ -10,12 +10,13 @@ namespace LorraDex.BlazorPlate.Shared;
 public class MultipleValuesSelector<TItem> : ComponentBase
 {
     /// <summary>
-    /// Renders one closable chip per item, in list order. Nothing renders when the list is empty.
+    /// Renders one closable chip per item, in list order. Nothing renders when the list is empty or
+    /// not given.
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
     #pragma warning disable 1998
-        if (Items.Any())
+        if (Items != null && Items.Any())
         {
             // Sequence numbers repeat on each pass; Blazor matches the chips by position, since no
             // key is set.

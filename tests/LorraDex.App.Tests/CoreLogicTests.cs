@@ -31,7 +31,7 @@ public class CoreLogicTests : BunitContext
     public void Jwt_role_array_becomes_one_claim_a_role_and_a_single_role_one_claim()
     {
         static string Token(string payload) =>
-            "h." + Convert.ToBase64String(Encoding.UTF8.GetBytes(payload)).TrimEnd('=') + ".s";
+            "h." + Convert.ToBase64String(Encoding.UTF8.GetBytes(payload)).TrimEnd('=').Replace('+', '-').Replace('/', '_') + ".s";
 
         var many = JwtParser.ParseClaimsFromJwt(Token($"{{\"{ClaimTypes.Role}\":[\"Admin\",\"Cashier\"],\"FullName\":\"Ann\"}}")).ToList();
         Assert.Equal(new[] { "Admin", "Cashier" }, many.Where(c => c.Type == ClaimTypes.Role).Select(c => c.Value));
@@ -39,6 +39,10 @@ public class CoreLogicTests : BunitContext
 
         var one = JwtParser.ParseClaimsFromJwt(Token($"{{\"{ClaimTypes.Role}\":\"Admin\"}}")).ToList();
         Assert.Equal("Admin", Assert.Single(one).Value);
+
+        // This payload's base64url text holds a '_'.
+        var avatar = JwtParser.ParseClaimsFromJwt(Token($"{{\"{ClaimTypes.Role}\":\"Admin\",\"AvatarUri\":\"/avatars/ann.png?v=2\"}}")).ToList();
+        Assert.Equal("/avatars/ann.png?v=2", avatar.Single(c => c.Type == "AvatarUri").Value);
     }
 
     [Fact]

@@ -56,6 +56,11 @@ public class GeneralPagesTests(ApiFixture api)
         Assert.Equal("AQID", company.Logo);
         page = shop.Render<CompanyDetails>();
         await page.WaitForAssertionAsync(() => Assert.Equal("data:image/jpeg;base64,AQID", page.Find("img").GetAttribute("src")));
+
+        // A save with no new file keeps the stored logo.
+        await page.Change(() => page.Find("input"), "Lund & Sønner");
+        await page.ClickAndAwait(() => page.FindAll("button")[^1]);
+        Assert.Equal("data:image/jpeg;base64,AQID", page.Find("img").GetAttribute("src"));
     }
 
     [Fact]
@@ -155,6 +160,18 @@ public class GeneralPagesTests(ApiFixture api)
         await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<int?>>().Instance.ValueChanged.InvokeAsync(landing.Id));
         await dialogs.Click("Ok");
         await page.WaitForAssertionAsync(() => Assert.Matches("Full-Privileged-Officer.*/kasse", page.Find("tbody tr").TextContent));
+
+        // Another role picked and then cancelled leaves the row as it was saved.
+        await page.Click("Rediger");
+        await dialogs.WaitForAssertionAsync(() => Assert.NotEmpty(dialogs.FindComponents<MudSelectItem<string>>()));
+        await dialogs.InvokeAsync(() => dialogs.FindComponent<MudSelect<string>>().Instance.ValueChanged.InvokeAsync("Admin"));
+        var renders = page.RenderCount;
+        await dialogs.Click("Cancel");
+        await page.WaitForAssertionAsync(() =>
+        {
+            Assert.True(page.RenderCount > renders);
+            Assert.Matches("Full-Privileged-Officer.*/kasse", page.Find("tbody tr").TextContent);
+        });
 
         // The list shows the landing page's URL as it is now.
         landing.PageUrl = "/kasse-2";

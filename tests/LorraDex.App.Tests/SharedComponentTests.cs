@@ -120,5 +120,10 @@ public class SharedComponentTests
         });
         // The brand picture in the bar is in the app's wwwroot.
         Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, "../../../../../src/wwwroot" + layout.Find(".mud-appbar img").GetAttribute("src"))));
+
+        // The loading bar shows while a page sets the shared busy flag.
+        Assert.Contains("visibility:hidden", layout.Find(".mud-progress-linear").GetAttribute("style"));
+        await layout.InvokeAsync(() => context.Services.GetRequiredService<IAppStateManager>().OverlayVisible = true);
+        await layout.WaitForAssertionAsync(() => Assert.Contains("visibility:visible", layout.Find(".mud-progress-linear").GetAttribute("style")));
     }
 }

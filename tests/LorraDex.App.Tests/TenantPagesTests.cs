@@ -25,15 +25,15 @@ public class TenantPagesTests(ApiFixture api)
         return context;
     }
 
-    /// <summary>Fills the sign-up form (company, administrator, password twice, system name) and presses "Create Tenant".</summary>
-    private static async Task<IRenderedComponent<AddTenant>> SignUpThroughPage(BunitContext context, string systemName)
+    /// <summary>Fills the sign-up form (company, administrator, password twice, system name) and presses "Create Tenant" (unless told not to).</summary>
+    private static async Task<IRenderedComponent<AddTenant>> SignUpThroughPage(BunitContext context, string systemName, bool create = true)
     {
         var page = context.Render<AddTenant>();
         string[] values = ["Butik " + systemName, "Torvet 1", "8000", "Aarhus", "DK", "12345678", "butik.dk", "Mette", "Lund", "", "",
             systemName + "@butik.dk", "Kode-1234", "Kode-1234"];
         foreach (var (index, value) in values.Index()) await page.Change(() => page.FindAll("input")[index], value);
         await page.Input(() => page.FindAll("input")[^1], systemName);
-        await page.Click("Create Tenant");
+        if (create) await page.Click("Create Tenant");
         return page;
     }
 
@@ -60,6 +60,28 @@ public class TenantPagesTests(ApiFixture api)
 
         var list = await RenderTenants(context, name.ToUpper());
         await list.WaitForAssertionAsync(() => Assert.Equal(name, Assert.Single(list.FindAll("tbody tr")).QuerySelector("td").TextContent));
+    }
+
+    [Fact]
+    public async Task While_a_tenant_is_created_the_page_shows_progress_and_a_second_click_or_a_new_name_changes_nothing()
+    {
+        await using var context = await HostContext();
+        var name = "p" + Guid.NewGuid().ToString("N")[..10];
+        var page = await SignUpThroughPage(context, name, create: false);
+
+        // In one turn of the renderer, so that the calls of the first click are still pending.
+        await page.InvokeAsync(() =>
+        {
+            page.FindAll("button").Last(b => b.TextContent.Trim() == "Create Tenant").Click();
+            Assert.Contains("We are building you system", page.Markup);
+            page.FindAll("button").Last(b => b.TextContent.Trim() == "Create Tenant").Click();
+            page.FindAll("input")[^1].Input(name + "x");
+        });
+
+        await page.WaitForAssertionAsync(() => Assert.EndsWith("/tenants", context.Services.GetRequiredService<NavigationManager>().Uri));
+        Assert.DoesNotContain(context.Services.GetRequiredService<ISnackbar>().ShownSnackbars, s => s.Severity == Severity.Error);
+        var tenants = (await context.Call((IMainTenantClient client) => client.GetAllTenants())).Data;
+        Assert.Equal(name, Assert.Single(tenants, t => t.Name.StartsWith(name)).Name);
     }
 
     [Fact]

@@ -153,15 +153,22 @@ public class AddTenant : ComponentBase
 		// pass, and otherwise the field errors are all that is shown.
 		await form.Validate();
 
-        if (form.IsValid)
+        // ShowProgress stays set while a creation runs, so a second click starts no second one.
+        if (form.IsValid && !ShowProgress)
         {
+            ShowProgress = true;
+            // The checked name and its address are kept, so a name typed while the calls run is
+            // not the one created.
+            var tenantName = FinalTenantName;
+            var tenantUrl = TenantUrl;
             // A successful lookup means the name is already taken, so success here stops the flow
             // and leaves the form open for another name.
-            var TenantNameGuidExist = await MainTenantClient.IsTenantNameExists(FinalTenantName, null);
+            var TenantNameGuidExist = await MainTenantClient.IsTenantNameExists(tenantName, null);
             if (TenantNameGuidExist.Success)
             {
                 Snackbar.Add("Tenant name is not available. Please enter different name", Severity.Error);
                 SubmitButtonDisabled = false;
+                ShowProgress = false;
                 return;
             }
             // The administrator user is signed up first because the tenant request below needs the
@@ -170,14 +177,14 @@ public class AddTenant : ComponentBase
             if (expertInsightTenantResponsoe.Success)
             {
                 var expertInsightTenant = expertInsightTenantResponsoe.Data;
-                // Name is taken from the normalized system name, not from any form field, so it
-                // always matches the previewed address.
-                CreateTenantModel.Name = FinalTenantName;
+                // Name is the normalized system name that was checked above, not any form field, so
+                // it matches the address sent with it.
+                CreateTenantModel.Name = tenantName;
                 CreateTenantModel.UserId = expertInsightTenant.Id;
                 // The sign-up password is copied into UserPassword so the tenant request carries
                 // the same credentials as the user just created.
                 CreateTenantModel.UserPassword = CreateTenantModel.PassWord;
-                CreateTenantModel.TenantUrl = $"{TenantUrl}account/login";
+                CreateTenantModel.TenantUrl = $"{tenantUrl}account/login";
                 // The module is fixed to SellaFen, the product this sign-up page offers.
                 CreateTenantModel.ModulePurchase = PurchaseModuleEnum.SellaFen;
                 // The database name comes from the normalized name, e.g. "shop" becomes
@@ -202,10 +209,12 @@ public class AddTenant : ComponentBase
             else if (string.IsNullOrEmpty(expertInsightTenantResponsoe.Message))
             {
                 Snackbar.Add("Something Went! wrong", Severity.Error);
+                ShowProgress = false;
             }
             else
             {
                 Snackbar.Add(expertInsightTenantResponsoe.Message, Severity.Error);
+                ShowProgress = false;
             }
         }
     }

@@ -59,7 +59,8 @@ public class CompanyDetails : ComponentBase
                 using var ms = new MemoryStream();
                 // The read limit is set to the file's own size, which lifts the browser stream's
                 // default cap; files of the limit size or larger never reach this line.
-                await file.OpenReadStream(file.Size).CopyToAsync(ms);
+                await using var stream = file.OpenReadStream(file.Size);
+                await stream.CopyToAsync(ms);
                 fileName = file.Name;
                 // Base64 grows the payload by about a third, so a file just under the limit
                 // becomes roughly 6.7 MB of text in the model.
@@ -100,9 +101,9 @@ public class CompanyDetails : ComponentBase
         await form.Validate();
         if (form.IsValid)
         {
-            // Logo is always overwritten with the current pick, so saving with no file selected
-            // sends a null logo along with the other fields.
-            CompanyInfoModel!.Logo = base64String;
+            // Logo takes a new pick only; saving with no file selected keeps the stored logo.
+            if (!string.IsNullOrEmpty(base64String))
+                CompanyInfoModel!.Logo = base64String;
             var result = await CompanyInformationClient.UpdateCompanyInformation(CompanyInfoModel);
             if (result.Success)
             {

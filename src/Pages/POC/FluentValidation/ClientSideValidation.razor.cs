@@ -54,10 +54,10 @@ public partial class ClientSideValidation
         if (response.IsSuccessStatusCode)
         {
             Snackbar.Add(response.Payload.SuccessMessage, Severity.Success);
-            // Replacing the bound command resets the form to blank fields; DateOfBirth is not
-            // re-seeded here, so it keeps the new command's default instead of the 18-years-ago
-            // value set on load.
+            // Replacing the bound command resets the form to blank fields; DateOfBirth is seeded
+            // again with the 18-years-ago value set on load.
             CreateApplicantCommand = new CreateApplicantCommand();
+            CreateApplicantCommand.DateOfBirth = DateTime.Now.AddYears(-18);
         }
         else
         {

@@ -97,7 +97,7 @@ namespace LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingCompone
 
         /// <summary>
         /// Opens the dialog for a fresh entity (create) or an existing row (edit). Nothing is saved
-        /// here; after a non-cancelled close the list is reloaded from the server.
+        /// here; after any close the list is reloaded from the server.
         /// </summary>
         public async Task CreateUpdate(UserRoleLandingPage userRoleLandingPage)
         {
@@ -114,6 +114,11 @@ namespace LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingCompone
                 // Id appear.
                 await GetUserRoleLandingPages();
                 Snackbar.Add("Data saved successfully", Severity.Success);
+            }
+            else
+            {
+                // The dialog edits the row in place, so a cancel reloads what is saved.
+                await GetUserRoleLandingPages();
             }
         }
 

@@ -156,10 +156,9 @@ namespace LorraDex.BlazorPlate.Pages.POC.Localization.Properties
         /// </summary>
         private static List<(string Property, object Value)> GetRows()
         {
-            // Reads CurrentUICulture, not CurrentCulture, so every row follows the UI language
-            // even when the formatting culture is set differently. GetRows runs on each render, so
-            // a culture change shows up on the next re-render.
-            var format = CultureInfo.CurrentUICulture.DateTimeFormat;
+            // Reads CurrentCulture, the formatting culture, which may differ from the UI language.
+            // GetRows runs on each render, so a culture change shows up on the next re-render.
+            var format = CultureInfo.CurrentCulture.DateTimeFormat;
 
             return new List<(string Property, object Value)>
             {

@@ -205,8 +205,8 @@ namespace LorraDex.BlazorPlate.Pages.POC.Localization.Properties
                         table.CloseElement();
                         table.OpenElement(93, "td");
                         // The currency symbol and the date-time pattern are taken from
-                        // CurrentUICulture's formats, not from CurrentCulture's.
-                        table.AddContent(94, CultureInfo.CurrentUICulture.NumberFormat.CurrencySymbol);
+                        // CurrentCulture's formats, the formatting culture's.
+                        table.AddContent(94, CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol);
                         table.CloseElement();
                         table.CloseElement();
 
@@ -215,7 +215,7 @@ namespace LorraDex.BlazorPlate.Pages.POC.Localization.Properties
                         table.AddContent(98, Resource.Culture_DateTime_Pattern);
                         table.CloseElement();
                         table.OpenElement(100, "td");
-                        table.AddContent(101, CultureInfo.CurrentUICulture.DateTimeFormat.FullDateTimePattern);
+                        table.AddContent(101, CultureInfo.CurrentCulture.DateTimeFormat.FullDateTimePattern);
                         table.CloseElement();
                         table.CloseElement();
 

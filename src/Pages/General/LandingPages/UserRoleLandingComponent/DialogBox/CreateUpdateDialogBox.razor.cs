@@ -13,7 +13,8 @@ namespace LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingCompone
 
 /// <summary>
 /// Dialog that assigns a landing page to a role. UserRoleLandingPage is edited in place, so the
-/// caller's instance keeps any selection even when the dialog is cancelled or the save fails.
+/// caller's instance keeps any selection even when the dialog is cancelled or the save fails; the
+/// list reloads its rows after a cancel.
 /// </summary>
 public class CreateUpdateDialogBox : ComponentBase
 {
