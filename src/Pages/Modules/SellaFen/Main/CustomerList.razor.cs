@@ -28,7 +28,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             {
                 // The grid queries this server endpoint page by page. If it throws, the toast
                 // shows the error and Data stays null, so the grid renders empty.
-                Data = new DevEpressCustomDataSource<Customers>(ServiceProvider).Load("Customer/GetCustomerQueryable");
+                Data = new DevExpressCustomDataSource<Customers>(ServiceProvider).Load("Customer/GetCustomerQueryable");
             }
             catch (Exception e)
             {

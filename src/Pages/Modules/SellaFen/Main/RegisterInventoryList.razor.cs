@@ -53,7 +53,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                     await JSRuntime.InvokeVoidAsync("focusElementByClass", "dxbl-text-edit-input");
                 }
 
-                Data = new DevEpressCustomDataSource<Inventory>(ServiceProvider).Load("KompasInventory/GetInventoryQueryable");
+                Data = new DevExpressCustomDataSource<Inventory>(ServiceProvider).Load("KompasInventory/GetInventoryQueryable");
             }
             catch (Exception)
             {

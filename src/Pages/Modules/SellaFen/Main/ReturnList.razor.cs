@@ -72,7 +72,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             {
                 // The grid pulls its pages from this endpoint, so sorting, search and paging
                 // follow whatever the server returns.
-                Data = new DevEpressCustomDataSource<TransationLogs>(ServiceProvider).Load("TransactionLog/GetTransationLogsOrdersPagination");
+                Data = new DevExpressCustomDataSource<TransationLogs>(ServiceProvider).Load("TransactionLog/GetTransationLogsOrdersPagination");
 
             }
             catch (Exception)

@@ -38,7 +38,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
         {
             try
             {
-                var dataSource = new DevEpressCustomDataSource<TransationLogs>(ServiceProvider);
+                var dataSource = new DevExpressCustomDataSource<TransationLogs>(ServiceProvider);
                 Data = dataSource.Load("TransactionLog/GetTransationLogsPagination");
             }
             catch (Exception ex)
@@ -58,7 +58,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                 ToastService.ShowError("Startdatoen kan ikke være større end slutdatoen.");
                 return;
             }
-            var dataSource = new DevEpressCustomDataSource<TransationLogs>(ServiceProvider);
+            var dataSource = new DevExpressCustomDataSource<TransationLogs>(ServiceProvider);
             Data = dataSource.Load("TransactionLog/GetTransationLogsPagination", StartDate, EndDate);
         }
     }

@@ -37,7 +37,7 @@ public partial class BasketsList
         {
             // If loading fails, Data stays null and the grid shows no rows. The error message
             // appears as a toast.
-            Data = new DevEpressCustomDataSource<Baskets>(ServiceProvider).Load("Basket/GetBasketListPagination");
+            Data = new DevExpressCustomDataSource<Baskets>(ServiceProvider).Load("Basket/GetBasketListPagination");
         }
         catch (Exception ex)
         {

@@ -37,7 +37,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
             {
                 // If loading fails, Data stays null and the grid is given null Data. The error is
                 // shown as a toast instead of crashing the page.
-                Data = new DevEpressCustomDataSource<Discount>(ServiceProvider).Load("Discount/GetDiscountListPagination");
+                Data = new DevExpressCustomDataSource<Discount>(ServiceProvider).Load("Discount/GetDiscountListPagination");
             }
             catch (Exception exp)
             {
@@ -228,7 +228,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
         {
             builder.OpenComponent<DxButton>(0);
             // DataItem is cast to Discount. This assumes the data source yields Discount items,
-            // which matches DevEpressCustomDataSource<Discount>.
+            // which matches DevExpressCustomDataSource<Discount>.
             builder.AddAttribute(1, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => CreateUpdateDiscount((Discount)context.DataItem)));
             builder.AddAttribute(2, "Text", "Rediger");
             builder.AddAttribute(3, "RenderStyle", ButtonRenderStyle.Primary);

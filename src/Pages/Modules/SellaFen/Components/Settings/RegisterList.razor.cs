@@ -59,7 +59,7 @@ public partial class RegisterList
 
             // The grid receives a data source that loads pages from the server endpoint, so
             // DxGrid.Reload() is what refreshes the list after a save or delete.
-            Data = new DevEpressCustomDataSource<Models.SellaFen.Registers>(ServiceProvider).Load("Register/GetRegisterListPagination");
+            Data = new DevExpressCustomDataSource<Models.SellaFen.Registers>(ServiceProvider).Load("Register/GetRegisterListPagination");
         }
         catch (Exception ex)
         {

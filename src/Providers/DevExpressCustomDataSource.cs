@@ -14,7 +14,7 @@ namespace LorraDex.BlazorPlate.Providers;
 /// Builds DevExtreme grid data sources whose requests go through the client created by the latest
 /// Load call.
 /// </summary>
-public class DevEpressCustomDataSource<T> where T : class
+public class DevExpressCustomDataSource<T> where T : class
 {
 	private readonly IServiceProvider _serviceProvider;
 
@@ -26,7 +26,7 @@ public class DevEpressCustomDataSource<T> where T : class
 	private IUrlProvider UrlProvider { get; set; }
 	private IAccessTokenProvider _accessTokenProvider;
 
-	public DevEpressCustomDataSource(IServiceProvider serviceProvider)
+	public DevExpressCustomDataSource(IServiceProvider serviceProvider)
 	{
 		_serviceProvider = serviceProvider;
 		using var scope = _serviceProvider.CreateScope();
