@@ -68,7 +68,6 @@ public class DevExpressCustomDataSource<T> where T : class
 	/// </summary>
 	private async Task<Stream> ExecuteDataSourceHttpRequest(Uri url, CancellationToken cancellationToken)
 	{
-		var subDomain = NavigationManager.GetSubDomain();
 		using var request = new HttpRequestMessage(HttpMethod.Get, url);
 
 		var result = await HttpClient.SendAsync(request);

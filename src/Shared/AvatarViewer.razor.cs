@@ -40,7 +40,7 @@ public class AvatarViewer : ComponentBase
                 avatarBuilder.OpenComponent<MudImage>(7);
                 // AvatarImageSrc wins whenever it is non-null, even if it is only whitespace while
                 // AvatarUri is set.
-                avatarBuilder.AddAttribute(8, "Src", (object)(AvatarImageSrc ?? AvatarUri));
+                avatarBuilder.AddAttribute(8, "Src", AvatarImageSrc ?? AvatarUri);
                 avatarBuilder.CloseComponent();
             }
         }));

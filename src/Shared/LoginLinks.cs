@@ -62,9 +62,9 @@ public class LoginLinks : ComponentBase
                 menuBuilder.OpenComponent<PersonCard>(16);
                 // Null claims pass straight to PersonCard, which must cope with a missing full
                 // name or job title.
-                menuBuilder.AddAttribute(17, "FullName", (object)context.User.Claims.FirstOrDefault(c => c.Type == "FullName")?.Value);
-                menuBuilder.AddAttribute(18, "AvatarUri", (object)avatarUri);
-                menuBuilder.AddAttribute(19, "JobTitle", (object)context.User.Claims.FirstOrDefault(c => c.Type == "JobTitle")?.Value);
+                menuBuilder.AddAttribute(17, "FullName", context.User.Claims.FirstOrDefault(c => c.Type == "FullName")?.Value);
+                menuBuilder.AddAttribute(18, "AvatarUri", avatarUri);
+                menuBuilder.AddAttribute(19, "JobTitle", context.User.Claims.FirstOrDefault(c => c.Type == "JobTitle")?.Value);
                 menuBuilder.AddAttribute(20, "Class", "mt-n2");
                 menuBuilder.CloseComponent();
                 menuBuilder.AddMarkupContent(21, "\r\n                ");

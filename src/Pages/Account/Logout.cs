@@ -56,7 +56,7 @@ public class Logout : ComponentBase
         builder.CloseComponent();
         builder.AddMarkupContent(3, "\r\n");
         builder.OpenComponent<MudBlazor.MudSkeleton>(4);
-        builder.AddAttribute(5, "SkeletonType", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.SkeletonType>(MudBlazor.SkeletonType.Rectangle));
+        builder.AddAttribute(5, "SkeletonType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<MudBlazor.SkeletonType>(MudBlazor.SkeletonType.Rectangle));
         builder.AddAttribute(6, "Height", "200px");
         builder.CloseComponent();
         builder.AddMarkupContent(7, "\r\n");
