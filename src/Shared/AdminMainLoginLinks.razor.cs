@@ -14,9 +14,9 @@ namespace LorraDex.BlazorPlate.Shared;
 
 public class AdminMainLoginLinks : ComponentBase
 {
-    private const string LoginIcon = "<g><rect fill=\"none\" height=\"24\" width=\"24\"/></g><g><path d=\"M11,7L9.6,8.4l2.6,2.6H2v2h10.2l-2.6,2.6L11,17l5-5L11,7z M20,19h-8v2h8c1.1,0,2-0.9,2-2V5c0-1.1-0.9-2-2-2h-8v2h8V19z\"/></g>";
-    private const string TenantIcon = "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M16 6V4c0-1.11-.89-2-2-2h-4c-1.11 0-2 .89-2 2v2H2v13c0 1.11.89 2 2 2h16c1.11 0 2-.89 2-2V6h-6zm-6-2h4v2h-4V4zm10 15H4V8h16v11zM9 18l7.5-5L9 9z\"/>";
-    private const string RegisterIcon = "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M15 12c2.21 0 4-1.79 4-4s-1.79-4-4-4-4 1.79-4 4 1.79 4 4 4zm-9-2V7H4v3H1v2h3v3h2v-3h3v-2H6zm9 4c-2.67 0-8 1.34-8 4v2h16v-2c0-2.66-5.33-4-8-4z\"/>";
+    private const string LoginIcon = Icons.Material.Filled.Login;
+    private const string TenantIcon = Icons.Material.Outlined.Shop;
+    private const string RegisterIcon = Icons.Material.Filled.PersonAdd;
 
     [Inject] IAuthenticationService AuthenticationService { get; set; }
     [Inject] IAppStateManager AppStateManager { get; set; }

@@ -65,7 +65,7 @@ public class AvatarViewer : ComponentBase
                 }));
                 textBuilder.AddAttribute(14, "Color", Color.Warning);
                 textBuilder.AddAttribute(15, "Size", Size.Small);
-                textBuilder.AddAttribute(16, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M19 13H5v-2h14v2z\"/>");
+                textBuilder.AddAttribute(16, "StartIcon", Icons.Material.Filled.Remove);
                 textBuilder.CloseComponent();
             }));
             builder.CloseComponent();

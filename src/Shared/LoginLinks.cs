@@ -74,7 +74,7 @@ public class LoginLinks : ComponentBase
                 menuBuilder.AddMarkupContent(24, "\r\n                ");
                 menuBuilder.OpenComponent<MudListItem<string>>(25);
                 menuBuilder.AddAttribute(26, "Text", Resource.Account);
-                menuBuilder.AddAttribute(27, "Icon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M12 6c1.1 0 2 .9 2 2s-.9 2-2 2-2-.9-2-2 .9-2 2-2m0 10c2.7 0 5.8 1.29 6 2H6c.23-.72 3.31-2 6-2m0-12C9.79 4 8 5.79 8 8s1.79 4 4 4 4-1.79 4-4-1.79-4-4-4zm0 10c-2.67 0-8 1.34-8 4v2h16v-2c0-2.66-5.33-4-8-4z\"/>");
+                menuBuilder.AddAttribute(27, "Icon", Icons.Material.Outlined.Person);
                 menuBuilder.AddAttribute(28, "Href", "/account/manage/index");
                 menuBuilder.CloseComponent();
 
@@ -89,7 +89,7 @@ public class LoginLinks : ComponentBase
                 {
                     menuBuilder.OpenComponent<MudListItem<string>>(29);
                     menuBuilder.AddAttribute(30, "Text", Resource.My_Tenant);
-                    menuBuilder.AddAttribute(31, "Icon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M16 6V4c0-1.11-.89-2-2-2h-4c-1.11 0-2 .89-2 2v2H2v13c0 1.11.89 2 2 2h16c1.11 0 2-.89 2-2V6h-6zm-6-2h4v2h-4V4zm10 15H4V8h16v11zM9 18l7.5-5L9 9z\"/>");
+                    menuBuilder.AddAttribute(31, "Icon", Icons.Material.Outlined.Shop);
                     menuBuilder.AddAttribute(32, "Href", editMyTenantHref);
                     menuBuilder.CloseComponent();
                 }
@@ -97,7 +97,7 @@ public class LoginLinks : ComponentBase
                 // Logout always shows, whatever the claims.
                 menuBuilder.OpenComponent<MudListItem<string>>(33);
                 menuBuilder.AddAttribute(34, "Text", Resource.Logout);
-                menuBuilder.AddAttribute(35, "Icon", "<g><rect fill=\"none\" height=\"24\" width=\"24\"/></g><g><path d=\"M11,7L9.6,8.4l2.6,2.6H2v2h10.2l-2.6,2.6L11,17l5-5L11,7z M20,19h-8v2h8c1.1,0,2-0.9,2-2V5c0-1.1-0.9-2-2-2h-8v2h8V19z\"/></g>");
+                menuBuilder.AddAttribute(35, "Icon", Icons.Material.Filled.Login);
                 menuBuilder.AddAttribute(36, "Href", "/account/Logout");
                 menuBuilder.CloseComponent();
             }));
@@ -108,7 +108,7 @@ public class LoginLinks : ComponentBase
         {
             notAuthorizedBuilder.OpenComponent<MudChip<string>>(38);
             notAuthorizedBuilder.AddAttribute(39, "Href", "/account/login");
-            notAuthorizedBuilder.AddAttribute(40, "Icon", "<g><rect fill=\"none\" height=\"24\" width=\"24\"/></g><g><path d=\"M11,7L9.6,8.4l2.6,2.6H2v2h10.2l-2.6,2.6L11,17l5-5L11,7z M20,19h-8v2h8c1.1,0,2-0.9,2-2V5c0-1.1-0.9-2-2-2h-8v2h8V19z\"/></g>");
+            notAuthorizedBuilder.AddAttribute(40, "Icon", Icons.Material.Filled.Login);
             notAuthorizedBuilder.AddAttribute(41, "Color", Color.Info);
             notAuthorizedBuilder.AddAttribute(42, "ChildContent", (RenderFragment)(chipBuilder =>
             {
@@ -118,7 +118,7 @@ public class LoginLinks : ComponentBase
             notAuthorizedBuilder.AddMarkupContent(44, "\r\n        ");
             notAuthorizedBuilder.OpenComponent<MudChip<string>>(45);
             notAuthorizedBuilder.AddAttribute(46, "Href", "/account/register");
-            notAuthorizedBuilder.AddAttribute(47, "Icon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M15 12c2.21 0 4-1.79 4-4s-1.79-4-4-4-4 1.79-4 4 1.79 4 4 4zm-9-2V7H4v3H1v2h3v3h2v-3h3v-2H6zm9 4c-2.67 0-8 1.34-8 4v2h16v-2c0-2.66-5.33-4-8-4z\"/>");
+            notAuthorizedBuilder.AddAttribute(47, "Icon", Icons.Material.Filled.PersonAdd);
             notAuthorizedBuilder.AddAttribute(48, "Color", Color.Success);
             notAuthorizedBuilder.AddAttribute(49, "ChildContent", (RenderFragment)(chipBuilder =>
             {

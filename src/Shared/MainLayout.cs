@@ -189,9 +189,7 @@ namespace LorraDex.BlazorPlate.Shared
                             __builder5.AddAttribute(61, "Breakpoint", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Breakpoint>(Breakpoint.MdAndUp));
                             __builder5.AddAttribute(62, "ChildContent", (RenderFragment)((__builder6) => {
                                 __builder6.OpenComponent<MudIconButton>(63);
-                                // Inline SVG path markup is passed as the icon instead of a named
-                                // icon.
-                                __builder6.AddAttribute(64, "Icon", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M19 6.41L17.59 5 12 10.59 6.41 5 5 6.41 10.59 12 5 17.59 6.41 19 12 13.41 17.59 19 19 17.59 13.41 12 19 6.41z\"/>"));
+                                __builder6.AddAttribute(64, "Icon", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Icons.Material.Outlined.Close));
                                 __builder6.AddAttribute(65, "Color", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Color>(Color.Inherit));
                                 __builder6.AddAttribute(66, "OnClick", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<Microsoft.AspNetCore.Components.Web.MouseEventArgs>>(EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, 
                                     () => DrawerToggle()
@@ -221,7 +219,7 @@ namespace LorraDex.BlazorPlate.Shared
                             __builder5.AddAttribute(76, "Gutters", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false));
                             __builder5.AddAttribute(77, "ChildContent", (RenderFragment)((__builder6) => {
                                 __builder6.OpenComponent<MudIconButton>(78);
-                                __builder6.AddAttribute(79, "Icon", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M3 18h18v-2H3v2zm0-5h18v-2H3v2zm0-7v2h18V6H3z\"/>"));
+                                __builder6.AddAttribute(79, "Icon", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Icons.Material.Outlined.Menu));
                                 __builder6.AddAttribute(80, "Color", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Color>(Color.Inherit));
                                 __builder6.AddAttribute(81, "OnClick", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<Microsoft.AspNetCore.Components.Web.MouseEventArgs>>(EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, 
                                     () => DrawerToggle()

@@ -49,7 +49,7 @@ public class MobileButtons : ComponentBase
                         __builder5.AddAttribute(15, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, (MouseEventArgs e) => NavigationService.NavigateToUrlAsync("https://www.youtube.com/watch?v=VIDEO_ID&list=PLAYLIST_ID", true)));
                         __builder5.AddAttribute(16, "Color", Color.Warning);
                         __builder5.AddAttribute(17, "Size", Size.Medium);
-                        __builder5.AddAttribute(18, "Icon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M21 3H3c-1.1 0-2 .9-2 2v12c0 1.1.9 2 2 2h5v2h8v-2h5c1.1 0 1.99-.9 1.99-2L23 5c0-1.1-.9-2-2-2zm0 14H3V5h18v12z\"/>");
+                        __builder5.AddAttribute(18, "Icon", Icons.Material.Filled.Tv);
                         __builder5.CloseComponent();
                     }));
                     __builder4.CloseComponent();
@@ -66,7 +66,7 @@ public class MobileButtons : ComponentBase
                     __builder4.AddAttribute(24, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => NavigationService.NavigateToUrlAsync("https://webapi.example/swagger/index.html", true)));
                     __builder4.AddAttribute(25, "Color", Color.Success);
                     __builder4.AddAttribute(26, "Size", Size.Medium);
-                    __builder4.AddAttribute(27, "Icon", "<g><rect fill=\"none\" height=\"24\" width=\"24\"/><path d=\"M14,12l-2,2l-2-2l2-2L14,12z M12,6l2.12,2.12l2.5-2.5L12,1L7.38,5.62l2.5,2.5L12,6z M6,12l2.12-2.12l-2.5-2.5L1,12 l4.62,4.62l2.5-2.5L6,12z M18,12l-2.12,2.12l2.5,2.5L23,12l-4.62-4.62l-2.5,2.5L18,12z M12,18l-2.12-2.12l-2.5,2.5L12,23l4.62-4.62 l-2.5-2.5L12,18z\"/></g>");
+                    __builder4.AddAttribute(27, "Icon", Icons.Material.Filled.Api);
                     __builder4.CloseComponent();
                 }));
                 __builder3.CloseComponent();
@@ -82,11 +82,11 @@ public class MobileButtons : ComponentBase
                     // Without this callback the toggle would flip visually but the shared
                     // PlayAudio flag would stay unchanged.
                     __builder4.AddAttribute(34, "ToggledChanged", EventCallback.Factory.Create<bool>(this, OnSoundToggledChanged));
-                    __builder4.AddAttribute(35, "Icon", "<g><rect fill=\"none\" height=\"24\" width=\"24\"/></g><g><path d=\"M12,2C6.48,2,2,6.48,2,12s4.48,10,10,10s10-4.48,10-10S17.52,2,12,2z M12,20c-4.41,0-8-3.59-8-8s3.59-8,8-8s8,3.59,8,8 S16.41,20,12,20z M9.5,16.5l7-4.5l-7-4.5V16.5z\"/></g>");
+                    __builder4.AddAttribute(35, "Icon", Icons.Material.Outlined.PlayCircle);
                     __builder4.AddAttribute(36, "Color", Color.Info);
                     // The title follows the state: Play while off, Stop while on.
                     __builder4.AddAttribute(37, "title", AppStateManager.PlayAudio ? Resource.Stop : Resource.Play);
-                    __builder4.AddAttribute(38, "ToggledIcon", "<rect fill=\"none\" height=\"24\" width=\"24\"/><path d=\"M12,2C6.48,2,2,6.48,2,12c0,5.52,4.48,10,10,10s10-4.48,10-10C22,6.48,17.52,2,12,2z M12,20c-4.42,0-8-3.58-8-8s3.58-8,8-8 s8,3.58,8,8S16.42,20,12,20z M16,16H8V8h8V16z\"/>");
+                    __builder4.AddAttribute(38, "ToggledIcon", Icons.Material.Outlined.StopCircle);
                     __builder4.AddAttribute(39, "ToggledColor", Color.Secondary);
                     __builder4.CloseComponent();
                 }));
