@@ -145,7 +145,7 @@ namespace LorraDex.BlazorPlate.Pages.General.LandingPages.LandingComponent
                 toolBar.AddAttribute(6, "ChildContent", (RenderFragment)(tooltip =>
                 {
                     tooltip.OpenComponent<MudIconButton>(7);
-                    tooltip.AddAttribute(8, "Icon", "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M20 6h-8l-2-2H4c-1.11 0-1.99.89-1.99 2L2 18c0 1.11.89 2 2 2h16c1.11 0 2-.89 2-2V8c0-1.11-.89-2-2-2zm-1 8h-3v3h-2v-3h-3v-2h3V9h2v3h3v2z\"/>");
+                    tooltip.AddAttribute(8, "Icon", Icons.Material.Filled.CreateNewFolder);
                     tooltip.AddAttribute(9, "aria-label", "upload");
                     // The dialog treats an Id that isn't above zero as a new page, so a freshly
                     // constructed page takes the create path.
@@ -165,7 +165,7 @@ namespace LorraDex.BlazorPlate.Pages.General.LandingPages.LandingComponent
                 toolBar.OpenComponent<MudTextField<string>>(22);
                 toolBar.AddAttribute(23, "Placeholder", "Søg");
                 toolBar.AddAttribute(24, "Adornment", Adornment.Start);
-                toolBar.AddAttribute(25, "AdornmentIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M15.5 14h-.79l-.28-.27C15.41 12.59 16 11.11 16 9.5 16 5.91 13.09 3 9.5 3S3 5.91 3 9.5 5.91 16 9.5 16c1.61 0 3.09-.59 4.23-1.57l.27.28v.79l5 4.99L20.49 19l-4.99-5zm-6 0C7.01 14 5 11.99 5 9.5S7.01 5 9.5 5 14 7.01 14 9.5 11.99 14 9.5 14z\"/>");
+                toolBar.AddAttribute(25, "AdornmentIcon", Icons.Material.Filled.Search);
                 toolBar.AddAttribute(26, "IconSize", Size.Medium);
                 toolBar.AddAttribute(27, "Class", "mt-0");
                 toolBar.AddAttribute(28, "Value", searchString1);

@@ -24,11 +24,8 @@ namespace LorraDex.BlazorPlate.Pages.General.LandingPages.UserRoleLandingCompone
     [Route("/general/userrolelandinglist")]
     public class UserRoleLandingList : ComponentBase
     {
-        /// <summary>
-        /// Raw SVG path markup used as icon content by MudBlazor.
-        /// </summary>
-        private const string CreateIcon = "<path d=\"M0 0h24v24H0V0z\" fill=\"none\"/><path d=\"M20 6h-8l-2-2H4c-1.11 0-1.99.89-1.99 2L2 18c0 1.11.89 2 2 2h16c1.11 0 2-.89 2-2V8c0-1.11-.89-2-2-2zm-1 8h-3v3h-2v-3h-3v-2h3V9h2v3h3v2z\"/>";
-        private const string SearchIcon = "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M15.5 14h-.79l-.28-.27C15.41 12.59 16 11.11 16 9.5 16 5.91 13.09 3 9.5 3S3 5.91 3 9.5 5.91 16 9.5 16c1.61 0 3.09-.59 4.23-1.57l.27.28v.79l5 4.99L20.49 19l-4.99-5zm-6 0C7.01 14 5 11.99 5 9.5S7.01 5 9.5 5 14 7.01 14 9.5 11.99 14 9.5 14z\"/>";
+        private const string CreateIcon = Icons.Material.Filled.CreateNewFolder;
+        private const string SearchIcon = Icons.Material.Filled.Search;
 
         [Inject] private IUserRoleLandingClient UserRoleLandingClient { get; set; } = null!;
         [Inject] private IDialogService DialogService { get; set; } = null!;

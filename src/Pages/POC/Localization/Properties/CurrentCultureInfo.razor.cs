@@ -17,11 +17,7 @@ namespace LorraDex.BlazorPlate.Pages.POC.Localization.Properties
     [Route("/poc/Localization/properties/cultureInfo")]
     public class CurrentCultureInfo : ComponentBase
     {
-        /// <summary>
-        /// The SVG inner markup for the tips button's start icon. It is passed as a string so
-        /// MudFab can render it as its icon.
-        /// </summary>
-        private const string TipsIcon = "<rect fill=\"none\" height=\"24\" width=\"24\" y=\"0\"/><path d=\"M7,20h4c0,1.1-0.9,2-2,2S7,21.1,7,20z M5,19h8v-2H5V19z M16.5,9.5c0,3.82-2.66,5.86-3.77,6.5H5.27 C4.16,15.36,1.5,13.32,1.5,9.5C1.5,5.36,4.86,2,9,2S16.5,5.36,16.5,9.5z M21.37,7.37L20,8l1.37,0.63L22,10l0.63-1.37L24,8 l-1.37-0.63L22,6L21.37,7.37z M19,6l0.94-2.06L22,3l-2.06-0.94L19,0l-0.94,2.06L16,3l2.06,0.94L19,6z\"/>";
+        private const string TipsIcon = Icons.Material.Filled.TipsAndUpdates;
 
         /// <summary>
         /// Set by the component's dependency injection before OnInitialized runs, which means the
