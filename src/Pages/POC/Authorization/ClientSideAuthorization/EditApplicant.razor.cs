@@ -84,9 +84,8 @@ namespace LorraDex.BlazorPlate.Pages.POC.Authorization.ClientSideAuthorization
 
             if (!dialogResult.Canceled)
             {
-                // The command is built only after the dialog closes unconfirmed-cancel is ruled
-                // out, so edits made while the dialog is open are included; Bmi is not copied
-                // because it is read-only on the form.
+                // The command is built only once the dialog closes without a cancel, from the form's
+                // values as they are then; Bmi is not copied because it is read-only on the form.
                 UpdateApplicantCommand = new UpdateApplicantCommand
                 {
                     Id = ApplicantForEditVm.Id,
