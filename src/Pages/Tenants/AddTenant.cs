@@ -322,7 +322,7 @@ public class AddTenant : ComponentBase
         builder.AddAttribute(9, "Label", "Email");
         builder.AddAttribute(10, "Required", true);
         builder.AddAttribute(11, "RequiredError", "Email is required!");
-        builder.AddAttribute(12, "Validation", (object)new EmailAddressAttribute { ErrorMessage = "The email address is invalid" });
+        builder.AddAttribute(12, "Validation", new EmailAddressAttribute { ErrorMessage = "The email address is invalid" });
         builder.AddAttribute(13, "Value", CreateTenantModel.Email);
         builder.AddAttribute(14, "ValueChanged", EventCallback.Factory.Create<string>(this, value => CreateTenantModel.Email = value));
         builder.CloseComponent();
@@ -331,7 +331,7 @@ public class AddTenant : ComponentBase
         builder.AddAttribute(16, "Label", "Password");
         builder.AddAttribute(17, "HelperText", "Choose a strong password");
         builder.AddAttribute(18, "InputType", InputType.Password);
-        builder.AddAttribute(19, "Validation", (object)new Func<string, IEnumerable<string>>(PasswordStrength));
+        builder.AddAttribute(19, "Validation", new Func<string, IEnumerable<string>>(PasswordStrength));
         builder.AddAttribute(20, "Required", true);
         builder.AddAttribute(21, "RequiredError", "Password is required!");
         builder.AddAttribute(22, "Value", CreateTenantModel.PassWord);
@@ -344,7 +344,7 @@ public class AddTenant : ComponentBase
         builder.AddAttribute(26, "Label", "Password");
         builder.AddAttribute(27, "HelperText", "Repeat the password");
         builder.AddAttribute(28, "InputType", InputType.Password);
-        builder.AddAttribute(29, "Validation", (object)new Func<string, string>(PasswordMatch));
+        builder.AddAttribute(29, "Validation", new Func<string, string>(PasswordMatch));
         builder.CloseComponent();
     }
 
@@ -359,7 +359,7 @@ public class AddTenant : ComponentBase
         // stored. Immediate makes this fire on each keystroke, which keeps the preview current.
         builder.AddAttribute(5, "ValueChanged", EventCallback.Factory.Create<string>(this, BuildTenantUrl));
         builder.AddAttribute(6, "Variant", Variant.Outlined);
-        builder.AddAttribute(7, "Validation", (object)new Func<string, string>(TenantCharLengthValidator));
+        builder.AddAttribute(7, "Validation", new Func<string, string>(TenantCharLengthValidator));
         builder.CloseComponent();
 
         builder.OpenComponent<MudExpansionPanels>(8);

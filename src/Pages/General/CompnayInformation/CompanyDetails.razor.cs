@@ -236,7 +236,7 @@ public class CompanyDetails : ComponentBase
                 string source = "data:image/jpeg;base64," + CompanyInfoModel.Logo;
                 preview.OpenComponent<MudImage>(2);
                 preview.AddAttribute(3, "Src", source);
-                preview.AddAttribute(4, "Height", (int?)100);
+                preview.AddAttribute(4, "Height", 100);
                 preview.CloseComponent();
             }
         }));

@@ -104,7 +104,7 @@ public class KompasIntegrations : ComponentBase {
         builder.AddMarkupContent(11, "\r\n");
 
         builder.OpenComponent<EditForm>(12);
-        builder.AddAttribute(13, "Model", (object)KompasIntegrationModel);
+        builder.AddAttribute(13, "Model", KompasIntegrationModel);
         builder.AddAttribute(14, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, SubmitForm));
         // The validator must sit inside the EditForm to attach to its EditContext. Without it,
         // OnValidSubmit would run with no FluentValidation rules applied.

@@ -167,9 +167,7 @@ public class CreateUpdateDialogBox : ComponentBase
                                 foreach (var item in LandingPages)
                                 {
                                     landingOptions.OpenComponent<MudSelectItem<int?>>(37);
-                                    // The cast to int? matches MudSelect<int?>. With a plain int
-                                    // the item value would not compare equal to LandingPageId.
-                                    landingOptions.AddAttribute(38, "Value", (int?)item.Id);
+                                    landingOptions.AddAttribute(38, "Value", item.Id);
                                     landingOptions.AddAttribute(39, "ChildContent", (RenderFragment)(option => option.AddContent(40, item.PageDescription)));
                                     landingOptions.CloseComponent();
                                 }
