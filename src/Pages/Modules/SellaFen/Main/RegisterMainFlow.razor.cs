@@ -9,6 +9,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
 using MudBlazor.Services;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
+using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Helpers;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
@@ -48,13 +49,13 @@ public class RegisterMainFlow : ComponentBase
             if (register.Success)
             {
                 //terminal is not integrated
-                if(register.Data.POSTerminal == 0)
+                if(register.Data.POSTerminal == (int)POSTerminalEnum.None)
                 {
                     isTerminalNotIntegrated = true;
                 }
 
                 //mobilepay is not integrated
-                if (register.Data.POSMobilePay == 0)
+                if (register.Data.POSMobilePay == (int)POSMobilePayEnum.None)
                 {
                     isMobilePayNotIntegrated = true;
                 }

@@ -86,10 +86,10 @@ public class CartPay : ComponentBase
             var registerResponde = await RegisterClient.GetRegistersById(mainRegister.RegisterId.Value);
             if (registerResponde.Success)
             {
-                // A register whose POSTerminal is 2 has no integrated terminal: the screen offers
+                // A register whose POSTerminal is Mannuly has no integrated terminal: the screen offers
                 // a button that records a payment already taken on the terminal by hand, instead
                 // of sending the amount to the terminal.
-                IsManualPayment = registerResponde.Data.POSTerminal == 2;
+                IsManualPayment = registerResponde.Data.POSTerminal == (int)POSTerminalEnum.Mannuly;
                 StateHasChanged();
             }
         }
@@ -253,15 +253,11 @@ public class CartPay : ComponentBase
         {
             BasketId = Basket.Id,
             UserId = userId,
-            PosOrderType = 1,
-            Orders = PosCommonLogic.BindOrderModel(
-                1,
-               null,
-               null,
-               null),
+            PosOrderType = (int)OrderType.Cash,
+            Orders = PosCommonLogic.BindOrderModel((int)OrderType.Cash),
 
             IsInvoice = true,
-            PaymentType = 2,
+            PaymentType = (int)PaymentType.Card,
             RegisterId = registerId
         };
     }
@@ -334,13 +330,12 @@ public class CartPay : ComponentBase
             return;
         }
         var report = PosCommonLogic.GetRecriptReport(company, orderResponse.Data, orderLineResponse.Data);
-        // Value 0 means print: the report is placed in the popup viewer instead of being sent
+        // Print: the report is placed in the popup viewer instead of being sent
         // anywhere, and the screen stays on this tab so the popup can be seen.
-        if ((int)resieptPayMenuModel.PosOrderType == 0)
+        if (resieptPayMenuModel.PosOrderType == PosOrderType.PrintOrder)
         {
             IsPrint = true;
             Report = report;
-            IsPrint = true;
 
             StateHasChanged();
             // The viewer reference is captured during render. This runs after the awaits above,

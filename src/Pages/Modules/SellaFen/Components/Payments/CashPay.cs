@@ -161,19 +161,18 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
 
         private CreateOrderModel BindOrderModel(MainRegister mainRegister, string userId) 
         {
-            // Order type, payment type 1 and the invoice flag are fixed values for cash; the
+            // Order type, payment type Cash and the invoice flag are fixed values for cash; the
             // register id ties the order to the running register.
-            var orderModel = new CreateOrderModel
+            return new CreateOrderModel
             {
                 BasketId = Basket.Id,
                 UserId = userId,
-                PosOrderType = 1,
-                Orders = PosCommonLogic.BindOrderModel(1, null, null, null),
+                PosOrderType = (int)OrderType.Cash,
+                Orders = PosCommonLogic.BindOrderModel((int)OrderType.Cash),
                 IsInvoice = true,
-                PaymentType = 1,
+                PaymentType = (int)PaymentType.Cash,
                 RegisterId = mainRegister.RegisterId.Value
             };
-            return orderModel;
         }
 
         private async Task SuccessActions(Orders orders,ResieptPayMenuModel resieptPayMenuModel)

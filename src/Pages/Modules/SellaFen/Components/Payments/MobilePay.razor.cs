@@ -68,10 +68,10 @@ public partial class MobilePay : ComponentBase
             var registerResponse = await RegisterClient.GetRegistersById(registerLocal.RegisterId.Value);
             if (registerResponse.Success)
             {
-                // A register flagged with POSMobilePay == 1 gets the manual confirmation button.
+                // A register flagged with POSMobilePay Mannuly gets the manual confirmation button.
                 // Any other value gets the terminal button. If no register is stored, the flag
                 // stays false and the terminal path is used.
-                IsManualPayment = registerResponse.Data.POSMobilePay == 1;
+                IsManualPayment = registerResponse.Data.POSMobilePay == (int)POSMobilePayEnum.Mannuly;
                 StateHasChanged();
             }
         }
@@ -246,10 +246,10 @@ public partial class MobilePay : ComponentBase
         {
             BasketId = Basket.Id,
             UserId = userId,
-            PosOrderType = 1,
-            Orders = PosCommonLogic.BindOrderModel(1,null,null,null),
+            PosOrderType = (int)OrderType.Cash,
+            Orders = PosCommonLogic.BindOrderModel((int)OrderType.Cash),
             IsInvoice = true,
-            PaymentType = 5,
+            PaymentType = (int)PaymentType.MobilePay,
             RegisterId = registerId
         };
     }
@@ -322,12 +322,11 @@ public partial class MobilePay : ComponentBase
 
         var receiptReport = PosCommonLogic.GetRecriptReport(company, orderResponse.Data, orderLinesResponse.Data);
 
-        // An order type of 0 means an on-screen printable receipt.
-        if ((int)resieptPayMenuModel.PosOrderType == 0)
+        // Print means an on-screen printable receipt.
+        if (resieptPayMenuModel.PosOrderType == PosOrderType.PrintOrder)
         {
             IsPrint = true;
             Report = receiptReport;
-            IsPrint = true;
           
             // Rendering first opens the popup so the viewer exists and Viewer is assigned before
             // its tabs are hidden.

@@ -104,10 +104,10 @@ public partial class PrePaymentInvoice
             var register = await RegisterClient.GetRegistersById(mainRegister.RegisterId.Value);
             if (register.Success)
             {
-                // When the register's POSTerminal value is 2, card, MobilePay and split payments
+                // When the register's POSTerminal is Mannuly, card, MobilePay and split payments
                 // skip the Bambora terminal. The order is then registered directly through
                 // MannualPayment.
-                IsManualPayment = register.Data.POSTerminal == 2;
+                IsManualPayment = register.Data.POSTerminal == (int)POSTerminalEnum.Mannuly;
                 StateHasChanged();
             }
         }

@@ -23,7 +23,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments;
 
 /// <summary>
 /// The "Split betaling" tab: the basket is paid partly in cash and partly by card. The card part
-/// goes through the register's terminal unless the register is manual (POSTerminal 2); the order
+/// goes through the register's terminal unless the register is manual (POSTerminal Mannuly); the order
 /// is then created with both amounts, and the receipt is handed out as on the other pay tabs.
 /// </summary>
 public partial class SplitPay : ComponentBase

@@ -2,6 +2,7 @@ using Blazored.Toast.Services;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
+using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
 using LorraDex.BlazorPlate.Providers;
@@ -25,36 +26,36 @@ public partial class RegisterList
         try
         {
             // The combo box binds the register's POSTerminal to TerminalEnum, so each number here
-            // must match the value the grid compares against Registers.POSTerminals; list order is
-            // only display order, which is why Manuel (2) comes before Bambora (1).
+            // must match the value the grid compares against Registers.POSTerminal; list order is
+            // only display order, which is why Manuel comes before Bambora.
             TerminalModels.Add(new()
             {
                 TerminalName = "Ingen",
-                TerminalEnum = 0
+                TerminalEnum = (int)POSTerminalEnum.None
             });
             TerminalModels.Add(new()
             {
                 TerminalName = "Manuel",
-                TerminalEnum = 2
+                TerminalEnum = (int)POSTerminalEnum.Mannuly
             });
             TerminalModels.Add(new()
             {
                 TerminalName = "Bambora",
-                TerminalEnum = 1
+                TerminalEnum = (int)POSTerminalEnum.Bambora
             });
 
 
-            // Enum values here must match Registers.POSMobilePays, which the grid uses to label
+            // Enum values here must match Registers.POSMobilePay, which the grid uses to label
             // the MobilePay column.
             MobilePayModels.Add(new()
             {
                 Name = "Ingen",
-                Enum = 0
+                Enum = (int)POSMobilePayEnum.None
             });
             MobilePayModels.Add(new()
             {
                 Name = "Manuel",
-                Enum = 1
+                Enum = (int)POSMobilePayEnum.Mannuly
             });
 
             // The grid receives a data source that loads pages from the server endpoint, so
@@ -67,15 +68,15 @@ public partial class RegisterList
         }
     }
     private bool CreateUpdateRegistersPopup { get; set; }
-    private void CreateUpdateRegisters(Models.SellaFen.Registers discount = null)
+    private void CreateUpdateRegisters(Models.SellaFen.Registers register = null)
     {
-        PopHeadText = discount == null ? "Opret ny kasse" : "Opdater kasse";
-        PopButtonText = discount == null ? "Opret" : "Gem";
+        PopHeadText = register == null ? "Opret ny kasse" : "Opdater kasse";
+        PopButtonText = register == null ? "Opret" : "Gem";
         // Only a row with a positive Id is edited in place; the popup then binds directly to the
         // grid's item, so edits show in the row before saving.
-        if (discount?.Id > 0)
+        if (register?.Id > 0)
         {
-            Registers = discount;
+            Registers = register;
         }
         else
         {
@@ -120,13 +121,13 @@ public partial class RegisterList
 
 
     private bool DeleteRegistersPop { get; set; }
-    private void DeleteRegistersPopup(Models.SellaFen.Registers baskets)
+    private void DeleteRegistersPopup(Models.SellaFen.Registers register)
     {
-        if (baskets?.Id > 0)
+        if (register?.Id > 0)
         {
             // The chosen row is held in Registers until DeleteRegisters runs, which deletes by its
             // Id.
-            Registers = baskets;
+            Registers = register;
             DeleteRegistersPop = true;
         }
     }
