@@ -1,3 +1,4 @@
+using System.Security.Claims;
 using System.Linq.Expressions;
 using Blazored.LocalStorage;
 using LorraDex.BlazorPlate.Consumers.CustomerModule;
@@ -50,8 +51,8 @@ public class InvoicePay : ComponentBase
 
     [Parameter] public EventCallback<int> TabChange { get; set; }
 
-    private bool ChooseCustomerValid = false;
-    private bool InvoiceMailValid = false;
+    private bool CustomerMissing = false;
+    private bool InvoiceMailMissing = false;
 
     List<CustomerDropDownModel> CustomerList = new();
     Customers Customers = new();
@@ -129,9 +130,9 @@ public class InvoicePay : ComponentBase
                 InvoiceMail = response.Data.Email;
                 // A fetched e-mail overwrites anything typed in the invoice mail box, and the
                 // missing-mail error is cleared. If the fetch fails, the box keeps its old value.
-                InvoiceMailValid = false;
+                InvoiceMailMissing = false;
             }
-            ChooseCustomerValid = false;
+            CustomerMissing = false;
             StateHasChanged();
         }
     }
@@ -166,39 +167,38 @@ public class InvoicePay : ComponentBase
         if (response.Success == true)
         {
             InvoiceMail = response.Data.Email;
-            InvoiceMailValid = false;
+            InvoiceMailMissing = false;
         }
-        ChooseCustomerValid = false;
+        CustomerMissing = false;
         StateHasChanged();
     }
     protected async Task SaveOrder(ResieptPayMenuModel resieptPayMenuModel)
     {
         try
         {
-            // Despite the name, ChooseCustomerValid and InvoiceMailValid are true when the field
-            // is missing, and true makes the red error text render under the field. Both are
+            // CustomerMissing and InvoiceMailMissing are true when the field is missing, and true
+            // makes the red error text render under the field. Both are
             // recomputed on every save attempt, so a message from an earlier attempt clears once
             // the field is filled.
-            ChooseCustomerValid = string.IsNullOrEmpty(ChoseCustomer);
-            InvoiceMailValid = string.IsNullOrEmpty(InvoiceMail);
+            CustomerMissing = string.IsNullOrEmpty(ChoseCustomer);
+            InvoiceMailMissing = string.IsNullOrEmpty(InvoiceMail);
             // A print, which shows the preview instead of e-mailing, does not require a customer,
             // so the customer check is cancelled here. The invoice e-mail is still required for
             // every order type.
             if(resieptPayMenuModel.PosOrderType == PosOrderType.PrintOrder)
             {
-                ChooseCustomerValid = false;
+                CustomerMissing = false;
             }
             // Nothing is sent to the server while either flag is set. The flags only take effect
             // on screen through the re-render that follows the callback.
-            if(ChooseCustomerValid == true || InvoiceMailValid == true)
+            if(CustomerMissing == true || InvoiceMailMissing == true)
             {
                 return;
             }
             // The basket is read from local storage on every save, not kept from an earlier
             // screen. Whatever basket is selected at the moment of the click is the one turned
             // into the order.
-            var basket = await LocalStorageService.GetItemAsync<Baskets>("selectedBasket");
-            Basket = basket;
+            Basket = await LocalStorageService.GetItemAsync<Baskets>("selectedBasket");
             if (Basket == null)
             {
                 ToastService.ShowError("Vælg Kurv");
@@ -206,14 +206,13 @@ public class InvoicePay : ComponentBase
             }
             LoadingService.IsLoading = true;
             var authState = await AuthenticationStateProvider.GetAuthenticationStateAsync();
-            // This is the standard nameidentifier claim type URI. If the user has no such claim,
-            // userId is null and is passed on as null.
-            var userId = authState.User.FindFirst(c => c.Type == "http://schemas.xmlsoap.org/ws/2005/05/identity/claims/nameidentifier")?.Value;
-            var registerResponse = await LocalStorageService.GetItemAsync<MainRegister>("MainRegister");
+            // If the user has no nameidentifier claim, userId is null and is passed on as null.
+            var userId = authState.User.FindFirst(c => c.Type == ClaimTypes.NameIdentifier)?.Value;
+            var mainRegister = await LocalStorageService.GetItemAsync<MainRegister>("MainRegister");
             // BindOrderModel dereferences RegisterId with "!" and Value. If "MainRegister" is
             // absent from local storage or has no RegisterId, this throws, and the catch below
             // resets the loading flag before rethrowing.
-            var request = BindOrderModel(resieptPayMenuModel, userId, registerResponse);
+            var request = BindOrderModel(resieptPayMenuModel, userId, mainRegister);
             ResponseModel<Orders> responseOrder = await OrderClient.PosCreateOrder(request);
             if (responseOrder.Success == false)
             {
@@ -266,18 +265,6 @@ public class InvoicePay : ComponentBase
     {
         try
         {
-            // Document number for display, by priority: the voucher if one is set, otherwise
-            // OrderNo, otherwise the numeric Id. For example, OrderNo "1001" with Voucher "F-55"
-            // gives "F-55". In the code shown, this value is not used further.
-            var invoiceNumber = orders.OrderNo;
-            if (!string.IsNullOrEmpty(orders.Voucher))
-            {
-                invoiceNumber = orders.Voucher;
-            }
-            if (string.IsNullOrEmpty(invoiceNumber))
-            {
-                invoiceNumber = orders.Id.ToString();
-            }
             var companyResponse = await CompanyInformationClient.GetCompanyInformation();
             if (companyResponse.Success == false)
             {
@@ -367,23 +354,22 @@ public class InvoicePay : ComponentBase
     ResponseModel<List<OrderLine>> orderLineResponse)
 
     {
-        var report = new InvoiceReportModel();
-        report.CompanyName = company.Name;
-        report.CVR = company.CVR;
-        report.Address = company.Address;
-        report.City = company.City;
-        report.Zip = company.Zip;
-        report.Logo = company.Logo;
-        report.OrderLines = orderLineResponse.Data;
-        report.Orders = orderResponse.Data;
+        var reportModel = new InvoiceReportModel();
+        reportModel.CompanyName = company.Name;
+        reportModel.CVR = company.CVR;
+        reportModel.Address = company.Address;
+        reportModel.City = company.City;
+        reportModel.Zip = company.Zip;
+        reportModel.Logo = company.Logo;
+        reportModel.OrderLines = orderLineResponse.Data;
+        reportModel.Orders = orderResponse.Data;
         // The ObjectDataSource name is set to the model type name. Fill() loads the object before
         // the report is assigned.
         var ds = new ObjectDataSource();
         ds.Name = "InvoiceReportModel";
-        ds.DataSource = report;
+        ds.DataSource = reportModel;
         ds.Fill();
         var invoiceReport = new InvoiceReport();
-        invoiceReport.DataSource = ds;
         invoiceReport.DataSource = ds;
         invoiceReport.Margins.Left = 20;
         invoiceReport.Margins.Right = 20;
@@ -402,21 +388,20 @@ public class InvoicePay : ComponentBase
     ResponseModel<List<OrderLine>> orderLineResponse)
 
     {
-        var report = new OrderReportModel();
-        report.CompanyName = company.Name;
-        report.CVR = company.CVR;
-        report.Address = company.Address;
-        report.City = company.City;
-        report.Zip = company.Zip;
-        report.Logo = company.Logo;
-        report.OrderLines = orderLineResponse.Data;
-        report.Orders = orderResponse.Data;
+        var reportModel = new OrderReportModel();
+        reportModel.CompanyName = company.Name;
+        reportModel.CVR = company.CVR;
+        reportModel.Address = company.Address;
+        reportModel.City = company.City;
+        reportModel.Zip = company.Zip;
+        reportModel.Logo = company.Logo;
+        reportModel.OrderLines = orderLineResponse.Data;
+        reportModel.Orders = orderResponse.Data;
         var ds = new ObjectDataSource();
         ds.Name = "OrderReportModel";
-        ds.DataSource = report;
+        ds.DataSource = reportModel;
         ds.Fill();
         var orderReport = new OrderReport();
-        orderReport.DataSource = ds;
         orderReport.DataSource = ds;
         orderReport.Margins.Left = 20;
         orderReport.Margins.Right = 20;
@@ -433,21 +418,20 @@ public class InvoicePay : ComponentBase
     ResponseModel<List<OrderLine>> orderLineResponse)
 
     {
-        var report = new OfferReportModel();
-        report.CompanyName = company.Name;
-        report.CVR = company.CVR;
-        report.Address = company.Address;
-        report.City = company.City;
-        report.Zip = company.Zip;
-        report.Logo = company.Logo;
-        report.OrderLines = orderLineResponse.Data;
-        report.Orders = orderResponse.Data;
+        var reportModel = new OfferReportModel();
+        reportModel.CompanyName = company.Name;
+        reportModel.CVR = company.CVR;
+        reportModel.Address = company.Address;
+        reportModel.City = company.City;
+        reportModel.Zip = company.Zip;
+        reportModel.Logo = company.Logo;
+        reportModel.OrderLines = orderLineResponse.Data;
+        reportModel.Orders = orderResponse.Data;
         var ds = new ObjectDataSource();
         ds.Name = "OfferReportModel";
-        ds.DataSource = report;
+        ds.DataSource = reportModel;
         ds.Fill();
         var offerReport = new OfferReport();
-        offerReport.DataSource = ds;
         offerReport.DataSource = ds;
         offerReport.Margins.Left = 20;
         offerReport.Margins.Right = 20;
@@ -574,7 +558,7 @@ public class InvoicePay : ComponentBase
                         field.AddAttribute(2, "SubmitFormOnClick", true);
                         field.AddAttribute(3, "RenderStyleMode", ButtonRenderStyleMode.Contained);
                         field.AddAttribute(4, "Text", "Opret");
-                        field.AddAttribute(5, "SizeMode", (SizeMode?)SizeMode.Medium);
+                        field.AddAttribute(5, "SizeMode", SizeMode.Medium);
                         field.CloseComponent();
                     }));
                     layout.CloseComponent();
@@ -593,11 +577,11 @@ public class InvoicePay : ComponentBase
         builder.AddAttribute(17, "ChildContent", (RenderFragment)(popup =>
         {
             popup.OpenComponent<DxReportViewer>(0);
-            popup.AddAttribute(1, "SizeMode", (SizeMode?)SizeMode.Large);
+            popup.AddAttribute(1, "SizeMode", SizeMode.Large);
             popup.AddAttribute(2, "Zoom", 1d);
             popup.AddAttribute(3, "RootCssClasses", "w-100");
             popup.AddAttribute(4, "SinglePagePreview", true);
-            popup.AddAttribute(5, "Report", (DevExpress.XtraReports.IReport)Report);
+            popup.AddAttribute(5, "Report", Report);
             // Captures the viewer on render; SuccessActions relies on it after forcing a render.
             popup.AddComponentReferenceCapture(6, reference => Viewer = (DxReportViewer)reference);
             popup.CloseComponent();
@@ -637,7 +621,7 @@ public class InvoicePay : ComponentBase
                 field.CloseComponent();
                 // The error text is inside the field fragment, so it appears only when a save
                 // attempt found no customer.
-                if (ChooseCustomerValid)
+                if (CustomerMissing)
                 {
                     field.AddMarkupContent(14, "<div style=\"color: red;\">Du skal vælge en kunde.</div>");
                 }
@@ -655,14 +639,14 @@ public class InvoicePay : ComponentBase
                 field.AddAttribute(4, "RenderStyle", ButtonRenderStyle.Dark);
                 field.AddAttribute(5, "RenderStyleMode", ButtonRenderStyleMode.Contained);
                 field.AddAttribute(6, "Text", "Opret");
-                field.AddAttribute(7, "SizeMode", (SizeMode?)SizeMode.Medium);
+                field.AddAttribute(7, "SizeMode", SizeMode.Medium);
                 field.CloseComponent();
                 field.OpenComponent<DxButton>(8);
                 field.AddAttribute(9, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, UpdateCustomers));
                 field.AddAttribute(10, "RenderStyle", ButtonRenderStyle.Dark);
                 field.AddAttribute(11, "RenderStyleMode", ButtonRenderStyleMode.Contained);
                 field.AddAttribute(12, "Text", "Opdater");
-                field.AddAttribute(13, "SizeMode", (SizeMode?)SizeMode.Medium);
+                field.AddAttribute(13, "SizeMode", SizeMode.Medium);
                 field.CloseComponent();
                 field.CloseElement();
             }));
@@ -704,7 +688,7 @@ public class InvoicePay : ComponentBase
                 field.AddAttribute(2, "TextChanged", EventCallback.Factory.Create<string>(this, value => InvoiceMail = value));
                 field.AddAttribute(3, "TextExpression", (Expression<Func<string>>)(() => InvoiceMail!));
                 field.CloseComponent();
-                if (InvoiceMailValid)
+                if (InvoiceMailMissing)
                 {
                     field.AddMarkupContent(4, "<div style=\"color: red;\">Du skal indsætte en emailadresse.</div>");
                 }
@@ -730,7 +714,7 @@ public class InvoicePay : ComponentBase
         builder.AddAttribute(3, "ChildContent", (RenderFragment<object>)(context => field =>
         {
             field.OpenComponent<DxTextBox>(0);
-            field.AddAttribute(1, "SizeMode", (SizeMode?)SizeMode.Large);
+            field.AddAttribute(1, "SizeMode", SizeMode.Large);
             field.AddAttribute(2, "Text", getValue());
             field.AddAttribute(3, "TextChanged", EventCallback.Factory.Create<string>(this, setValue));
             field.AddAttribute(4, "TextExpression", valueExpression);

@@ -83,7 +83,7 @@ public partial class PrePaymentInvoice
     private Customers Customers = new Customers();
     private string customerchoose = "Vælg kunde";
     private string invoiceNumber;
-    private bool ChooseCustomerValid;
+    private bool CustomerMissing;
     private bool IsManualPayment = false;
     private bool CreateCustomerPopUp;
     private bool SplitPyamentPopUp;
@@ -157,14 +157,14 @@ public partial class PrePaymentInvoice
         // then overwrites whatever invoice mail was typed, but only if the lookup succeeds.
         if (!isOpen && !string.IsNullOrEmpty(ChoseCustomer))
         {
-            var Customer = await CustomerClient.GetCustomerById(ChoseCustomer);
-            if (Customer.Success)
+            var customerResponse = await CustomerClient.GetCustomerById(ChoseCustomer);
+            if (customerResponse.Success)
             {
-                prePaymentModel.InvoiceMail = Customer.Data.Email;
+                prePaymentModel.InvoiceMail = customerResponse.Data.Email;
             }
             // This hides the "Du skal vælge en kunde" message once any customer value is set, even
             // if the lookup failed.
-            ChooseCustomerValid = false; 
+            CustomerMissing = false; 
             StateHasChanged();
         }
     }
@@ -275,7 +275,6 @@ public partial class PrePaymentInvoice
                 foreach (var error in results)
                 {
                     var memberName = error.MemberNames.FirstOrDefault();
-                    var errorMessage = error.ErrorMessage;
                     if (memberName == "InvoiceMail")
                     {
                         ToastService.ShowError("Indtast venligst en gyldig email");
@@ -301,11 +300,11 @@ public partial class PrePaymentInvoice
     private CreateOrderModel BindOrderModel(MainRegister mainRegister, string userId, PaymentType paymentType)
     {
         // Every prepayment is registered as a kontantsalg order for the current register. The
-        // numeric PaymentType enum value is stored as a short.
+        // PaymentType enum value is stored as its number.
         var createOrderModel = new CreateOrderModel
         {
             UserId = userId,
-            PaymentType = (short)paymentType,
+            PaymentType = (int)paymentType,
             PosOrderType = (int)OrderType.Cash,
             RegisterId = mainRegister.RegisterId.Value
         };
@@ -530,23 +529,22 @@ public partial class PrePaymentInvoice
     /// </summary>
     private InvoiceReport PrintInvoiceReport(CompanyInfoModel company, ResponseModel<Orders> orderResponse, ResponseModel<List<OrderLine>> orderLineResponse)
     {
-        var invoiceReport = new InvoiceReportModel();
-        invoiceReport.CompanyName = company.Name;
-        invoiceReport.CVR = company.CVR;
-        invoiceReport.Address = company.Address;
-        invoiceReport.City = company.City;
-        invoiceReport.Zip = company.Zip;
-        invoiceReport.Logo = company.Logo;
-        invoiceReport.OrderLines = orderLineResponse.Data;
-        invoiceReport.Orders = orderResponse.Data;
+        var reportModel = new InvoiceReportModel();
+        reportModel.CompanyName = company.Name;
+        reportModel.CVR = company.CVR;
+        reportModel.Address = company.Address;
+        reportModel.City = company.City;
+        reportModel.Zip = company.Zip;
+        reportModel.Logo = company.Logo;
+        reportModel.OrderLines = orderLineResponse.Data;
+        reportModel.Orders = orderResponse.Data;
         var source = new DevExpress.DataAccess.ObjectBinding.ObjectDataSource();
         source.Name = "InvoiceReportModel";
-        source.DataSource = invoiceReport;
+        source.DataSource = reportModel;
         // Fill loads the single InvoiceReportModel object into the data source before it is bound
         // to the report.
         source.Fill();
         var report = new InvoiceReport();
-        report.DataSource = source;
         report.DataSource = source;
         report.Margins.Left = 20;
         report.Margins.Right = 20;
