@@ -9,9 +9,8 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Cart;
 public class RegisterCart : ComponentBase
 {
     /// <summary>
-    /// Added without a value so the wrapper divs match the scoped CSS selectors of this page's
-    /// stylesheet. It must equal the scope attribute generated for that stylesheet, or the item
-    /// styles stop applying.
+    /// A CSS scope attribute, added without a value to the wrapper divs. No stylesheet in this
+    /// project selects it.
     /// </summary>
     private const string ScopeAttribute = "b-9f8bckr3a5";
     private const string ItemCssClass = "gridlayout-content gridlayout-item";

@@ -44,8 +44,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             {
                 // The scanner toggle is kept in local storage under "AutoEnter", so it survives
                 // reloads. A missing key reads as false.
-                bool status = await LocalStorageService.GetItemAsync<bool>("AutoEnter");
-                scannerActive = status;
+                scannerActive = await LocalStorageService.GetItemAsync<bool>("AutoEnter");
 
                 if (scannerActive)
                 {
@@ -75,10 +74,10 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                 LoadingService.IsLoading = true;
                 try
                 {
-                    ResponseModel<Inventory> Inventory = await InventoryClient.GetInventoryByItem(searchItem);
-                    if (Inventory.Success)
+                    ResponseModel<Inventory> inventoryResponse = await InventoryClient.GetInventoryByItem(searchItem);
+                    if (inventoryResponse.Success)
                     {                 
-                        await AddItemToBasket(Inventory.Data);
+                        await AddItemToBasket(inventoryResponse.Data);
                     }
                 }
                 finally
@@ -95,7 +94,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
         private async Task AddItemToBasket( Inventory inventory)
         {
 
-            // The chosen register is read from local storage. Without one nothing can be added.
+            // The chosen basket is read from local storage. Without one nothing can be added.
             Models.SellaFen.Baskets? selectedbasket = await LocalStorageService.GetItemAsync<Models.SellaFen.Baskets?>("selectedBasket");
             if (selectedbasket == null)
             {

@@ -66,7 +66,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
             builder.AddAttribute(sequence + 2, "RenderStyle", renderStyle);
             builder.AddAttribute(sequence + 3, "RenderStyleMode", renderStyleMode);
             builder.AddAttribute(sequence + 4, "Text", text);
-            builder.AddAttribute(sequence + 5, "SizeMode", (SizeMode?)SizeMode.Medium);
+            builder.AddAttribute(sequence + 5, "SizeMode", SizeMode.Medium);
             builder.CloseComponent();
         }
     }

@@ -24,8 +24,8 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
 public class RegisterMainFlow : ComponentBase
 {
     /// <summary>
-    /// Attribute name added to the two wrapper divs in each tab page so the component's scoped CSS
-    /// applies to them.
+    /// A CSS scope attribute, added to the two wrapper divs in each tab page. No stylesheet in this
+    /// project selects it.
     /// </summary>
     private const string ScopeAttribute = "b-rzi18codlv";
 

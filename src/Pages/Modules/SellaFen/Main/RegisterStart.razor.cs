@@ -169,8 +169,8 @@ public class RegisterStart : ComponentBase
             items.AddAttribute(24, "ColumnSpan", 1);
             items.AddAttribute(25, "Template", (RenderFragment)(header =>
             {
-                // The scope attribute on these elements ties them to the component's isolated
-                // stylesheet. It has to stay identical on every element that uses those styles.
+                // The elements carry a CSS scope attribute that no stylesheet in this project
+                // selects.
                 header.AddMarkupContent(26, "<div class=\"gridlayout-header gridlayout-item d-flex  pt-5\" b-l7e4gy457t><h3 b-l7e4gy457t>Opstart af kassen</h3></div>");
             }));
             items.CloseComponent();
@@ -215,7 +215,7 @@ public class RegisterStart : ComponentBase
                         // stored value stays a plain double.
                         field.AddAttribute(55, "Mask", NumericMask.Currency);
                         field.AddAttribute(56, "DisplayFormat", "C");
-                        field.AddAttribute(57, "SizeMode", (SizeMode?)SizeMode.Large);
+                        field.AddAttribute(57, "SizeMode", SizeMode.Large);
                         field.AddAttribute(58, "Value", MainRegister.Amount);
                         field.AddAttribute(59, "ValueChanged", EventCallback.Factory.Create<double>(this, value => { MainRegister.Amount = value; }));
                         field.AddAttribute(60, "ValueExpression", (Expression<Func<double>>)(() => MainRegister.Amount));
@@ -232,7 +232,7 @@ public class RegisterStart : ComponentBase
                         // Disabled, so the start date is always the time set during initialisation
                         // and the user cannot change it.
                         field.AddAttribute(67, "Enabled", false);
-                        field.AddAttribute(68, "SizeMode", (SizeMode?)SizeMode.Large);
+                        field.AddAttribute(68, "SizeMode", SizeMode.Large);
                         field.AddAttribute(69, "Date", MainRegister.StartDate);
                         field.AddAttribute(70, "DateChanged", EventCallback.Factory.Create<DateTime?>(this, value => { MainRegister.StartDate = value; }));
                         field.AddAttribute(71, "DateExpression", (Expression<Func<DateTime?>>)(() => MainRegister.StartDate));
@@ -252,7 +252,7 @@ public class RegisterStart : ComponentBase
                         field.AddAttribute(79, "RenderStyle", ButtonRenderStyle.Primary);
                         field.AddAttribute(80, "RenderStyleMode", ButtonRenderStyleMode.Contained);
                         field.AddAttribute(81, "Text", "Start kasse");
-                        field.AddAttribute(82, "SizeMode", (SizeMode?)SizeMode.Medium);
+                        field.AddAttribute(82, "SizeMode", SizeMode.Medium);
                         field.CloseComponent();
                     }));
                     form.CloseComponent();

@@ -85,8 +85,7 @@ public partial class RegisterStop : ComponentBase
         {
             if (MainRegister?.RemainingAmount > 0 && MainRegister.StartDate != null)
             {
-                var loadingService = LoadingService;
-                loadingService.IsLoading = true;
+                LoadingService.IsLoading = true;
 
                 var result = await MainRegisterClient.StopRegister(MainRegister);
 
@@ -106,7 +105,7 @@ public partial class RegisterStop : ComponentBase
                     if (companyInfo.Success == false)
                     {
                         ToastService.ShowError("Ordren er oprettet. Noget gik galt under udskrift.");
-                        loadingService.IsLoading = false;
+                        LoadingService.IsLoading = false;
                         return;
                     }
 
@@ -173,7 +172,6 @@ public partial class RegisterStop : ComponentBase
                     Viewer.TabPanelModel[DevExpress.Blazor.Reporting.Models.TabContentKind.Search].Visible = false;
                     Viewer.TabPanelModel[DevExpress.Blazor.Reporting.Models.TabContentKind.Print].Visible = false;
 
-                    reportModel = null;
 
                 }
                 else
@@ -183,7 +181,7 @@ public partial class RegisterStop : ComponentBase
 
                 // Reached after both the success and the server-error paths; only the company-info
                 // failure returns before it.
-                loadingService.IsLoading = false;
+                LoadingService.IsLoading = false;
             }
             else
             {

@@ -184,9 +184,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                 }
 
 
-                var recriptReport = PosCommonLogic.GetRecriptReport(comapyResult.Data, orders, lines);
-
-                Report = recriptReport;
+                Report = PosCommonLogic.GetRecriptReport(comapyResult.Data, orders, lines);
                 IsPrint = true;
                 // The viewer is reached through @ref inside the print popup, so a render is
                 // requested before its tabs are changed.

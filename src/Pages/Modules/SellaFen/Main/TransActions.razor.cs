@@ -38,8 +38,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
         {
             try
             {
-                var dataSource = new DevExpressCustomDataSource<TransationLogs>(ServiceProvider);
-                Data = dataSource.Load("TransactionLog/GetTransationLogsPagination");
+                Data = new DevExpressCustomDataSource<TransationLogs>(ServiceProvider).Load("TransactionLog/GetTransationLogsPagination");
             }
             catch (Exception ex)
             {
@@ -58,8 +57,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main
                 ToastService.ShowError("Startdatoen kan ikke være større end slutdatoen.");
                 return;
             }
-            var dataSource = new DevExpressCustomDataSource<TransationLogs>(ServiceProvider);
-            Data = dataSource.Load("TransactionLog/GetTransationLogsPagination", StartDate, EndDate);
+            Data = new DevExpressCustomDataSource<TransationLogs>(ServiceProvider).Load("TransactionLog/GetTransationLogsPagination", StartDate, EndDate);
         }
     }
 }

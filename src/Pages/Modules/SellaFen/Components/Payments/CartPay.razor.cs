@@ -509,7 +509,7 @@ public class CartPay : ComponentBase
         builder.AddAttribute(24, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, onClick));
         builder.AddAttribute(25, "RenderStyleMode", ButtonRenderStyleMode.Contained);
         builder.AddAttribute(26, "Text", text);
-        builder.AddAttribute(27, "SizeMode", (SizeMode?)SizeMode.Medium);
+        builder.AddAttribute(27, "SizeMode", SizeMode.Medium);
         builder.CloseComponent();
         builder.CloseElement();
     }
@@ -539,7 +539,7 @@ public class CartPay : ComponentBase
     void RenderReceiptViewer(RenderTreeBuilder builder)
     {
         builder.OpenComponent<DxReportViewer>(0);
-        builder.AddAttribute(1, "SizeMode", (SizeMode?)SizeMode.Large);
+        builder.AddAttribute(1, "SizeMode", SizeMode.Large);
         builder.AddAttribute(2, "Zoom", 1d);
         builder.AddAttribute(3, "RootCssClasses", "w-100");
         builder.AddAttribute(4, "SinglePagePreview", false);

@@ -127,9 +127,9 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
                 // Loading is switched on only after the local checks, so the early returns above
                 // have nothing to switch off.
                 LoadingService.IsLoading = true;
-                var authHandler = await AuthenticationStateProvider.GetAuthenticationStateAsync();
+                var authState = await AuthenticationStateProvider.GetAuthenticationStateAsync();
                 // The user id may be null when the claim is missing; it is passed on as is.
-                var userId = authHandler.User.FindFirst(c => c.Type.Equals(System.Security.Claims.ClaimTypes.NameIdentifier))?.Value;
+                var userId = authState.User.FindFirst(c => c.Type.Equals(System.Security.Claims.ClaimTypes.NameIdentifier))?.Value;
 
                 var orderModel = BindOrderModel(mainRegister, userId);
 
@@ -238,8 +238,8 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
             {
                 MailRequest mailRequest = await PosCommonLogic.GenerateInvoiceEmailReport(resieptPayMenuModel, companyResponse, orderResponse, receiptReport);
 
-                var validationRules = await SellaFenGeneralClient.SendReportOrderEmail(mailRequest);
-                if (!validationRules.Success)
+                var mailResponse = await SellaFenGeneralClient.SendReportOrderEmail(mailRequest);
+                if (!mailResponse.Success)
                 {
                     ToastService.ShowError("Ordren er oprettet men noget gik galt ved afsendelse af mail");
                     return;
@@ -337,7 +337,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
                             // worked out again on every edit.
                             spin.AddAttribute(46, "Value", Amountresievet);
                             spin.AddAttribute(47, "ValueChanged", EventCallback.Factory.Create<double>(this, newValue => AmountRecivied(newValue)));
-                            spin.AddAttribute(48, "SizeMode", (SizeMode?)SizeMode.Large);
+                            spin.AddAttribute(48, "SizeMode", SizeMode.Large);
                             spin.CloseComponent();
                         }));
                         form.CloseComponent();
@@ -391,11 +391,11 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
             builder.AddAttribute(70, "ChildContent", (RenderFragment)(popup =>
             {
                 popup.OpenComponent<DxReportViewer>(71);
-                popup.AddAttribute(72, "SizeMode", (SizeMode?)SizeMode.Large);
+                popup.AddAttribute(72, "SizeMode", SizeMode.Large);
                 popup.AddAttribute(73, "Zoom", 1d);
                 popup.AddAttribute(74, "RootCssClasses", "w-100");
                 popup.AddAttribute(75, "SinglePagePreview", false);
-                popup.AddAttribute(76, "Report", (IReport)Report);
+                popup.AddAttribute(76, "Report", Report);
                 // The viewer reference is captured again on every render of the popup content.
                 popup.AddComponentReferenceCapture(77, value => Viewer = (DxReportViewer)value);
                 popup.CloseComponent();

@@ -83,10 +83,9 @@ public partial class MobilePay : ComponentBase
     private async Task GetBasketItems()
     {
         LoadingService.IsLoading = true;
-        var registerLocal = await LocalStorageService.GetItemAsync<Baskets>("selectedBasket");
         // Basket can be null when no basket is selected. Then basketItems stays empty, AmountToPay
         // stays 0, and both payment paths stop at the empty-basket check.
-        Basket = registerLocal;
+        Basket = await LocalStorageService.GetItemAsync<Baskets>("selectedBasket");
         if (Basket != null)
         {
             var basketItemResponse = await BasketItemClient.GetBasketItemsByBasketId(Basket.Id);

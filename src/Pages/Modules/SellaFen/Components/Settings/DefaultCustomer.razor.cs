@@ -50,25 +50,25 @@ public class DefaultCustomer : ComponentBase
         customerchoose = "Loading...";
         try
         {
-            var CustomerList_ = await CustomerClient.GetCustomerDropDownList();
-            if (CustomerList_.Success)
+            var customerResponse = await CustomerClient.GetCustomerDropDownList();
+            if (customerResponse.Success)
             {
                 // Both lists share the same instance, so filtering one in place would also change the
                 // other.
-                CustomerList = CustomerList_.Data;
-                AllCustomerList = CustomerList_.Data;
+                CustomerList = customerResponse.Data;
+                AllCustomerList = customerResponse.Data;
             }
             else
             {
-                ToastService.ShowError(CustomerList_.Message);
+                ToastService.ShowError(customerResponse.Message);
             }
             customerchoose = "Vælg kunde";
 
             //Load standerd Customer
-            var StanderCustomer = await SettingClient.GetSettingByModuleAndSubModule("POS", "StanderCustomer");
-            if (StanderCustomer.Success)
+            var settingResponse = await SettingClient.GetSettingByModuleAndSubModule("POS", "StanderCustomer");
+            if (settingResponse.Success)
             {
-                CustomerSettingModel = StanderCustomer.Data;
+                CustomerSettingModel = settingResponse.Data;
                 // Text1 holds the customer value (the combo's ValueFieldName), not the display text,
                 // so the combo can preselect it.
                 SelectedCustomer = CustomerSettingModel.Text1;
@@ -89,7 +89,7 @@ public class DefaultCustomer : ComponentBase
     private async Task SaveDefaultCustomer()
     {
 
-        var CanSaveCustomer = new ResponseModel<Setting>();
+        var saveResponse = new ResponseModel<Setting>();
         try
         {
             // Null and empty selections are rejected before any request, so neither update nor
@@ -108,7 +108,7 @@ public class DefaultCustomer : ComponentBase
             {
                 CustomerSettingModel.Text1 = SelectedCustomer;
                 CustomerSettingModel.DateUpdated = DateTime.Now;
-                CanSaveCustomer = await SettingClient.UpdateSetting(CustomerSettingModel);
+                saveResponse = await SettingClient.UpdateSetting(CustomerSettingModel);
             }
             else
             { 
@@ -122,11 +122,11 @@ public class DefaultCustomer : ComponentBase
                 CustomerSettingModel.DateCreated = DateTime.Now;
 
 
-                CanSaveCustomer = await SettingClient.CreateSetting(CustomerSettingModel);
-                CustomerSettingModel.Id = CanSaveCustomer.Data?.Id ?? 0;
+                saveResponse = await SettingClient.CreateSetting(CustomerSettingModel);
+                CustomerSettingModel.Id = saveResponse.Data?.Id ?? 0;
             }
 
-            if (CanSaveCustomer.Success)
+            if (saveResponse.Success)
             {
               
                 ToastService.ShowSuccess("Standard kunden er gemt");
@@ -136,7 +136,7 @@ public class DefaultCustomer : ComponentBase
             }
             else
             {
-                ToastService.ShowError(CanSaveCustomer.Message);
+                ToastService.ShowError(saveResponse.Message);
             }
         }
         catch (Exception ex)
@@ -189,7 +189,7 @@ public class DefaultCustomer : ComponentBase
                 item.AddAttribute(22, "RenderStyle", ButtonRenderStyle.Primary);
                 item.AddAttribute(23, "RenderStyleMode", ButtonRenderStyleMode.Contained);
                 item.AddAttribute(24, "Text", "Gem");
-                item.AddAttribute(25, "SizeMode", (SizeMode?)SizeMode.Medium);
+                item.AddAttribute(25, "SizeMode", SizeMode.Medium);
                 item.CloseComponent();
             }));
             layout.CloseComponent();

@@ -100,11 +100,11 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
             }
         }
 
-        private void DeleteDiscountPopup(Discount baskets)
+        private void DeleteDiscountPopup(Discount discount)
         {
-            if (baskets?.Id > 0)
+            if (discount?.Id > 0)
             {
-                Discount = baskets;
+                Discount = discount;
                 DeleteDiscountPop = true;
             }
         }
@@ -308,9 +308,6 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
             builder.CloseComponent();
             builder.OpenComponent<ValidationMessage<string>>(4);
             builder.AddAttribute(5, "For", (Expression<Func<string>>)(() => Discount.Name));
-            // A reference to the editing field itself, not a copy. The form edits the row object
-            // the grid handed over, so typed changes appear in the grid before saving, and closing
-            // the popup without saving does not undo them.
             builder.CloseComponent();
         }
 

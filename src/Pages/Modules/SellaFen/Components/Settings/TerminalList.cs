@@ -22,7 +22,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
         /// </summary>
         protected override void OnInitialized()
         {
-            this.Data = this.TerminalTestData.GetTerminals();
+            this.Data = this.TerminalTestService.GetTerminals();
         }
 
         /// <summary>The terminal the open form shows: a new one, or a copy of the row being edited.</summary>
@@ -31,7 +31,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Settings
         /// <summary>The form layout's data; its Name holds the chosen integration.</summary>
         SelectTerminal Integration = new();
 
-        [Inject] private LorraDex.BlazorPlate.Pages.Modules.SellaFen.TestData.TerminalTestService TerminalTestData { get; set; }
+        [Inject] private LorraDex.BlazorPlate.Pages.Modules.SellaFen.TestData.TerminalTestService TerminalTestService { get; set; }
 
         public class SelectTerminal
         {
