@@ -9,6 +9,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using MudBlazor;
 using MudBlazor.Services;
 using LorraDex.BlazorPlate.Consumers.SellaFen.Register;
+using LorraDex.BlazorPlate.Enums;
 using LorraDex.BlazorPlate.Helpers;
 using LorraDex.BlazorPlate.Models;
 using LorraDex.BlazorPlate.Models.SellaFen;
@@ -23,8 +24,8 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Main;
 public class RegisterMainFlow : ComponentBase
 {
     /// <summary>
-    /// Attribute name added to the two wrapper divs in each tab page so the component's scoped CSS
-    /// applies to them.
+    /// A CSS scope attribute, added to the two wrapper divs in each tab page. No stylesheet in this
+    /// project selects it.
     /// </summary>
     private const string ScopeAttribute = "b-rzi18codlv";
 
@@ -48,13 +49,13 @@ public class RegisterMainFlow : ComponentBase
             if (register.Success)
             {
                 //terminal is not integrated
-                if(register.Data.POSTerminal == 0)
+                if(register.Data.POSTerminal == (int)POSTerminalEnum.None)
                 {
                     isTerminalNotIntegrated = true;
                 }
 
                 //mobilepay is not integrated
-                if (register.Data.POSMobilePay == 0)
+                if (register.Data.POSMobilePay == (int)POSMobilePayEnum.None)
                 {
                     isMobilePayNotIntegrated = true;
                 }

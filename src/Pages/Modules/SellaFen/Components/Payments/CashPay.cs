@@ -127,9 +127,9 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
                 // Loading is switched on only after the local checks, so the early returns above
                 // have nothing to switch off.
                 LoadingService.IsLoading = true;
-                var authHandler = await AuthenticationStateProvider.GetAuthenticationStateAsync();
+                var authState = await AuthenticationStateProvider.GetAuthenticationStateAsync();
                 // The user id may be null when the claim is missing; it is passed on as is.
-                var userId = authHandler.User.FindFirst(c => c.Type.Equals(System.Security.Claims.ClaimTypes.NameIdentifier))?.Value;
+                var userId = authState.User.FindFirst(c => c.Type.Equals(System.Security.Claims.ClaimTypes.NameIdentifier))?.Value;
 
                 var orderModel = BindOrderModel(mainRegister, userId);
 
@@ -161,19 +161,18 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
 
         private CreateOrderModel BindOrderModel(MainRegister mainRegister, string userId) 
         {
-            // Order type, payment type 1 and the invoice flag are fixed values for cash; the
+            // Order type, payment type Cash and the invoice flag are fixed values for cash; the
             // register id ties the order to the running register.
-            var orderModel = new CreateOrderModel
+            return new CreateOrderModel
             {
                 BasketId = Basket.Id,
                 UserId = userId,
-                PosOrderType = 1,
-                Orders = PosCommonLogic.BindOrderModel(1, null, null, null),
+                PosOrderType = (int)OrderType.Cash,
+                Orders = PosCommonLogic.BindOrderModel((int)OrderType.Cash),
                 IsInvoice = true,
-                PaymentType = 1,
+                PaymentType = (int)PaymentType.Cash,
                 RegisterId = mainRegister.RegisterId.Value
             };
-            return orderModel;
         }
 
         private async Task SuccessActions(Orders orders,ResieptPayMenuModel resieptPayMenuModel)
@@ -239,8 +238,8 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
             {
                 MailRequest mailRequest = await PosCommonLogic.GenerateInvoiceEmailReport(resieptPayMenuModel, companyResponse, orderResponse, receiptReport);
 
-                var validationRules = await SellaFenGeneralClient.SendReportOrderEmail(mailRequest);
-                if (!validationRules.Success)
+                var mailResponse = await SellaFenGeneralClient.SendReportOrderEmail(mailRequest);
+                if (!mailResponse.Success)
                 {
                     ToastService.ShowError("Ordren er oprettet men noget gik galt ved afsendelse af mail");
                     return;
@@ -338,7 +337,7 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
                             // worked out again on every edit.
                             spin.AddAttribute(46, "Value", Amountresievet);
                             spin.AddAttribute(47, "ValueChanged", EventCallback.Factory.Create<double>(this, newValue => AmountRecivied(newValue)));
-                            spin.AddAttribute(48, "SizeMode", (SizeMode?)SizeMode.Large);
+                            spin.AddAttribute(48, "SizeMode", SizeMode.Large);
                             spin.CloseComponent();
                         }));
                         form.CloseComponent();
@@ -392,11 +391,11 @@ namespace LorraDex.BlazorPlate.Pages.Modules.SellaFen.Components.Payments
             builder.AddAttribute(70, "ChildContent", (RenderFragment)(popup =>
             {
                 popup.OpenComponent<DxReportViewer>(71);
-                popup.AddAttribute(72, "SizeMode", (SizeMode?)SizeMode.Large);
+                popup.AddAttribute(72, "SizeMode", SizeMode.Large);
                 popup.AddAttribute(73, "Zoom", 1d);
                 popup.AddAttribute(74, "RootCssClasses", "w-100");
                 popup.AddAttribute(75, "SinglePagePreview", false);
-                popup.AddAttribute(76, "Report", (IReport)Report);
+                popup.AddAttribute(76, "Report", Report);
                 // The viewer reference is captured again on every render of the popup content.
                 popup.AddComponentReferenceCapture(77, value => Viewer = (DxReportViewer)value);
                 popup.CloseComponent();
